@@ -34,6 +34,8 @@ namespace bridarex {
 			
 			// aapt resource value: 0x7f090005
 			public const int manrope_semibold = 2131296261;
+			public const int goblenfont_kovsh = 2131296262;
+			public const int gothampro_medium = 2131296263;
 			
 			static Font() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
