@@ -97,7 +97,7 @@ namespace bridarex
         /// redraws on the UI thread. The retry button calls it from a worker thread. A non-null
         /// view must be the ViewPager2, and a null view skips the neighbour refresh.
         /// </summary>
-        public void UpdateContent(IViewParent view)
+        public void UpdateContent(IViewParent view = null)
         {
             if (view != null)
             {

@@ -160,8 +160,15 @@ namespace bridarex
         /// May be null; clicks are then ignored.
         /// </summary>
         public IClickListener listener;
+        // The pattern row's text views, as AdapterPattern binds them.
+        public TextView body => ItemView.FindViewById<TextView>(Resource.Id.body);
+        public TextView title => ItemView.FindViewById<TextView>(Resource.Id.title);
+        public TextView instrument => ItemView.FindViewById<TextView>(Resource.Id.instrument);
+        public TextView timeframe => ItemView.FindViewById<TextView>(Resource.Id.timeframe);
+        public TextView type => ItemView.FindViewById<TextView>(Resource.Id.type);
+        public TextView time => ItemView.FindViewById<TextView>(Resource.Id.time);
 
-        public myViewHolderNews(View _view, IClickListener _listener) : base(_view)
+        public myViewHolderNews(View _view, IClickListener _listener = null) : base(_view)
         {
             listener = _listener;
             _view.SetOnClickListener(this);

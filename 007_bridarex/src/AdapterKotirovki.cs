@@ -436,7 +436,7 @@ namespace bridarex
                     intent.PutExtra("1st", itemView.FindViewById<TextView>(Resource.Id.bid).Text);
                     intent.PutExtra("loginpass", ((HomeWindow)context).getDataUser());
 
-                    (((AndroidX.Fragment.App.FragmentActivity)context).SupportFragmentManager.FindFragmentById(Resource.Id.listOfQuotes) as ListOfQuotes).StartActivityForResult(intent, 27);
+                    (((AndroidX.Fragment.App.FragmentActivity)context).SupportFragmentManager.FindFragmentById(Resource.Id.container_fragment) as ListOfQuotes).StartActivityForResult(intent, 27);
                     (context as Activity).OverridePendingTransition(Resource.Animation.fading_in, 0);
                 }
             }));
@@ -470,7 +470,7 @@ namespace bridarex
         public IClickListener listener;
         public RelativeLayout viewBackground;
         public RelativeLayout viewForeground;
-        public myViewHolder(View _view, IClickListener _listener) : base(_view)
+        public myViewHolder(View _view, IClickListener _listener = null) : base(_view)
         {
             listener = _listener;
             viewForeground = _view.FindViewById<RelativeLayout>(Resource.Id.parentLayout);

@@ -26,7 +26,7 @@ using AndroidX.ViewPager2.Widget;
 using View = Android.Views.View;
 using AndroidX.Core.View;
 using Android.Graphics.Drawables;
-using static bridarex.Models;
+using bridarex.Models;
 
 namespace bridarex
 {

@@ -23,9 +23,7 @@ using Android.Text.Style;
 using Android.OS;
 using AndroidX.Preference;
 using AndroidX.Core.View;
-using bridarex.IU;
-using static bridarex.Setting.Manager_Configuration;
-using ShowNews = bridarex.BaseAdapterPreview.ShowNews;
+using static bridarex.Manager_Configuration;
 using System.Net.Http;
 using static Android.App.PendingIntent;
 
@@ -42,7 +40,7 @@ namespace bridarex
         {
             // Screen width is cached once. It is the target width when an inline base64 image is
             // scaled in OnBindViewHolder.
-            width_screen = Setting.Manager_Configuration.getScreenWidth(context as Activity);
+            width_screen = Manager_Configuration.getScreenWidth(context as Activity);
         }
         /// <summary>
         /// Marks the item as viewed and brings it into view. A position at or past the end of the

@@ -604,7 +604,7 @@ namespace bridarex
                             Intent intentt = new Intent(Intent.ActionView);
                             intentt.AddFlags(ActivityFlags.NewTask);
                             intentt.SetData(Android.Net.Uri.Parse("https://webtrader."
-                                + Manager_Configuration.ifx_domen
+                                + Manager_Configuration.brirara_domen
                                 + "/" + Manager_Configuration.user_Settings.language
                                 + "/login?x=" + Manager_Configuration.getReferrer(PreferenceManager.GetDefaultSharedPreferences(Activity))));
                             StartActivity(intentt);

@@ -3,8 +3,7 @@ namespace bridarex
 	internal class Analitika :MainNews
 	{
 		/// <summary>
-		/// Shown on the first image to choose its layout; the enum order sets the integer value if
-		/// stored as a number.
+		/// Shown on the first image to choose its layout.
 		/// </summary>
 		public string type_name;
 		public string description;
@@ -13,11 +12,5 @@ namespace bridarex
 		public string first_image;
 		public TypeofNews item_type;//тип отображения первой картинки
     }
-    enum TypeofNews
-    {
-        video,
-        news_img,
-        analitika_img,
-        analitika_text
-    }
+    class TypeofNews { public Android.Graphics.Color color; public int img; public int img_big; }
 }

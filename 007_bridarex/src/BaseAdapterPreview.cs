@@ -364,7 +364,7 @@ namespace bridarex
         /// pager to drop its own card. The old position is saved before promoPosition is cleared,
         /// because NotifyItemRemoved needs it and GetItemViewType must already stop returning 6.
         /// </summary>
-        public void removePromo(bool forAll)
+        public void removePromo(bool forAll = false)
         {
             if(promoPosition != -1)
             {
@@ -667,7 +667,7 @@ namespace bridarex
                 // The HomeWindow.block_open_view_activity flag keeps a double tap from opening two
                 // article screens. Whatever closes the screen has to clear it. The row's Tag must
                 // hold its int position; an unset Tag makes the unboxing throw.
-                ItemClickListener itemClickLis = delegate {
+                System.Action itemClickLis = delegate {
                     if (!HomeWindow.block_open_view_activity)
                     {
 

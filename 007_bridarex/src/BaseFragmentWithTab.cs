@@ -4,7 +4,7 @@ using Android.OS;
 using Android.Views;
 using bridarex.Filters;
 
-namespace bridarex
+namespace bridarex.Filters
 {
     /// <summary>
     /// Base for tab fragments: it raises the tab bar's elevation once the list scrolls past 30 px

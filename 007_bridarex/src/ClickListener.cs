@@ -1,4 +1,3 @@
-using CustomAdapterClasses;
 
 namespace bridarex
 {

@@ -21,17 +21,11 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.DrawerLayout.Widget;
 using AndroidX.Preference;
 using AndroidX.RecyclerView.Widget;
-using Com.Google.Android.Material.BottomSheet;
 using Firebase.Analytics;
 using Firebase.Messaging;
-using mtr.pamm_account;
-using mtr.profile;
-using mtr.pspcashmanagement;
-using mtr.signals.utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Org.Json;
-using ScrollPopup;
 using static Android.Graphics.ImageDecoder;
 
 namespace bridarex

@@ -800,7 +800,7 @@ internal class DownLoadService
     /// and only the first page is cached; otherwise the given filter string is used and the "total"
     /// field is requested.
     /// </summary>
-    public static Analitika[] GetAnalitika(Context context, long from, CancellationToken token, string sort, string filterByAvtorOrTag, bool fromQuoteView = false)
+    public static Analitika[] GetAnalitika(Context context, long from, CancellationToken token, string sort = "", string filterByAvtorOrTag = "", bool fromQuoteView = false)
     {
         var sharedPreferences = PreferenceManager.GetDefaultSharedPreferences(context);
         var editor = sharedPreferences.Edit();
@@ -1934,7 +1934,7 @@ internal class DownLoadService
     /// Loads the newest articles across categories. Russian users get two extra Russian-economy
     /// categories.
     /// </summary>
-    public static TopNews[] GetFreshNews(Context context, long from, CancellationToken token)
+    public static TopNews[] GetFreshNews(Context context, long from = 0, CancellationToken token = default)
     {
         var sharedPreferences = PreferenceManager.GetDefaultSharedPreferences(context);
         TopNews[] result = null;
@@ -2883,7 +2883,7 @@ internal class DownLoadService
     /// Loads trading signals for the selected pairs and refreshes the instrument list every 20th
     /// first-page call.
     /// </summary>
-    public static Signal[] GetSignals(Context context, long from, CancellationToken token, string filter, bool fromViewKotirovka)
+    public static Signal[] GetSignals(Context context, long from, CancellationToken token, string filter = "", bool fromViewKotirovka = false)
     {
         var sharedPreferences = PreferenceManager.GetDefaultSharedPreferences(context);
         Signal[] result = null;

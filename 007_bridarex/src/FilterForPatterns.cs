@@ -10,7 +10,6 @@ using AndroidX.Core.App;
 using AndroidX.Fragment.App;
 using Google.Android.Material.BottomSheet;
 using Google.Android.Material.Tabs;
-using MattSilber.ImageLoader;
 using Newtonsoft.Json.Linq;
 using System.Threading.Tasks;
 using bridarex.Activiti;

@@ -8,7 +8,6 @@ using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using MattSilber.ImageLoader;
 using Android.Widget;
 using Java.Interop;
 

@@ -22,7 +22,6 @@ using AndroidX.RecyclerView.Widget;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Java.Lang;
-using ScrollPopup;
 using Console = System.Console;
 using Math = System.Math;
 using String = System.String;

@@ -1045,9 +1045,9 @@ namespace bridarex
                         else
                             myIntent.PutExtra("desc", ((TextView)itemView.FindViewById(Resource.Id.first)).Tag.ToString());
                         // Assumes the context is HomeWindow and that ListOfQuotes is in
-                        // frame_list_kotirovki; the result comes back there with request code 2.
+                        // container_fragment (HomeWindow puts every tab there); the result comes back there with request code 2.
                         myIntent.PutExtra("loginpass", ((HomeWindow)context).getDataUser());
-                        (((SwipeDismissBaseActivity)context).SupportFragmentManager.FindFragmentById(Resource.Id.frame_list_kotirovki) as ListOfQuotes).StartActivityForResult(myIntent, 2);
+                        (((SwipeDismissBaseActivity)context).SupportFragmentManager.FindFragmentById(Resource.Id.container_fragment) as ListOfQuotes).StartActivityForResult(myIntent, 2);
                         (context as Activity).OverridePendingTransition(Resource.Animation.animation_no_move, 0);
                 }));
             }

@@ -18,7 +18,6 @@ using MikePhil.Charting.Components;
 using MikePhil.Charting.Data;
 using MikePhil.Charting.Interfaces;
 using Newtonsoft.Json.Linq;
-using bridarex.Resources;
 using Orientation = Android.Content.Res.Orientation;
 using XAxis = MikePhil.Charting.Components.XAxis;
 using YAxis = MikePhil.Charting.Components.YAxis;

@@ -23,20 +23,8 @@ using MikePhil.Charting.Components;
 using MikePhil.Charting.Data;
 using MikePhil.Charting.Formatter;
 
-using bridarex.Adapters;
-using bridarex.Models.StructureIndicatorModels;
 using bridarex.Services;
-using bridarex.Services.CustomScrollViewServices;
-using bridarex.Services.Enviroment;
-using bridarex.Services.Helpers;
-using bridarex.Services.FractalFunc;
-using bridarex.Services.LineDrawingFunc;
-using bridarex.Services.SlidePanel;
 using bridarex.Models;
-using bridarex.Services.BroadcastReceivers;
-using bridarex.Services.CommonFunc;
-using bridarex.Services.ManagerFunc;
-using bridarex.Services.Managers;
 
 
 namespace bridarex

@@ -25,7 +25,6 @@ using Newtonsoft.Json;
 using Org.Json;
 using System;
 using System.Timers;
-using SocketIOClient;
 using Uri = Android.Net.Uri;
 using MikePhil.Charting.Interfaces.Dataprovider;
 

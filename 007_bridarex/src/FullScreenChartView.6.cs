@@ -12,7 +12,6 @@ using MikePhil.Charting.Interfaces;
 using MikePhil.Charting.Interfaces.Datasets;
 using MikePhil.Charting.Util;
 using bridarex.Services;
-using Xamarin.Google.Android.Material.BottomSheet;
 
 namespace bridarex
 {

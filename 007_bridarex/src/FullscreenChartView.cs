@@ -32,7 +32,7 @@ namespace bridarex
     [Activity(Label = "ChartView", Theme = "@style/AppTheme")]
     public partial class FullScreenChartView : Activity, ICustomGraphicChangeListener, View.IOnClickListener, View.IOnTouchListener, IOnChartValueSelectedListenerSupport, IOnChartGestureListenerSupport, MyAnimatorListener, chartCallback, Services.iGraphicControl
     {
-        FormattedValue formated = new FormattedValue();
+        FormattedValueFromSignals formated = new FormattedValueFromSignals();
         private CombinedChart mChart;
         private float current_value = 0;
         ChartInfo info;
@@ -362,7 +362,7 @@ namespace bridarex
                 this.FindViewById(Resource.Id.btn_back).Click += delegate {
                     this.OnBackPressed();
                 };
-                formated = new FormattedValue();
+                formated = new FormattedValueFromSignals();
 
 
                 is_bar = Intent.GetBooleanExtra("bar", false);

@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 using AndroidX.SwipeRefreshLayout.Widget;
 using AndroidX.ViewPager2.Widget;
 using RestSharp;
-using static bridarex.Zenvodex;
+using bridarex.Zenvodex;
 using static Java.Security.Cert.CertificateRevokedException;
 using System;
 using Google.Android.Material.AppBar;

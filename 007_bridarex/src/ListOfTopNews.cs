@@ -12,7 +12,7 @@ using RestSharp;
 using System;
 using System.Threading.Tasks;
 using AndroidX.SwipeRefreshLayout.Widget;
-using static bridarex.Zenvodex;
+using bridarex.Zenvodex;
 
 namespace bridarex
 {

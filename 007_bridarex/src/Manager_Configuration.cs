@@ -1,3 +1,4 @@
+global using StatusLoading = bridarex.Manager_Configuration.StatusLoading;
 using System;
 using System.Net;
 using Android.Graphics;
@@ -28,6 +29,7 @@ namespace bridarex
     /// </summary>
     class Manager_Configuration
     {
+        public enum StatusLoading { start, non_start, loading, complete, runpared }
         public static bool with_like = false;
         public static bool is_euro = false;
         public static bool changeLanguage = false;

@@ -168,7 +168,7 @@ public class ModalLayout : RelativeLayout, ValueAnimator.IAnimatorUpdateListener
     /// Returns false when the modal was not shown, but the status bar fade still runs first in that
     /// case.
     /// </summary>
-    public bool hideModalView(int duration, bool withanimation)
+    public bool hideModalView(int duration = 180, bool withanimation = true)
     {
         int black = new Color(0, 9, 13);
         if (Manager_Configuration.user_Settings.tema == Resource.Style.grayTheme)

@@ -58,7 +58,7 @@ namespace bridarex{
         public void createModalView(CoordinatorLayout view, System.Action<int> action, System.Action actionOnEnd, double koef = 0){
 			FindViewById<ModalLayout>(Resource.Id.modal_layout).createModalView(view, action, actionOnEnd, koef);
 		}
-		public void createModalView(CoordinatorLayout view, System.Action<int> action){
+		public void createModalView(CoordinatorLayout view, System.Action<int> action = null){
 			FindViewById<ModalLayout>(Resource.Id.modal_layout).createModalView(view, action);
 		}
 
@@ -180,7 +180,7 @@ namespace bridarex{
 		/// isview true enables swiping for the given view and shows the touch overlay; false hides
 		/// the overlay, detaches the listener and drops the view reference.
 		/// </summary>
-		public void ChangeSwipeControl(bool isview, View swipe_view){
+		public void ChangeSwipeControl(bool isview, View swipe_view = null){
 			
 			if (isview){
 				// Resets the guard so the next back-press animation can close once again.

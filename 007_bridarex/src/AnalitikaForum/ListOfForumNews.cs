@@ -17,9 +17,6 @@ using Bumptech.Glide;
 using Java.Net;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using bridarex.Service;
-using bridarex.Utils;
-using bridarex.YouTube;
 
 namespace bridarex.AnalitikaForum
 {

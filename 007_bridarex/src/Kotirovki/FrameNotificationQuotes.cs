@@ -345,6 +345,8 @@ namespace bridarex.Kotirovki
                 // back.
                 c.PutString("alarm_kotirovki", JArray.FromObject(kotirovks)?.ToString() ?? "");
                 c.Apply();
+                // Saved alerts are also checked in the background (AlarmReceiver, which stops when none are left).
+                if (kotirovks.Count > 0) new ReminderService(context);
 
                 // The alert icon is set only when the toolbar exists and at least one alert is
                 // stored.

@@ -15,7 +15,6 @@ using Bumptech.Glide;
 using Bumptech.Glide.Load;
 using Bumptech.Glide.Load.Engine;
 using Bumptech.Glide.Load.Resource.Bitmap;
-using Engine.Api.Models.Menu;
 using Newtonsoft.Json.Linq;
 using System.Text.RegularExpressions;
 using Android.Animation;
@@ -26,9 +25,7 @@ using Android.Views.Animations;
 using System.Threading;
 using Android.Webkit;
 using Java.Interop;
-using bridarex.Tests;
 using static Android.Views.View;
-using Engine.Api.Models.Menu.SectionSecond;
 
 namespace bridarex.Lessons
 {

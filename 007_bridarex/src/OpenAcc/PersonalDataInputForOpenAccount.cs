@@ -447,7 +447,7 @@ namespace bridarex.OpenAcc
                             {
                                 Intent intent = new Intent(Intent.ActionView);
                                 intent.AddFlags(ActivityFlags.NewTask);
-                                intent.SetData(Android.Net.Uri.Parse("https://secure." + Manager_Configuration.ifx_domen + "/agreements/startupbonus.html?lang=" + Manager_Configuration.user_Settings.language));
+                                intent.SetData(Android.Net.Uri.Parse("https://secure." + Manager_Configuration.brirara_domen + "/agreements/startupbonus.html?lang=" + Manager_Configuration.user_Settings.language));
                                 StartActivity(intent);
                             };
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Android.Content;
-using Bridarex;
-using EngineIO.Client.Transport;
 using Newtonsoft.Json.Linq;
 using Org.Json;
 using SocketIO.Client;

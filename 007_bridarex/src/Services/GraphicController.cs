@@ -17,7 +17,6 @@ using Com.Github.Mikephil.Charting.Charts;
 using Com.Github.Mikephil.Charting.Highlight;
 using Com.Github.Mikephil.Charting.Model;
 using MikePhil.Charting.Data;
-using bridarex.ActivityNamespace;
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;

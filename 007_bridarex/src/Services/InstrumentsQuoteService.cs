@@ -39,7 +39,7 @@ namespace bridarex.Services
                 bool ok = false;
                 string instrumentsString = "";
                 JArray instruments = null;
-                Manager_Configuration.status_instmnts = Services.StatusLoading.loading;
+                Manager_Configuration.status_instmnts = StatusLoading.loading;
                 int i = 0;
                 // At most two attempts; only a JSON parse failure counts as a retry, so any other
                 // exception from the request ends the method through the outer handler or
@@ -158,7 +158,7 @@ namespace bridarex.Services
             {
 
             }
-            Manager_Configuration.status_instmnts = Services.StatusLoading.complete;
+            Manager_Configuration.status_instmnts = StatusLoading.complete;
         }
 
         /// <summary>
@@ -384,7 +384,7 @@ namespace bridarex.Services
 
                 }
 
-                Manager_Configuration.status_pairs = Services.StatusLoading.complete;
+                Manager_Configuration.status_pairs = StatusLoading.complete;
                 return result;
             }
             catch (Exception ex)

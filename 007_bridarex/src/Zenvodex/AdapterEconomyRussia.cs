@@ -18,10 +18,8 @@ using Bumptech.Glide.Request;
 using Bumptech.Glide.Request.Target;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using bridarex.Utils;
-using bridarex.YouTube;
 using static Android.Views.View;
-using static bridarex.Utils.Manager_Configuration;
+using static bridarex.Manager_Configuration;
 
 namespace bridarex.Zenvodex
 {

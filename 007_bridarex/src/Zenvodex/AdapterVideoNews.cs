@@ -12,9 +12,7 @@ using Java.Lang;
 using Bumptech.Glide;
 using Bumptech.Glide.Load.Resource.Drawable;
 using Bumptech.Glide.Request;
-using bridarex.Utils;
-using bridarex.YouTube;
-using static bridarex.Utils.Manager_Configuration;
+using static bridarex.Manager_Configuration;
 
 namespace bridarex.Zenvodex
 {

@@ -16,11 +16,7 @@ using AndroidX.ViewPager2.Widget;
 using Bumptech.Glide;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using bridarex.Utils;
-using bridarex.Service;
 using bridarex.StickyHead;
-using bridarex.Supporting.Responces;
-using bridarex.YouTube;
 
 namespace bridarex.Zenvodex
 {
