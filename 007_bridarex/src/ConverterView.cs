@@ -195,7 +195,7 @@ namespace bridarex
         /// the source currency. When it is absent (-1), the result is treated as the target choice.
         /// The array order must match the Currency string array and the positions in the picker.
         /// </summary>
-        protected override async void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
+        protected override async void OnActivityResult(int requestCode, [Android.Runtime.GeneratedEnum] Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
             if (data != null)

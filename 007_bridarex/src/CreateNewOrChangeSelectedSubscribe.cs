@@ -358,10 +358,10 @@ namespace bridarex
                         edit.PutBoolean(stringaForAllSub + "all", false);
                         edit.Apply();
                         initView();
-                        ((c as Android.App.AlertDialog).Cancel());
+                        (c as Android.App.AlertDialog).Cancel();
                     }).SetNegativeButton(Resources.GetString(bridarex.Resource.String.cancel), delegate (object i, DialogClickEventArgs k)
                     {
-                        ((i as Android.App.AlertDialog).Cancel());
+                        (i as Android.App.AlertDialog).Cancel();
                     }).Create();
                     Android.App.AlertDialog alert = builder.Show();
                 };

@@ -378,7 +378,7 @@ namespace bridarex
                     ss1.SetSpan(new ForegroundColorSpan(red), text1.Length, (text1 + texttemp).Length, SpanTypes.InclusiveInclusive);
                     v.FindViewById<TextView>(Resource.Id.textViewChange).TextFormatted = ss1;
                 }
-                ((TextView)v.FindViewById(Resource.Id.first)).SetTextWithDifferentFontSizes(Manager_Configuration.getFormatString(bid), 16, 18);
+                Utils.SetTextWithDifferentFontSizes((TextView)v.FindViewById(Resource.Id.first), Manager_Configuration.getFormatString(bid), 16, 18);
             });
         }
         /// <summary>
@@ -924,7 +924,7 @@ namespace bridarex
                 else
                 {
                     itemView.FindViewById<TextView>(Resource.Id.first).Text = "";
-                    ((TextView)itemView.FindViewById(Resource.Id.first)).SetTextWithDifferentFontSizes(Manager_Configuration.getFormatString(bid), 16, 18);
+                    Utils.SetTextWithDifferentFontSizes((TextView)itemView.FindViewById(Resource.Id.first), Manager_Configuration.getFormatString(bid), 16, 18);
                 }
                 // Full layout shows the description and min/max; the compact layout has no
                 // description view, so the description is kept in the price view's tag for the

@@ -90,7 +90,7 @@ namespace bridarex
                     View opt_chart_sheet;
                     // Portrait and landscape use different option-sheet layouts; both must contain
                     // txt_currency_pair.
-                    if (Resources.Configuration.Orientation == Orientation.Portrait) {
+                    if (Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait) {
                         opt_chart_sheet = LayoutInflater.From(this).Inflate(Resource.Layout.view_landchartoptionslayout, null);
                     } else {
                         opt_chart_sheet = LayoutInflater.From(this).Inflate(Resource.Layout.view_land_option_chart, null);

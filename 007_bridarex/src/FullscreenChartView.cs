@@ -231,9 +231,9 @@ namespace bridarex
                     {
                         this.Window.ClearFlags(WindowManagerFlags.TranslucentStatus);
                         this.Window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);
-                        SystemUiFlags flags = this.Window.DecorView.SystemUiVisibility;
+                        SystemUiFlags flags = (SystemUiFlags)this.Window.DecorView.SystemUiVisibility;
                         flags |= SystemUiFlags.LightStatusBar;
-                        this.Window.DecorView.SystemUiVisibility = flags;
+                        this.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)flags;
                     }
                     catch (Exception)
                     {
@@ -403,7 +403,7 @@ namespace bridarex
                                 if ((Manager_Configuration.user_Settings.isTerminalfastTradingPlatform == 1 ||
                                     (Manager_Configuration.user_Settings.isTerminalfastTradingPlatform == 2 && Manager_Configuration.is_euro == false)))
                                 {
-                                    Services.Utils.GoToGooglePlay(this, pair);
+                                    Utils.GoToGooglePlay(this, pair);
                                 }else if (Manager_Configuration.user_Settings.isTerminalfastTradingPlatform == 0)
                                 {
                                     Intent intent = new Intent(Intent.ActionView);
@@ -415,7 +415,7 @@ namespace bridarex
                                 else
                                 {
 
-                                    Intent launchIntent = App.Context.PackageManager.GetLaunchIntentForPackage("net.metaquotes.metatrader");
+                                    Intent launchIntent = Application.Context.PackageManager.GetLaunchIntentForPackage("net.metaquotes.metatrader");
                                     if (launchIntent != null)
                                     {
                                         launchIntent.AddFlags(ActivityFlags.NewTask);

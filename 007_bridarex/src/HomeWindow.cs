@@ -44,7 +44,7 @@ namespace bridarex
 	/// Main launcher activity. Because ConfigChanges lists Keyboard, Orientation and ScreenSize,
 	/// those changes do not recreate the activity, and its fields keep their values across them.
 	/// </summary>
-	[Activity(MainLauncher = true, ConfigurationChanges = ConfigChanges.Keyboard | ConfigChanges.Orientation | ConfigChanges.ScreenSize, WindowSoftInputMode = SoftInput.AdjustPan)]
+	[Activity(MainLauncher = true, ConfigurationChanges = Android.Content.PM.ConfigChanges.Keyboard | Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize, WindowSoftInputMode = SoftInput.AdjustPan)]
     public class HomeWindow : SwipeDismissBaseActivity, NavigationBarView.IOnItemSelectedListener, RiveDrawable.IListener, Android.Gms.Tasks.ISuccessContinuation
     {
         string[] mass_menu;
@@ -93,7 +93,7 @@ namespace bridarex
             }
             if (swipe_view != null)
             {
-                Animation animazione = AnimationUtils.LoadAnimation(this, Resource.Animation.fade_out_anim);
+                Android.Views.Animations.Animation animazione = AnimationUtils.LoadAnimation(this, Resource.Animation.fade_out_anim);
                 swipe_view.StartAnimation(animazione);
 
                 // The handler fires once per fade. CloseActivity runs only if isopen was false,
@@ -1046,7 +1046,7 @@ namespace bridarex
                         FindViewById<TextView>(Resource.Id.isEuro).Text = result;
                         // The banner is measured at screen width (AtMost) with free height, so the
                         // controls below can be offset by its real height before layout.
-                        int widthMeasureSpec = View.MeasureSpec.MakeMeasureSpec(Manager_Configuration.getScreenWidth((Activity)this), MeasureSpecMode.AtMost);
+                        int widthMeasureSpec = View.MeasureSpec.MakeMeasureSpec(Manager_Configuration.getScreenWidth((Android.App.Activity)this), MeasureSpecMode.AtMost);
                         int heightMeasureSpec = View.MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified);
                         FindViewById<TextView>(Resource.Id.isEuro).Measure(widthMeasureSpec, heightMeasureSpec);
 
@@ -1073,7 +1073,7 @@ namespace bridarex
                             // The tap dialog shows the saved message, while the first-run dialog
                             // below uses the freshly loaded arr.
                             dialog.FindViewById<TextView>(Resource.Id.txt2View).TextFormatted = HtmlCompat.FromHtml(prefs.GetString("message", ""), HtmlCompat.FromHtmlModeLegacy);
-                            Animation animationsclal = AnimationUtils.LoadAnimation((Context)this, Resource.Animation.scale_center_up_anim);
+                            Android.Views.Animations.Animation animationsclal = AnimationUtils.LoadAnimation((Context)this, Resource.Animation.scale_center_up_anim);
                             dialog.FindViewById(Resource.Id.animation_view).StartAnimation(animationsclal);
                         };
                     }
@@ -1095,7 +1095,7 @@ namespace bridarex
 
 
                             dialog.FindViewById<TextView>(Resource.Id.txt2View).TextFormatted = HtmlCompat.FromHtml(arr["message"]?.ToString() ?? "", HtmlCompat.FromHtmlModeLegacy);
-                            Animation animationsclal = AnimationUtils.LoadAnimation(this, Resource.Animation.scale_center_up_anim);
+                            Android.Views.Animations.Animation animationsclal = AnimationUtils.LoadAnimation(this, Resource.Animation.scale_center_up_anim);
                             dialog.FindViewById(Resource.Id.animation_view).StartAnimation(animationsclal);
                         }
                         catch (System.NullReferenceException e37373)

@@ -21,7 +21,6 @@ namespace Android.App
         public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public IWindowManager WindowManager => Window.WindowManager;
         public View CurrentFocus => Window.CurrentFocus;
-        public Application Application => Host.EnsureApplication();
         public ScreenOrientation RequestedOrientation { get; set; }
 
         // who started this activity for a result, and what it gives back
@@ -80,7 +79,6 @@ namespace Android.App
 
         public override void StartActivity(Intent intent) => Launch(this, intent, -1, null);
         public void StartActivityForResult(Intent intent, int requestCode) => Launch(this, intent, requestCode, null);
-        public void StartActivityForResult(Type activityType, int requestCode) => Launch(this, new Intent(this, activityType), requestCode, null);
 
         /// <summary>Starts the activity an intent names, on the queue like Android does; other intents are only recorded.</summary>
         internal static void Launch(Context from, Intent intent, int requestCode, AndroidX.Fragment.App.Fragment fragment)
@@ -109,7 +107,6 @@ namespace Android.App
             Host.Post(() => Host.Finish(this));
         }
 
-        public void SetResult(Result resultCode) => SetResult(resultCode, null);
         public void SetResult(Result resultCode, Intent data) { ResultCodeSet = resultCode; ResultDataSet = data; }
 
         public void OverridePendingTransition(int enterAnim, int exitAnim) { }
@@ -325,8 +322,11 @@ namespace Android.App
         public void Notify(int id, Notification notification) => Notify(null, id, notification);
         public void Notify(string tag, int id, Notification notification)
         {
-            Host.Notifications.RemoveAll(n => n.Id == id && n.Tag == tag);
-            Host.Notifications.Add((id, tag, notification));
+            lock (Host.Notifications)
+            {
+                Host.Notifications.RemoveAll(n => n.Id == id && n.Tag == tag);
+                Host.Notifications.Add((id, tag, notification));
+            }
         }
     }
 }

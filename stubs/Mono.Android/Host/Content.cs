@@ -70,9 +70,8 @@ namespace Android.Content
 
     public partial class ContextWrapper
     {
-        public ContextWrapper() { }
-        public ContextWrapper(Context @base) { BaseContext = @base; }
-        public Context BaseContext { get; private set; }
+        /// <summary>Activities, services and the application stand on their own here: their base context is themselves.</summary>
+        public Context BaseContext => this;
     }
 
     public enum TrimMemory { RunningModerate = 5, RunningLow = 10, RunningCritical = 15, UiHidden = 20, Background = 40, Moderate = 60, Complete = 80 }

@@ -25,7 +25,7 @@ namespace Android.Content.Res
         public string GetText(int id) => GetString(id);
         public string[] GetStringArray(int id) => ResourceTable.Array(id) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
         public int GetInteger(int id) => int.TryParse(ResourceTable.ResolveReference(ResourceTable.Value(id)), NumberStyles.Integer, CultureInfo.InvariantCulture, out int n) ? n : throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
-        public float GetFloat(int id) => ResourceTable.Dimension(Must(id, ResourceTable.Value(id)));
+        public float GetFloat(int id) => float.TryParse(ResourceTable.ResolveReference(ResourceTable.Value(id)), NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
         public float GetDimension(int id) => ResourceTable.Dimension(Must(id, ResourceTable.Value(id)));
         public int GetDimensionPixelOffset(int id) => (int)GetDimension(id);
         public int GetColor(int id) => ResourceTable.Color(Must(id, ResourceTable.Value(id)));
@@ -59,7 +59,7 @@ namespace Android.Content.Res
                 string kind = value.StartsWith("@") ? value.Substring(1, value.IndexOf('/') > 0 ? value.IndexOf('/') - 1 : value.Length - 1) : null;
                 outValue.ResourceId = kind == null ? 0 : ResourceTable.IdOf(value);
                 string text = ResourceTable.ResolveReference(value);
-                outValue.String = new Java.Lang.String(text);
+                outValue.String = text;
                 if (text.StartsWith("#")) outValue.Data = ResourceTable.Color(text);
                 else if (kind == "dimen" || (text.Length > 0 && char.IsDigit(text[0]) && text.Any(char.IsLetter))) outValue.Data = (int)ResourceTable.Dimension(text);
                 else if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out int n)) outValue.Data = n;

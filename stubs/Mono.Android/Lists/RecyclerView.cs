@@ -21,6 +21,7 @@ namespace AndroidX.RecyclerView.Widget
         List<ViewHolder> holders = new List<ViewHolder>();
         readonly List<ItemDecoration> decorations = new List<ItemDecoration>();
         readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
+        readonly object gate = new object();
         bool layoutPending;
         // Set by ViewPager2: only the item at this position is shown, and holders of other positions are kept.
         internal int OnlyPosition = NoPosition;
@@ -61,14 +62,14 @@ namespace AndroidX.RecyclerView.Widget
 
         internal void RequestItems()
         {
-            lock (holders) { if (layoutPending) return; layoutPending = true; }
+            lock (gate) { if (layoutPending) return; layoutPending = true; }
             Android.App.Host.Post(LayoutItems);
         }
 
         // The layout pass: one holder per shown item, reusing the one that held the same position and view type.
         void LayoutItems()
         {
-            lock (holders) layoutPending = false;
+            lock (gate) layoutPending = false;
             var a = adapter;
             if (a == null) return;
             int count = a.ItemCount, from = 0, to = count;

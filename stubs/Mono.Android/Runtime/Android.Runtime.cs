@@ -74,8 +74,8 @@ namespace Android.Runtime
         public static int CallIntMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => Convert.ToInt32(Call(jobject, jmethod, parms));
         public static bool CallBooleanMethod(IntPtr jobject, IntPtr jmethod) => Call(jobject, jmethod, null) is bool b && b;
         public static bool CallBooleanMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => Call(jobject, jmethod, parms) is bool b && b;
-        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod) => JniRuntime.Encode(Call(jobject, jmethod, null));
-        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => JniRuntime.Encode(Call(jobject, jmethod, parms));
+        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod) => JniRuntime.ToHandle(Call(jobject, jmethod, null));
+        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => JniRuntime.ToHandle(Call(jobject, jmethod, parms));
 
         public static IntPtr NewArray<T>(T[] array) => array == null ? IntPtr.Zero : JniRuntime.NewHandle(array);
         public static Array GetArray(IntPtr array_ptr, JniHandleOwnership transfer, Type element_type)

@@ -69,7 +69,7 @@ namespace Java.Interop
             readonly JniPeerMembers m;
             internal JniInstanceMethods(JniPeerMembers members) { m = members; }
             object Call(string member, IJavaPeerable self, JniArgumentValue* args, bool isVirtual) => JniRuntime.Invoke(m.JniPeerTypeName, member, self, args, isVirtual);
-            static JniObjectReference Ref(object value) => new JniObjectReference(JniRuntime.Encode(value));
+            static JniObjectReference Ref(object value) => new JniObjectReference(JniRuntime.ToHandle(value));
 
             public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters)
                 => new JniObjectReference(JniRuntime.NewHandle(null));
@@ -98,7 +98,7 @@ namespace Java.Interop
             internal JniStaticMethods(JniPeerMembers members) { m = members; }
             public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters) => JniRuntime.Invoke(m.JniPeerTypeName, encodedMember, null, parameters, false);
             public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters)
-                => new JniObjectReference(JniRuntime.Encode(JniRuntime.Invoke(m.JniPeerTypeName, encodedMember, null, parameters, false)));
+                => new JniObjectReference(JniRuntime.ToHandle(JniRuntime.Invoke(m.JniPeerTypeName, encodedMember, null, parameters, false)));
             public int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters) => Convert.ToInt32(JniRuntime.Invoke(m.JniPeerTypeName, encodedMember, null, parameters, false));
         }
 
@@ -107,7 +107,7 @@ namespace Java.Interop
             readonly JniPeerMembers m;
             internal JniInstanceFields(JniPeerMembers members) { m = members; }
             object Get(string member, IJavaPeerable self) => JniRuntime.GetField(m.JniPeerTypeName, member, self);
-            public JniObjectReference GetObjectValue(string encodedMember, IJavaPeerable self) => new JniObjectReference(JniRuntime.Encode(Get(encodedMember, self)));
+            public JniObjectReference GetObjectValue(string encodedMember, IJavaPeerable self) => new JniObjectReference(JniRuntime.ToHandle(Get(encodedMember, self)));
             public bool GetBooleanValue(string encodedMember, IJavaPeerable self) => Get(encodedMember, self) is bool b && b;
             public int GetInt32Value(string encodedMember, IJavaPeerable self) => Convert.ToInt32(Get(encodedMember, self));
             public long GetInt64Value(string encodedMember, IJavaPeerable self) => Convert.ToInt64(Get(encodedMember, self));
@@ -121,7 +121,7 @@ namespace Java.Interop
         {
             readonly JniPeerMembers m;
             internal JniStaticFields(JniPeerMembers members) { m = members; }
-            public JniObjectReference GetObjectValue(string encodedMember) => new JniObjectReference(JniRuntime.Encode(JniRuntime.GetField(m.JniPeerTypeName, encodedMember, null)));
+            public JniObjectReference GetObjectValue(string encodedMember) => new JniObjectReference(JniRuntime.ToHandle(JniRuntime.GetField(m.JniPeerTypeName, encodedMember, null)));
             public int GetInt32Value(string encodedMember) => Convert.ToInt32(JniRuntime.GetField(m.JniPeerTypeName, encodedMember, null));
             public void SetValue(string encodedMember, JniObjectReference value) => JniRuntime.SetField(m.JniPeerTypeName, encodedMember, null, JniRuntime.Decode(value.Handle));
             public void SetValue(string encodedMember, int value) => JniRuntime.SetField(m.JniPeerTypeName, encodedMember, null, value);

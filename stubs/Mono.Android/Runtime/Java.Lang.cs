@@ -26,6 +26,13 @@ namespace Java.Lang
         }
         public JniObjectReference PeerReference => new JniObjectReference(Handle);
         public virtual JniPeerMembers JniPeerMembers => _members;
+        // the conversions Mono.Android has for values held as Java objects (View.Tag, animator values…)
+        public static implicit operator Object(int value) => new Integer(value);
+        public static implicit operator Object(float value) => new Float(value);
+        public static implicit operator Object(string value) => value == null ? null : new String(value);
+        public static explicit operator int(Object value) => value is Float f ? (int)f.FloatValue() : ((Integer)value).IntValue();
+        public static explicit operator float(Object value) => value is Integer i ? i.IntValue() : ((Float)value).FloatValue();
+        public static explicit operator string(Object value) => value?.ToString();
         protected virtual IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
         protected virtual Type ThresholdType => _members.ManagedPeerType;
 
@@ -72,6 +79,7 @@ namespace Java.Lang
         public JniObjectReference PeerReference => new JniObjectReference(Handle);
         public virtual JniPeerMembers JniPeerMembers => _members;
         public void Dispose() { }
+
 
         /// <summary>The binding code hands a Throwable to Java as an Object (`(Java.Lang.Object) throwable`).</summary>
         public static explicit operator Object(Throwable value) => value == null ? null : new Object(value.Handle, JniHandleOwnership.DoNotTransfer);
@@ -134,6 +142,10 @@ namespace Java.Lang
     public partial class IllegalStateException : RuntimeException { public IllegalStateException() { } public IllegalStateException(string message) : base(message) { } }
     [Register("java/lang/IllegalArgumentException", DoNotGenerateAcw = true)]
     public partial class IllegalArgumentException : RuntimeException { public IllegalArgumentException() { } public IllegalArgumentException(string message) : base(message) { } }
+    [Register("java/lang/NoSuchFieldException", DoNotGenerateAcw = true)]
+    public partial class NoSuchFieldException : Exception { }
+    [Register("java/lang/IllegalAccessException", DoNotGenerateAcw = true)]
+    public partial class IllegalAccessException : Exception { }
     [Register("java/lang/IndexOutOfBoundsException", DoNotGenerateAcw = true)]
     public partial class IndexOutOfBoundsException : RuntimeException { public IndexOutOfBoundsException() { } public IndexOutOfBoundsException(string message) : base(message) { } }
 

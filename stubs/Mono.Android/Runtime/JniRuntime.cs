@@ -73,10 +73,13 @@ namespace Java.Interop
             lock (gate) if (handles.TryGetValue(handle, out var o) && o != null && !(o is IJavaPeerable || o is JavaInstance)) handles.Remove(handle);
         }
 
+        /// <summary>The handle of a value: a peer's own, a Java object's (from NewObject) own, else a new one.</summary>
         public static IntPtr ToHandle(object value)
         {
             if (value == null) return IntPtr.Zero;
             if (value is Android.Runtime.IJavaObject j) return j.Handle;
+            if (value is JavaInstance ji)
+                lock (gate) return ji.Handle != IntPtr.Zero ? ji.Handle : ji.Handle = NewHandle(ji);
             return NewHandle(value);
         }
 
@@ -199,13 +202,6 @@ namespace Java.Interop
             lock (store) store[self == null ? declaringClass + " " + member : member] = value;
         }
 
-        /// <summary>Turns a result or field value into a handle (a Java object with no peer gets its own handle once).</summary>
-        internal static IntPtr Encode(object value)
-        {
-            if (value is JavaInstance ji)
-                lock (gate) return ji.Handle != IntPtr.Zero ? ji.Handle : ji.Handle = NewHandle(ji);
-            return ToHandle(value);
-        }
 
         /// <summary>A field value stored as given: a handle's value (its Java object when it has no peer yet).</summary>
         internal static object Decode(IntPtr handle) => handle == IntPtr.Zero ? null : Target(handle);

@@ -18,7 +18,7 @@ namespace Android.Util
     {
         public int Data { get; set; }
         public int ResourceId { get; set; }
-        public Java.Lang.ICharSequence String { get; set; }
+        public string String { get; set; }
         public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics) => unit switch
         {
             ComplexUnitType.Dip => value * metrics.Density,

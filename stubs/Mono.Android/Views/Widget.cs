@@ -315,6 +315,11 @@ namespace Android.Widget
         protected AdapterView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
         public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
+        public event EventHandler<ItemClickEventArgs> ItemClick;
+        public partial class ItemClickEventArgs : ItemSelectedEventArgs
+        {
+            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) : base(parent, view, position, id) { }
+        }
         IAdapter adapter; int selected = -1;
         public IAdapter RawAdapter { get => adapter; set { adapter = value; Rebuild(); } }
         public Java.Lang.Object SelectedItem => adapter != null && selected >= 0 && selected < adapter.Count ? adapter.GetItem(selected) : null;
@@ -324,7 +329,12 @@ namespace Android.Widget
             RemoveAllViews();
             if (adapter == null) return;
             if (adapter is BaseAdapter b) { b.Changed -= Rebuild; b.Changed += Rebuild; }
-            for (int i = 0; i < adapter.Count; i++) AddView(adapter.GetView(i, null, this));
+            for (int i = 0; i < adapter.Count; i++)
+            {
+                var row = adapter.GetView(i, null, this); int position = i;
+                row.Click += (s, e) => ItemClick?.Invoke(this, new ItemClickEventArgs(this, row, position, adapter.GetItemId(position)));
+                AddView(row);
+            }
             if (this is Spinner && adapter.Count > 0 && selected < 0) SetSelection(0);
         }
         public virtual void SetSelection(int position)

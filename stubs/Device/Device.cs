@@ -1,0 +1,77 @@
+// Stand-in for the Android device: it does the host's part and no more. It creates the app's MainLauncher
+// activity, pumps the UI queue until the app is idle, applies the taps named on the command line and prints
+// the top activity's view tree.
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Android.App;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+
+namespace Device
+{
+    public static class Phone
+    {
+        /// <summary>Starts the activity marked MainLauncher and lets it settle.</summary>
+        public static Activity Launch()
+        {
+            var launcher = typeof(bridarex.HomeWindow).Assembly.GetTypes()
+                .First(t => (Attribute.GetCustomAttribute(t, typeof(ActivityAttribute)) as ActivityAttribute)?.MainLauncher == true);
+            Host.Start(launcher, null);
+            Settle();
+            return Host.TopActivity;
+        }
+
+        /// <summary>Pumps the UI queue until nothing new is posted for <paramref name="quietMs"/> (background work posts back).</summary>
+        public static void Settle(int quietMs = 1500)
+        {
+            var quiet = DateTime.UtcNow.AddMilliseconds(quietMs);
+            while (DateTime.UtcNow < quiet)
+            {
+                if (Host.RunOne()) { Host.PumpUntilIdle(); quiet = DateTime.UtcNow.AddMilliseconds(quietMs); }
+                else Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>The screen: the top activity's window, or the newest dialog shown over it.</summary>
+        public static View Screen => Host.Dialogs.LastOrDefault(d => d.IsShowing)?.Window?.DecorView ?? Host.TopActivity?.Window.DecorView;
+
+        public static View Find(string idName)
+        {
+            int id = ResourceTable.Id("id", idName);
+            return id == 0 ? null : Screen?.FindViewById(id);
+        }
+
+        /// <summary>Taps the view with this id name ("back" presses the back key), then lets the app settle.</summary>
+        public static void Tap(string idName)
+        {
+            if (idName == "back") Host.TopActivity.OnBackPressed();
+            else if (Find(idName) is View v) v.PerformClick();
+            else throw new ArgumentException("no view with id " + idName + " on the screen");
+            Settle();
+        }
+
+        public static void Print(TextWriter output, View view = null, int depth = 0)
+        {
+            view ??= Screen;
+            if (view == null) return;
+            string id = view.Id > 0 ? ResourceTable.Name(view.Id) : null;
+            string text = (view as TextView)?.Text;
+            output.WriteLine(new string(' ', depth * 2) + view.GetType().Name + (id != null ? " #" + id : "")
+                + (view.Visibility != ViewStates.Visible ? " [" + view.Visibility.ToString().ToLowerInvariant() + "]" : "")
+                + (string.IsNullOrEmpty(text) ? "" : " \"" + text.Replace("\n", "\\n") + "\""));
+            if (view is ViewGroup g)
+                for (int i = 0; i < g.ChildCount; i++) Print(output, g.GetChildAt(i), depth + 1);
+        }
+
+        public static void Main(string[] taps)
+        {
+            Launch();
+            foreach (var tap in taps) Tap(tap);
+            Console.WriteLine(Host.TopActivity?.GetType().Name);
+            Print(Console.Out);
+        }
+    }
+}
