@@ -1011,6 +1011,7 @@ namespace bridarex {
 			public const int navigation_other = 2131362277;
 			public const int navigation_pattern = 2131362278;
 			public const int navigation_quote = 2131362279;
+			public const int navigation_news = 2131362616;
 			public const int new_not_viewed = 2131362280;
 			public const int news = 2131362281;
 			public const int news_not_found = 2131362282;

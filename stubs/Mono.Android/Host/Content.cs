@@ -33,6 +33,11 @@ namespace Android.Content
 
         public virtual Java.Lang.Object GetSystemService(string name)
         {
+            lock (services) return SystemService(name);
+        }
+
+        Java.Lang.Object SystemService(string name)
+        {
             if (services.TryGetValue(name, out var s)) return s;
             s = name switch
             {
