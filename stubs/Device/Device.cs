@@ -17,6 +17,7 @@ namespace Device
         /// <summary>Starts the activity marked MainLauncher and lets it settle.</summary>
         public static Activity Launch()
         {
+            SocketFeed.Replacement.Register();
             var launcher = typeof(bridarex.HomeWindow).Assembly.GetTypes()
                 .First(t => (Attribute.GetCustomAttribute(t, typeof(ActivityAttribute)) as ActivityAttribute)?.MainLauncher == true);
             Host.Start(launcher, null);
@@ -25,7 +26,7 @@ namespace Device
         }
 
         /// <summary>Pumps the UI queue until nothing new is posted for <paramref name="quietMs"/> (background work posts back).</summary>
-        public static void Settle(int quietMs = 1500)
+        public static void Settle(int quietMs = 800)
         {
             var quiet = DateTime.UtcNow.AddMilliseconds(quietMs);
             while (DateTime.UtcNow < quiet)
@@ -38,10 +39,21 @@ namespace Device
         /// <summary>The screen: the top activity's window, or the newest dialog shown over it.</summary>
         public static View Screen => Host.Dialogs.LastOrDefault(d => d.IsShowing)?.Window?.DecorView ?? Host.TopActivity?.Window.DecorView;
 
+        /// <summary>The shown view with this id name; "name:N" is the N-th of them (from 0) in the tree, e.g. a list row.</summary>
         public static View Find(string idName)
         {
-            int id = ResourceTable.Id("id", idName);
-            return id == 0 ? null : Screen?.FindViewById(id);
+            var parts = idName.Split(':');
+            int id = ResourceTable.Id("id", parts[0]);
+            return id == 0 ? null : Shown(Screen).Where(v => v.Id == id).ElementAtOrDefault(parts.Length > 1 ? int.Parse(parts[1]) : 0);
+        }
+
+        static System.Collections.Generic.IEnumerable<View> Shown(View view)
+        {
+            if (view == null || view.Visibility != ViewStates.Visible) yield break;
+            yield return view;
+            if (view is ViewGroup g)
+                for (int i = 0; i < g.ChildCount; i++)
+                    foreach (var v in Shown(g.GetChildAt(i))) yield return v;
         }
 
         /// <summary>Taps the view with this id name ("back" presses the back key), then lets the app settle.</summary>

@@ -1,0 +1,28 @@
+// Stand-in for the Android system side: clearing the app's data, as a fresh install does.
+using System.IO;
+
+namespace Android.App
+{
+    public static partial class Host
+    {
+        /// <summary>A fresh start: the activity stack, dialogs, records, queued work and the app's preferences go.</summary>
+        public static void Reset()
+        {
+            lock (gate) queue.Clear();
+            Activities.Clear(); Dialogs.Clear(); Notifications.Clear(); Alarms.Clear(); Broadcasts.Clear(); ExternalIntents.Clear();
+            Android.Content.SharedPreferences.Clear();
+        }
+    }
+}
+
+namespace Android.Content
+{
+    sealed partial class SharedPreferences
+    {
+        internal static void Clear()
+        {
+            lock (all) all.Clear();
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+        }
+    }
+}
