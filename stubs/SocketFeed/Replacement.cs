@@ -88,7 +88,7 @@ namespace SocketFeed
         static object Then(object self, Func<Feed, Task> call)
         {
             var f = Of(self);
-            lock (f) f.Last = f.Last.ContinueWith(_ => call(f)).Unwrap();
+            lock (f) f.Last = f.Last.ContinueWith(_ => call(f), TaskScheduler.Default).Unwrap();
             return self;
         }
 
