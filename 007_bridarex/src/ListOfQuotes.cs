@@ -32,6 +32,12 @@ namespace bridarex
         public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
+            // The category pages wait for the instrument lists, loaded once per process.
+            if (Manager_Configuration.status_instmnts == StatusLoading.start)
+            {
+                var context = Activity;
+                System.Threading.Tasks.Task.Run(() => InstrumentsQuoteService.GetInstruments(context));
+            }
             var pager = view.FindViewById<ViewPager2>(Resource.Id.pager);
             var pages = new AndroidX.Fragment.App.Fragment[7];
             pages[0] = new FragmentKotirovki();

@@ -56,11 +56,17 @@ namespace Device
                     foreach (var v in Shown(g.GetChildAt(i))) yield return v;
         }
 
-        /// <summary>Taps the view with this id name ("back" presses the back key), then lets the app settle.</summary>
+        /// <summary>Taps the view with this id name ("back" presses the back key, "name/N" its N-th child), then lets the app settle.</summary>
         public static void Tap(string idName)
         {
             if (idName == "back") Host.TopActivity.OnBackPressed();
-            else if (Find(idName) is View v) v.PerformClick();
+            // "name/N" taps the N-th child of that view, e.g. a tab of a TabLayout (tabs have no ids).
+            else if (idName.Split('/') is [var parent, var n] && Find(parent) is ViewGroup g && g.GetChildAt(int.Parse(n)) is View c) c.PerformClick();
+            else if (Find(idName) is View v)
+            {
+                // A touch goes to the innermost view that handles clicks: a row's text taps the row.
+                while (!v.PerformClick() && v is not CompoundButton && v.Parent is View p) v = p;
+            }
             else throw new ArgumentException("no view with id " + idName + " on the screen");
             Settle();
         }

@@ -11,6 +11,7 @@ namespace Android.App
             lock (gate) queue.Clear();
             Activities.Clear(); Dialogs.Clear(); Notifications.Clear(); Alarms.Clear(); Broadcasts.Clear(); ExternalIntents.Clear();
             Android.Content.SharedPreferences.Clear();
+            Android.Net.ConnectivityManager.Connected = true;
         }
     }
 }

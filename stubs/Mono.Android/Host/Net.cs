@@ -20,13 +20,15 @@ namespace Android.Net
 
     public partial class NetworkInfo : Java.Lang.Object
     {
-        public bool IsConnected => true;
+        public bool IsConnected => ConnectivityManager.Connected;
     }
 
     public partial class ConnectivityManager : Java.Lang.Object
     {
         readonly Network wifi = new Network();
-        public Network ActiveNetwork => wifi;
+        /// <summary>The device's network switch (airplane mode when false).</summary>
+        public static bool Connected = true;
+        public Network ActiveNetwork => Connected ? wifi : null;
         public NetworkCapabilities GetNetworkCapabilities(Network network) => network == null ? null : new NetworkCapabilities();
         public NetworkInfo ActiveNetworkInfo => new NetworkInfo();
     }
