@@ -917,7 +917,9 @@ namespace bridarex
 
                     if (stacks.Count == 0)
                     {
-                        for (int j = firstIndex + 1; j <= lastIndex; j++)
+                        // The seed averages the periodLength changes up to lastIndex; the last one
+                        // is already in maxCur/minCur.
+                        for (int j = firstIndex; j < lastIndex; j++)
                         {
                             float cP = candleEntries[j].Close - candleEntries[j - 1].Close;
                             maxCur += Math.Max(0, cP);

@@ -405,7 +405,8 @@ function handle(req, res) {
   req.on('data', c => chunks.push(c));
   req.on('end', () => {
     const raw = Buffer.concat(chunks).toString('utf8'), body = Object.fromEntries(new URLSearchParams(raw));
-    const fn = (routes[host] || {})[p];
+    // Paths match without regard to case, as on the real hosts (the converter lowercases its whole URL).
+    const r = routes[host] || {}, fn = r[p] || r[Object.keys(r).find(k => k.toLowerCase() === p.toLowerCase())];
     let out;
     try { out = fn ? fn(q, body, raw) : fail(`No handler for ${req.method} ${host}/${p}`); }
     catch (e) { out = fail('Something went wrong', 500); console.error(host, p, e); }

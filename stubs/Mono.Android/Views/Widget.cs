@@ -56,7 +56,8 @@ namespace Android.Widget
         }
 
         public string Hint { get; set; }
-        public Content.Res.ColorStateList TextColors { get; private set; }
+        Content.Res.ColorStateList textColors;
+        public Content.Res.ColorStateList TextColors { get => textColors ??= Content.Res.ColorStateList.ValueOf(new Color(CurrentTextColor)); private set => textColors = value; }
         public int CurrentTextColor { get; private set; } = Color.Black;
         public void SetTextColor(Color color) { CurrentTextColor = color; TextColors = Content.Res.ColorStateList.ValueOf(color); }
         public void SetTextColor(Content.Res.ColorStateList colors) { TextColors = colors; CurrentTextColor = colors?.DefaultColor ?? CurrentTextColor; }

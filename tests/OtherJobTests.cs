@@ -1,0 +1,126 @@
+using System.Linq;
+using Android.Webkit;
+using Android.Widget;
+using bridarex;
+using bridarex.Lessons;
+using bridarex.Settings;
+using Device;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The calendar and Other-tab jobs, each started from HomeWindow as a user does.</summary>
+    public class OtherJobTests
+    {
+        /// <summary>A fresh process: the calendar pages load again instead of reusing the last test's lists.</summary>
+        static void FreshCalendar() =>
+            Manager_Configuration.status_calendar_soon = Manager_Configuration.status_calendar_yesterday = Manager_Configuration.status_calendar_today =
+            Manager_Configuration.status_calendar_tomorrow = Manager_Configuration.status_calendar_current_week = Manager_Configuration.status_calendar_next_week = Manager_Configuration.StatusLoading.start;
+
+        [Fact]
+        public void CalendarTabsShowTheEventsOfTheirDayAndAFailedAnswerShowsItsCard()
+        {
+            Screen.Start();
+            FreshCalendar();
+            Phone.Tap("navigation_forexcalendar");
+            Phone.Tap("tabLayout/3");   // tomorrow: the two events one day ahead, in time order
+            var titles = Screen.Texts("txt_title");
+            Assert.Equal(2, titles.Count);
+            Assert.StartsWith("House Price Index", titles[0]);
+            Assert.StartsWith("Nonfarm Payrolls", titles[1]);
+            Assert.Equal(new[] { "6:00", "12:30" }, Screen.Texts("txt_date"));
+
+            Screen.Start();
+            FreshCalendar();
+            Android.Net.ConnectivityManager.Connected = false;
+            Phone.Tap("navigation_forexcalendar");
+            Assert.Equal(new[] { "Not internet" }, Screen.Texts("txt_source").Distinct());
+            Assert.DoesNotContain(Screen.Texts("txt_title"), t => t != "");
+        }
+
+        [Fact]
+        public void OtherMenuRowsOpenTheirScreens()
+        {
+            Screen.Start();
+            Phone.Tap("navigation_other");
+            Assert.Equal(new[] { "Watch", "Converter", "Bank rates", "Glossary", "Books", "Subscriptions", "Settings" }, Screen.Texts("title"));
+            var screens = new System.Collections.Generic.List<System.Type>();
+            foreach (int row in new[] { 3, 4, 5, 6 })
+            {
+                Phone.Tap("title:" + row);
+                screens.Add(Android.App.Host.TopActivity.GetType());
+                Phone.Tap("back");
+            }
+            Assert.Equal(new[] { typeof(GlossaryView), typeof(ListOfBooks), typeof(ListOfSubscribe), typeof(BaseSettingsView) }, screens);
+            Phone.Tap("simmple_browser");
+            Assert.IsType<ListOfLessons>(Android.App.Host.TopActivity);
+        }
+
+        [Fact]
+        public void GlossaryIsNarrowedByTheSearchTextAndARowShowsItsMeaning()
+        {
+            Screen.Start();
+            Manager_Configuration.status_glossary = Manager_Configuration.StatusLoading.start;
+            Phone.Tap("navigation_other");
+            Phone.Tap("title:3");
+            Assert.Equal(14, Screen.Texts("glossary_name").Count);
+            Phone.Tap("btnSearch");
+            ((EditText)Phone.Find("editSearch")).Text = "MAR";
+            Phone.Settle();
+            Assert.Equal(new[] { "Margin", "Margin call" }, Screen.Texts("glossary_name"));
+            Phone.Tap("glossary_name:1");
+            Assert.Equal(new[] { "Margin call" }, Screen.Texts("glossary_dialph_name"));
+            Assert.StartsWith("A warning from the broker", Screen.Texts("glossary_dialph_description").Single());
+        }
+
+        [Fact]
+        public void ABookOpensItsDetail()
+        {
+            Screen.Start();
+            Phone.Tap("navigation_other");
+            Phone.Tap("title:4");
+            string name = Screen.Texts("book_text")[1], author = Screen.Texts("book_img_text")[1];
+            Phone.Tap("book_text:1");
+            Assert.IsType<SelectedBookDetail>(Android.App.Host.TopActivity);
+            Assert.Equal(new[] { name }, Screen.Texts("name_book"));
+            Assert.Equal(new[] { author }, Screen.Texts("textvARTOR"));
+        }
+
+        [Fact]
+        public void ALessonShowsItsPagesAndItsTestIsScored()
+        {
+            Screen.Start();
+            Phone.Tap("navigation_other");
+            Phone.Tap("simmple_browser");
+            Assert.Equal(new[] { "2 Lessons", "1 Lesson" }, Screen.Texts("count"));
+            Phone.Tap("count:0");
+            Assert.Equal(new[] { "The currency market", "Your first trade" }, Screen.Texts("name"));
+            Phone.Tap("name:0");
+            Assert.Contains("Forex is the global market", ((WebView)Phone.Find("webViewLesson")).Loads.Last().Content);
+            Phone.Tap("layoutNext");
+            Assert.Equal("2 OfAllPage 2", Screen.Texts("textView_progress").Single());
+            Phone.Tap("layoutNext");
+            Assert.IsType<TestingForLesson>(Android.App.Host.TopActivity);
+            Phone.Tap("answer:0");     // right
+            Phone.Tap("NextTest");
+            Phone.Tap("answer:1");     // wrong
+            Phone.Tap("NextTest");
+            Assert.Equal("50%", Screen.Texts("header").Single());
+            Assert.Equal("Test bad", Screen.Texts("name_nextTest").Single());
+        }
+
+        [Fact]
+        public void TheChosenStartPageOpensAfterARestart()
+        {
+            Screen.Start();
+            Phone.Tap("navigation_other");
+            Phone.Tap("title:6");
+            Phone.Tap("settings_start_page");
+            Phone.Tap("_choice_2_filter_languages_setting_title:1");   // Calendar
+            Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
+            Manager_Configuration.user_Settings = new User_Settings();
+            var home = (HomeWindow)Phone.Launch();
+            Assert.IsType<FragmentCalendarMain>(home.SupportFragmentManager.FindFragmentById(Resource.Id.container_fragment));
+        }
+    }
+}

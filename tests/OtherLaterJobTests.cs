@@ -1,0 +1,103 @@
+// Jobs O10–O6 of /work/shared/jobs.md, run from HomeWindow on the device with the backend replacement.
+using System;
+using System.IO;
+using System.Linq;
+using Android.App;
+using Android.Views;
+using Android.Views.InputMethods;
+using Android.Widget;
+using bridarex;
+using bridarex.OpenAcc;
+using Device;
+using Xunit;
+
+namespace Tests
+{
+    public class OtherLaterJobTests
+    {
+        static void Type(string id, string text, bool done = false)
+        {
+            var e = (EditText)Phone.Find(id);
+            e.Text = text;
+            if (done) e.OnEditorAction(ImeAction.Done);
+            Phone.Settle();
+        }
+
+        /// <summary>Quotes → EURUSD → trade → the open-account sheet → the form.</summary>
+        static void OpenForm(bool euro = false)
+        {
+            Screen.Start();
+            Phone.Tap("navigation_quote");
+            Phone.Tap("parentLayout:1");
+            Phone.Tap("btntorging");
+            if (euro) Manager_Configuration.is_euro = true;
+            Phone.Tap("open_account");
+            Assert.IsType<PersonalDataInputForOpenAccount>(Host.TopActivity);
+        }
+
+        [Fact]
+        public void O10_OpenAccountSendsTheFormAndShowsTheAccount()
+        {
+            OpenForm();
+            // The region (gb) preselects its country and the first digit of its phone code.
+            Assert.Equal("United Kingdom", ((EditText)Phone.Find("main_input_select")).Text);
+            Type("main_input_select_phone", "+447700900123");
+            Type("main_input_last_name", "Smith");
+            Type("input_email", "smith@mail.example", done: true);
+            Phone.Tap("account_register");
+            Host.Advance(TimeSpan.FromSeconds(2));
+            Phone.Settle();
+            Phone.Tap("view_4");
+            Phone.Tap("account_create");
+            Phone.Settle(2000);
+            Assert.IsType<AccountOpenedView>(Host.TopActivity);
+            Assert.Equal("Broker-Real", Screen.Texts("account_server").Single());
+        }
+    
+        [Fact]
+        public void O10_EuAccountIsVerifiedWithTheSmsCode()
+        {
+            OpenForm(euro: true);
+            Type("main_input_select_phone", "+447700900123");
+            Type("main_input_first_name", "Anna");
+            Type("main_input_last_name", "Smith");
+            Type("input_email", "anna@mail.example", done: true);
+            Phone.Tap("account_register");
+            Phone.Settle(2000);
+            Assert.Equal("+447700900123", Screen.Texts("text_phone").Single());
+            Type("input_pin", "0000");
+            Phone.Settle(2000);
+            Assert.Equal(ViewStates.Visible, Phone.Find("text_error_pin")?.Visibility);
+            Type("input_pin", "0123"); // the backend's code: the phone's last 4 digits
+            Phone.Settle(2000);
+            Assert.IsType<AccountOpenedForEuroView>(Host.TopActivity);
+            Phone.Tap("account_link");
+            Assert.Matches(@"^https://www\.broker-europe\.example/client/welcome\?id=\d+$", Host.ExternalIntents.Last().Data.ToString());
+        }
+
+        [Fact]
+        public void O10_FormChecksKeepTheButtonOffAndServerRejectionsShowUnderTheField()
+        {
+            OpenForm();
+            Type("main_input_select_phone", "+447700900123");
+            Type("main_input_last_name", "Smith");
+            Type("input_email", "smith.mail.example", done: true);   // no '@'
+            Assert.True(Phone.Find("hint_error_3").IsShown);
+            Phone.Tap("account_register");
+            Host.Advance(TimeSpan.FromSeconds(2));
+            Phone.Settle();
+            Assert.Null(Phone.Find("account_create"));                // no offer sheet
+
+            Type("input_email", "smith@mail.c0", done: true);         // passes the form, not the server
+            Assert.False(Phone.Find("hint_error_3")?.IsShown ?? false);
+            Phone.Tap("account_register");
+            Host.Advance(TimeSpan.FromSeconds(2));
+            Phone.Settle();
+            Phone.Tap("view_4");
+            Phone.Tap("account_create");
+            Phone.Settle(2000);
+            Assert.IsType<PersonalDataInputForOpenAccount>(Host.TopActivity);
+            Assert.Equal("Error email networkutils", ((TextView)Phone.Find("hint_error_3")).Text);
+        }
+    }
+}

@@ -1,0 +1,128 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Net.Http;
+using Android.Widget;
+using Device;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The quotes jobs (issue 13), each started from HomeWindow as a user does.</summary>
+    public class QuotesJobTests
+    {
+        static double Num(string text) => double.Parse(text.Split(' ')[0].Replace("+", "").Replace("(", "").Replace("%)", ""), CultureInfo.InvariantCulture);
+
+        /// <summary>The bid the backend quotes for a symbol now (prices move along one path, so only closeness is checked).</summary>
+        internal static double Bid(string symbol)
+        {
+            using var http = new HttpClient();
+            string body = http.GetStringAsync("https://quotes.example/api/quotesTick?f=symbol,bid&q=" + Uri.EscapeDataString(symbol)).Result;
+            return JArray.Parse(body)[0]["bid"].Value<double>();
+        }
+
+        static void Near(double expected, string shown, double rel = 0.005) =>
+            Assert.InRange(Num(shown), expected * (1 - rel), expected * (1 + rel));
+
+        static string[] TextsIn(string groupId, string idName)
+        {
+            int id = Android.Runtime.ResourceTable.Id("id", idName);
+            return Screen.All(Phone.Find(groupId)).OfType<TextView>().Where(t => t.Id == id).Select(t => t.Text).ToArray();
+        }
+
+        [Fact]
+        public void Q2_CryptoTabListsTheBackendsCryptoInstrumentsWithTheirChange()
+        {
+            Screen.Start();
+            Phone.Tap("navigation_quote");
+            Phone.Tap("tablayout/2");
+            Assert.Equal(new[] { "#Bitcoin", "#Ethereum", "#Litecoin", "#Ripple" }, Screen.Texts("symbol"));
+            Assert.Equal("Bitcoin vs US Dollar", Screen.Texts("description")[0]);
+            Near(Bid("#Bitcoin"), Screen.Texts("first")[0], 0.02);
+            // "+C (+P%)": P is the change over the price a day ago, bid − change.
+            var change = Screen.Texts("textViewChange")[0];
+            double bid = Num(Screen.Texts("first")[0]), c = Num(change), p = Num(change.Split(' ')[1]);
+            Assert.InRange(p, 100 * c / (bid - c) - 0.011, 100 * c / (bid - c) + 0.011);
+        }
+
+        [Fact]
+        public void Q8_InstrumentSearchNarrowsTheListAndARowOpensItsDetail()
+        {
+            Screen.Start();
+            Phone.Tap("navigation_quote");
+            Phone.Tap("itemSearch");
+            Assert.Contains("SILVER", Screen.Texts("name"));
+            ((EditText)Phone.Find("edit_query")).Text = "gold";
+            Phone.Settle();
+            Assert.Equal(new[] { "GOLD" }, Screen.Texts("name").Distinct());
+            Phone.Tap("name:0");
+            Assert.IsType<bridarex.SelectedQuoteDetail>(Android.App.Host.TopActivity);
+            Assert.Equal("GOLD", Screen.Texts("toolbartitle")[0]);
+        }
+
+        [Fact]
+        public void Q9_TradingSessionsShowEachGroupsCitiesWithTheirClocks()
+        {
+            Screen.Start();
+            Phone.Tap("navigation_other");
+            Phone.Tap("title:0");
+            Assert.IsType<bridarex.ForexWatchList>(Android.App.Host.TopActivity);
+            Assert.Equal(4, Screen.Texts("birga_name").Count);
+            Assert.Equal(new[] { "Chicago", "Frankfurt", "Hong Kong", "London", "Mumbai", "New York", "Sydney", "Tokyo", "Wellington" },
+                Screen.Texts("bir_name").OrderBy(x => x, StringComparer.Ordinal));
+            Assert.All(Screen.Texts("time_text"), t => Assert.NotEqual("", t));
+        }
+
+        [Fact]
+        public void Q10_ConverterTurnsAnAmountOfEurosIntoDollarsRublesAndBackAfterASwap()
+        {
+            Screen.Start();
+            Phone.Tap("navigation_other");
+            Phone.Tap("title:1");
+            var amount = (EditText)Phone.Find("edt_val");
+            amount.Text = "100";
+            Phone.Settle();
+            Assert.Equal("100.00", TextsIn("fiat_EUR", "txt_value")[0]);
+            Near(100 * Bid("EURUSD"), Screen.Texts("txt_output1")[0]);
+            Near(100 * Bid("EURUSD"), TextsIn("fiat_USD", "txt_value")[0]);
+            Near(100 * Bid("EURRUR"), TextsIn("fiat_RUR", "txt_value")[0]);
+
+            Phone.Tap("pnl_fiat_leftMargin");   // swap: dollars into euros
+            Assert.Equal("US dollar", Screen.Texts("txt_label_current")[0]);
+            Assert.Equal("100.00", TextsIn("fiat_USD", "txt_value")[0]);
+            Near(100 / Bid("EURUSD"), Screen.Texts("txt_output1")[0]);
+
+            amount.Text = "";                    // no amount: no result
+            Phone.Settle();
+            Assert.Equal("", Screen.Texts("txt_output1")[0]);
+        }
+
+        [Fact]
+        public void Q11_BankRatesAreSortedByTheCurrentRateWithTheirChange()
+        {
+            Screen.Start();
+            Phone.Tap("navigation_other");
+            Phone.Tap("title:2");
+            Assert.Equal("Bank rates", Screen.Texts("textTitleRates")[0]);
+            Assert.Equal(new[] { "Bank of Russia", "Federal Reserve", "Bank of England", "European Central Bank", "Bank of Japan" }, Screen.Texts("bankName"));
+            Assert.Equal("16% (+1.0)", Screen.Texts("currRate")[0]);
+            Assert.Equal("4.25% (-0.3)", Screen.Texts("currRate")[3]);
+        }
+
+        [Fact]
+        public void Q12_SubscribingToAllPatternsMovesThemToTheActiveGroup()
+        {
+            Screen.Start();
+            Phone.Tap("navigation_other");
+            Phone.Tap("title:5");
+            Assert.Contains("Pattern", TextsIn("l_free", "namesub"));
+            Phone.Tap("namesub:1");
+            Phone.Tap("switch_view_layout");
+            Phone.Tap("back");
+            Assert.IsType<bridarex.ListOfSubscribe>(Android.App.Host.TopActivity);
+            Assert.Equal(new[] { "Pattern" }, TextsIn("l_three", "namesub"));
+            Assert.DoesNotContain("Pattern", TextsIn("l_free", "namesub"));
+        }
+    }
+}
