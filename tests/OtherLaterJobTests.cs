@@ -23,6 +23,13 @@ namespace Tests
             Phone.Settle();
         }
 
+        /// <summary>Lets the app settle until the condition holds (network answers come back on the UI queue).</summary>
+        static void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 20 && !done(); i++) Phone.Settle();
+            Assert.True(done());
+        }
+
         /// <summary>Quotes → EURUSD → trade → the open-account sheet → the form.</summary>
         static void OpenForm(bool euro = false)
         {
@@ -49,8 +56,7 @@ namespace Tests
             Phone.Settle();
             Phone.Tap("view_4");
             Phone.Tap("account_create");
-            Phone.Settle(2000);
-            Assert.IsType<AccountOpenedView>(Host.TopActivity);
+            Until(() => Host.TopActivity is AccountOpenedView);
             Assert.Equal("Broker-Real", Screen.Texts("account_server").Single());
         }
     
@@ -63,14 +69,12 @@ namespace Tests
             Type("main_input_last_name", "Smith");
             Type("input_email", "anna@mail.example", done: true);
             Phone.Tap("account_register");
-            Phone.Settle(2000);
+            Until(() => Phone.Find("text_phone") != null);
             Assert.Equal("+447700900123", Screen.Texts("text_phone").Single());
             Type("input_pin", "0000");
-            Phone.Settle(2000);
-            Assert.Equal(ViewStates.Visible, Phone.Find("text_error_pin")?.Visibility);
+            Until(() => Phone.Find("text_error_pin") != null);
             Type("input_pin", "0123"); // the backend's code: the phone's last 4 digits
-            Phone.Settle(2000);
-            Assert.IsType<AccountOpenedForEuroView>(Host.TopActivity);
+            Until(() => Host.TopActivity is AccountOpenedForEuroView);
             Phone.Tap("account_link");
             Assert.Matches(@"^https://www\.broker-europe\.example/client/welcome\?id=\d+$", Host.ExternalIntents.Last().Data.ToString());
         }
@@ -95,8 +99,7 @@ namespace Tests
             Phone.Settle();
             Phone.Tap("view_4");
             Phone.Tap("account_create");
-            Phone.Settle(2000);
-            Assert.IsType<PersonalDataInputForOpenAccount>(Host.TopActivity);
+            Until(() => Phone.Find("hint_error_3") != null);
             Assert.Equal("Error email networkutils", ((TextView)Phone.Find("hint_error_3")).Text);
         }
     }

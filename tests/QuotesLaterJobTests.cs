@@ -12,25 +12,79 @@ namespace Tests
 {
     public class QuotesLaterJobTests
     {
-        static JArray Backend(string url) => (JArray)JObject.Parse(new HttpClient().GetStringAsync(url).Result)["result"];
+        static JToken Backend(string url) => JObject.Parse(new HttpClient().GetStringAsync(url).Result)["result"];
 
-        [Fact]
-        public void FullChartShowsTheServedHistoryWithTheSavedIndicatorsComputedFromIt()
+        /// <summary>From HomeWindow to the quote detail of the favourites' row N (the list comes from the network).</summary>
+        static void OpenDetail(int row)
         {
             Screen.Start();
+            Phone.Tap("navigation_quote");
+            for (int i = 0; i < 50 && Phone.Find("symbol:" + row) == null; i++) Phone.Settle(200);
+            Phone.Tap("symbol:" + row);
+            Assert.IsType<SelectedQuoteDetail>(Android.App.Host.TopActivity);
+        }
+
+        static double Num(string text) => double.Parse(text.Split('\n')[0], System.Globalization.CultureInfo.InvariantCulture);
+
+        [Fact]
+        public void Q5_QuoteDetailShowsTheDaysInfoTheAveragesAndThePivotsTheBackendComputed()
+        {
+            OpenDetail(1);
+            Assert.Equal("EURUSD", Screen.Texts("toolbartitle").Single());
+            var info = Backend("https://api.quotes.example/get-quotes-info?_format=json&array&pair=EURUSD")[0];
+            Assert.Equal(((double)info["rate_open"]["open"]).ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture), Screen.Texts("dayOpen").Single());
+
+            // Averages for the saved timeframe H1: SMMA, EMA and SMA per period (the newest bar still moves the values a little).
+            var ind = Backend("https://quotes-list.example/get-indicators?symbol=EURUSD&period=H1&_format=json");
+            Assert.Equal(new[] { "MA5", "MA10", "MA20", "MA50", "MA100", "MA200" }, Screen.Texts("averageTitle"));
+            var ma = ind["moving_averages"];
+            string[] p = { "5", "10", "20", "50", "100", "200" };
+            for (int i = 0; i < p.Length; i++)
+            {
+                Assert.InRange(Num(Screen.Texts("hourAverage")[i]), (double)ma["SMMA" + p[i]] - 0.0003, (double)ma["SMMA" + p[i]] + 0.0003);
+                Assert.InRange(Num(Screen.Texts("dayAverage")[i]), (double)ma["EMA" + p[i]] - 0.0003, (double)ma["EMA" + p[i]] + 0.0003);
+                Assert.InRange(Num(Screen.Texts("weekAverage")[i]), (double)ma["SMA" + p[i]] - 0.0003, (double)ma["SMA" + p[i]] + 0.0003);
+            }
+
+            // Pivot points come from the previous (closed) bar, so they are exact.
+            Phone.Tap("tabLayout2/2");
+            Assert.Equal(new[] { "R4", "R3", "R2", "R1", "PP", "S1", "S2", "S3", "S4" }, Screen.Texts("pivotName"));
+            var pp = ind["pivot_points"];
+            string[] keys = { "r4", "r3", "r2", "r1", "pivotPoints", "s1", "s2", "s3", "s4" };
+            string F(JToken v) => v == null ? "-" : ((float)v).ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture);
+            Assert.Equal(keys.Select(k => F(pp["classic"][k])), Screen.Texts("classic"));
+            Assert.Equal(keys.Select(k => F(pp["fibonacci"][k])), Screen.Texts("fibo"));
+            Assert.Equal(keys.Select(k => F(pp["woodie"][k])), Screen.Texts("woody"));
+        }
+
+        [Fact]
+        public void Q6_WebChartOpensTheLightChartsPageForTheInstrumentAndTheChosenTimeframe()
+        {
+            OpenDetail(1);
+            Phone.Tap("tabLayout/2");   // M30
+            Phone.Tap("dataquote");
+            Assert.IsType<ChartViewActivity>(Android.App.Host.TopActivity);
+            var url = ((Android.Webkit.WebView)Phone.Find("chart_web_view")).Loads.Last().Content;
+            Assert.StartsWith("https://lightcharts.ifxdb.com/?symbol=EURUSD&language=", url);
+            Assert.Contains("&timeframe=30&type=2&", url);
+        }
+
+        [Fact]
+        public void Q7_FullChartShowsTheServedHistoryWithTheSavedIndicatorsComputedFromIt()
+        {
+            OpenDetail(0);
             // A user who kept a SMMA(5) overlay and an RSI(14) panel on this pair's chart.
             PreferenceManager.GetDefaultSharedPreferences(Android.App.Host.TopActivity).Edit().PutString("indicators%23Bitcoin",
                 "[{id_indocator:'sma0',type:'Close',period_line:5,width_line:1},{id_indocator:'rsi1',period_line:14,width_line:1}]").Apply();
-            Phone.Tap("navigation_quote");
-            Phone.Tap("symbol:0");
+            Phone.Tap("tabLayout/2");   // the timeframe M30, kept for the full chart too
             Phone.Tap("chart_btn");
 
             var chart = Assert.IsType<CombinedChart>(Phone.Find("chartcandle"));
             var candles = ((CandleDataSet)((CombinedData)chart.Data).CandleData.GetDataSetByIndex(0)).Values.Cast<CandleEntry>().ToList();
             var dates = ((FormattedValueFromSignals)chart.XAxis.ValueFormatter).datelist;
             Assert.Equal(400, candles.Count);
-            // The bars the backend serves for the pair at the default period H1, matched by date (the newest still moves).
-            var bars = Backend("https://history-service.example/get-quotes-hloc?_format=json&limit=400&pair=%23Bitcoin&period=H1")[0]["ticks"];
+            // The bars the backend serves for the pair at the chosen period M30, matched by date (the newest still moves).
+            var bars = Backend("https://history-service.example/get-quotes-hloc?_format=json&limit=400&pair=%23Bitcoin&period=M30")[0]["ticks"];
             int matched = 0;
             foreach (var bar in bars)
             {

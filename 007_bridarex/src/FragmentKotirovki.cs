@@ -663,7 +663,7 @@ namespace bridarex
                         if ((v.Tag?.ToString() ?? "") == qoute.symbol)
                         {
                             
-                            string old_digit = v.FindViewById<TextView>(Resource.Id.quote_digit).Text;
+                            string old_digit = v.FindViewById<TextView>(Resource.Id.bid).Text;
                             float old_1 = float.Parse(old_digit);
                             Activity.RunOnUiThread(() => {
                                 try
@@ -676,7 +676,7 @@ namespace bridarex
                                         strForamt = "{0:0.0000}";
                                     // An empty or "-" change cell is left untouched, because chng
                                     // then stays 0 and neither branch runs.
-                                    if (v.FindViewById<TextView>(Resource.Id.quote_change).Text != "" && v.FindViewById<TextView>(Resource.Id.quote_change).Text != "-")
+                                    if (v.FindViewById<TextView>(Resource.Id.change).Text != "" && v.FindViewById<TextView>(Resource.Id.change).Text != "-")
                                         chng = qoute.change24h;
 
                                     if (chng > 0)
@@ -691,7 +691,7 @@ namespace bridarex
                                         // keeps the default text color.
                                         stringToSpan.SetSpan(new ForegroundColorSpan(green), amount_val_1.Length, (amount_val_1 + amount_val_2).Length, SpanTypes.ExclusiveExclusive);
 
-                                        v.FindViewById<TextView>(Resource.Id.quote_change).TextFormatted = stringToSpan;
+                                        v.FindViewById<TextView>(Resource.Id.change).TextFormatted = stringToSpan;
                                     }
                                     else if (chng < 0)
                                     {
@@ -700,10 +700,10 @@ namespace bridarex
                                         SpannableString stringToSpan = new SpannableString(amount_val_1 + amount_val_2);
                                         stringToSpan.SetSpan(new ForegroundColorSpan(red), amount_val_1.Length, (amount_val_1 + amount_val_2).Length, SpanTypes.ExclusiveExclusive);
 
-                                        v.FindViewById<TextView>(Resource.Id.quote_change).TextFormatted = stringToSpan;
+                                        v.FindViewById<TextView>(Resource.Id.change).TextFormatted = stringToSpan;
                                     }
 
-                                    Utils.SetTextWithDifferentFontSizes(v.FindViewById<TextView>(Resource.Id.quote_digit), Manager_Configuration.getFormatString(qoute.bid), 16, 18);
+                                    Utils.SetTextWithDifferentFontSizes(v.FindViewById<TextView>(Resource.Id.bid), Manager_Configuration.getFormatString(qoute.bid), 16, 18);
 
                                     if (frameController != null)
                                     {

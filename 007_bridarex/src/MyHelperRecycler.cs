@@ -66,9 +66,9 @@ namespace bridarex
                 {
                     if (listener.isChangePositionMode() == 0)
                     {
-                        // This relies on the show_symbol TextView carrying a Tag. The tag's string
+                        // This relies on the row's symbol TextView carrying a Tag. The tag's string
                         // is passed through as the currency argument.
-                        listener.createModalView(viewHolder.ItemView, viewHolder.ItemView.FindViewById<TextView>(Resource.Id.show_symbol).Text,viewHolder.AbsoluteAdapterPosition,viewHolder.ItemView.FindViewById<TextView>(Resource.Id.show_symbol).Tag.ToString());
+                        listener.createModalView(viewHolder.ItemView, viewHolder.ItemView.FindViewById<TextView>(Resource.Id.symbol).Text,viewHolder.AbsoluteAdapterPosition,viewHolder.ItemView.FindViewById<TextView>(Resource.Id.symbol).Tag.ToString());
                     }
                     else if (listener.isChangePositionMode() == 1)
                     {

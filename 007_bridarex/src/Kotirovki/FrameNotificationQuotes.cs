@@ -145,15 +145,14 @@ namespace bridarex.Kotirovki
             if (convertView != null)
             {
                 dialog.Tag = convertView.Tag;
-                // The row's currency view carries the currency in its Tag, as set by the first
-                // overload.
-                currency = ((View)convertView.FindViewById<TextView>(Resource.Id.currency)).Tag.ToString();
+                // The row's symbol view carries the currency in its Tag, as AdapterKotirovki sets it.
+                currency = ((View)convertView.FindViewById<TextView>(Resource.Id.symbol)).Tag.ToString();
                 symbol = convertView.Tag?.ToString() ?? "";
-                dialog.FindViewById<AppCompatImageView>(Resource.Id.flag).SetImageDrawable(((AppCompatImageView)convertView.FindViewById<AppCompatImageView>(Resource.Id.flag)).Drawable);
-                dialog.FindViewById<AppCompatImageView>(Resource.Id.icon).SetImageDrawable(((AppCompatImageView)convertView.FindViewById<AppCompatImageView>(Resource.Id.icon)).Drawable);
-                dialog.FindViewById(Resource.Id.wrapperView).LayoutParameters = convertView.FindViewById(Resource.Id.wrapperView).LayoutParameters;
-                dialog.FindViewById<TextView>(Resource.Id.currency).Text = convertView.FindViewById<TextView>(Resource.Id.currency).Text;
-                dialog.FindViewById<TextView>(Resource.Id.daychange).TextFormatted = convertView.FindViewById<TextView>(Resource.Id.daychange).TextFormatted;
+                dialog.FindViewById<AppCompatImageView>(Resource.Id.flag).SetImageDrawable(((AppCompatImageView)convertView.FindViewById<AppCompatImageView>(Resource.Id.icon)).Drawable);
+                dialog.FindViewById<AppCompatImageView>(Resource.Id.icon).SetImageDrawable(((AppCompatImageView)convertView.FindViewById<AppCompatImageView>(Resource.Id.icon2)).Drawable);
+                dialog.FindViewById(Resource.Id.wrapperView).LayoutParameters = convertView.FindViewById(Resource.Id.coverLayout).LayoutParameters;
+                dialog.FindViewById<TextView>(Resource.Id.currency).Text = convertView.FindViewById<TextView>(Resource.Id.symbol).Text;
+                dialog.FindViewById<TextView>(Resource.Id.daychange).TextFormatted = convertView.FindViewById<TextView>(Resource.Id.change).TextFormatted;
                 // The height is read after 200 ms so layout has measured the container; until then
                 // the field keeps its earlier value, 0 on first use.
                 dialog.PostDelayed(new Action(() =>
@@ -163,13 +162,13 @@ namespace bridarex.Kotirovki
 
                 if (Manager_Configuration.user_Settings.short_view_list_overlay && Manager_Configuration.user_Settings.short_view_list[1])
                 {
-                    dialog.FindViewById<TextView>(Resource.Id.description).Text = convertView.FindViewById(Resource.Id.wrapperView).Tag?.ToString() ?? "";
+                    dialog.FindViewById<TextView>(Resource.Id.description).Text = convertView.FindViewById(Resource.Id.coverLayout).Tag?.ToString() ?? "";
                 }
                 else
-                    dialog.FindViewById<TextView>(Resource.Id.description).Text = convertView.FindViewById<TextView>(Resource.Id.description).Text;
+                    dialog.FindViewById<TextView>(Resource.Id.description).Text = convertView.FindViewById<TextView>(Resource.Id.pairdescription).Text;
                 // Commas are swapped for the invariant separator so "1,25" and "1.25" both parse
                 // as 1.25.
-                Utils.SetTextWithDifferentFontSizes(dialog.FindViewById<TextView>(Resource.Id.price), Manager_Configuration.getFormatString(float.Parse(convertView.FindViewById<TextView>(Resource.Id.price).Text.Replace(",", System.Globalization.CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator), System.Globalization.CultureInfo.InvariantCulture.NumberFormat)), 16, 18);
+                Utils.SetTextWithDifferentFontSizes(dialog.FindViewById<TextView>(Resource.Id.price), Manager_Configuration.getFormatString(float.Parse(convertView.FindViewById<TextView>(Resource.Id.bid).Text.Replace(",", System.Globalization.CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator), System.Globalization.CultureInfo.InvariantCulture.NumberFormat)), 16, 18);
                 dialog.FindViewById<TextView>(Resource.Id.minmax).Text = convertView.FindViewById<TextView>(Resource.Id.minmax).Text;
             }
 
@@ -367,8 +366,8 @@ namespace bridarex.Kotirovki
                 return;
             try
             {
-                quote.FindViewById<TextView>(Resource.Id.daychange).TextFormatted = convertView.FindViewById<TextView>(Resource.Id.daychange).TextFormatted;
-                Utils.SetTextWithDifferentFontSizes(quote.FindViewById<TextView>(Resource.Id.price), Manager_Configuration.getFormatString(float.Parse(convertView.FindViewById<TextView>(Resource.Id.price).Text.Replace(",", System.Globalization.CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator), System.Globalization.CultureInfo.InvariantCulture.NumberFormat)), 16, 18);
+                quote.FindViewById<TextView>(Resource.Id.daychange).TextFormatted = convertView.FindViewById<TextView>(Resource.Id.change).TextFormatted;
+                Utils.SetTextWithDifferentFontSizes(quote.FindViewById<TextView>(Resource.Id.price), Manager_Configuration.getFormatString(float.Parse(convertView.FindViewById<TextView>(Resource.Id.bid).Text.Replace(",", System.Globalization.CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator), System.Globalization.CultureInfo.InvariantCulture.NumberFormat)), 16, 18);
             }
             catch (NullReferenceException) { }
         }

@@ -45,7 +45,8 @@ namespace Android.OS
     public static partial class Process
     {
         public static int MyPid() => Environment.ProcessId;
-        public static void KillProcess(int pid) { while (Host.Activities.Count > 0) Host.TopActivity.Finish(); }
+        /// <summary>The process ends at once: its activities go without further callbacks.</summary>
+        public static void KillProcess(int pid) => Host.Activities.Clear();
     }
 
     /// <summary>The main looper is the host's UI queue (see <see cref="Host"/>).</summary>

@@ -56,6 +56,8 @@ namespace AndroidX.RecyclerView.Widget
         public int ComputeVerticalScrollOffset() => ScrollY;
 
         public int GetChildAdapterPosition(View child) => holders.Find(h => h.ItemView == child)?.Position ?? NoPosition;
+        internal override bool LongPressChild(View child) =>
+            holders.Find(h => h.ItemView == child) is ViewHolder h && decorations.Exists(d => d is ItemTouchHelper t && t.LongPress(this, h));
 
         internal override ViewGroup.LayoutParams CreateLayoutParams(int width, int height) => new LayoutParams(width, height);
         public override void AddView(View child, int index, ViewGroup.LayoutParams lp) => base.AddView(child, index, lp as LayoutParams ?? new LayoutParams(lp));
@@ -119,7 +121,7 @@ namespace AndroidX.RecyclerView.Widget
             public virtual void OnAttachedToRecyclerView(RecyclerView recyclerView) { }
             public void NotifyDataSetChanged() => Changed?.Invoke();
             public void NotifyItemChanged(int position) => Changed?.Invoke();
-            public void NotifyItemRangeChanged(int positionStart, int itemCount) => Changed?.Invoke();
+            public void NotifyItemRangeChanged(int positionStart, int itemCount) { if (itemCount > 0) Changed?.Invoke(); } // a range of none changes nothing
             public void NotifyItemInserted(int position) => Changed?.Invoke();
             public void NotifyItemRemoved(int position) => Changed?.Invoke();
             public void NotifyItemMoved(int fromPosition, int toPosition) => Changed?.Invoke();
@@ -176,7 +178,7 @@ namespace AndroidX.RecyclerView.Widget
         void OnSelected(View view);
     }
 
-    // Attached to a list it holds its callback; no touch drives it.
+    // Attached to a list it holds its callback; only a long press on a row drives it.
     public partial class ItemTouchHelper : RecyclerView.ItemDecoration
     {
         public const int ActionStateIdle = 0, ActionStateSwipe = 1, ActionStateDrag = 2;
@@ -190,6 +192,16 @@ namespace AndroidX.RecyclerView.Widget
             attached?.RemoveItemDecoration(this);
             attached = recyclerView;
             attached?.AddItemDecoration(this);
+        }
+
+        // A long press picks the row up for dragging when the callback allows drags; the finger then lifts where it was.
+        internal bool LongPress(RecyclerView list, RecyclerView.ViewHolder holder)
+        {
+            if (TouchCallback is SimpleCallback s && s.GetDragDirs(list, holder) == 0) return false;
+            TouchCallback.OnSelectedChanged(holder, ActionStateDrag);
+            TouchCallback.ClearView(list, holder);
+            TouchCallback.OnSelectedChanged(null, ActionStateIdle);
+            return true;
         }
 
         public abstract partial class Callback : Java.Lang.Object

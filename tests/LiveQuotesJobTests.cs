@@ -1,0 +1,79 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using AndroidX.Preference;
+using bridarex;
+using Device;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The live-quote jobs (issue 13): favourites moved by feed ticks, price alerts and their firing.</summary>
+    public class LiveQuotesJobTests
+    {
+        static double Num(string text) => double.Parse(text.Split(' ')[0].Replace("+", ""), CultureInfo.InvariantCulture);
+
+        /// <summary>From HomeWindow to the favourites tab, waiting until the rows are there.</summary>
+        static void OpenFavourites()
+        {
+            Screen.Start();
+            Phone.Tap("navigation_quote");
+            Phone.Tap("tablayout/0");
+            for (int i = 0; i < 50 && Phone.Find("bid:1") == null; i++) Phone.Settle(200);
+        }
+
+        /// <summary>Waits (bounded) until the shown text of a view changes from <paramref name="before"/>.</summary>
+        static string Changed(string idName, string before)
+        {
+            for (int i = 0; i < 40 && ((TextView)Phone.Find(idName)).Text == before; i++) Phone.Settle(200);
+            return ((TextView)Phone.Find(idName)).Text;
+        }
+
+        [Fact]
+        public void Q1_FavouritesShowTheBackendsQuotesThenFeedTicksMoveThem()
+        {
+            OpenFavourites();
+            // #Bitcoin moves every second by more than the two decimals shown.
+            Assert.Equal("#Bitcoin", Screen.Texts("symbol")[0]);
+            string first = Screen.Texts("bid")[0];
+            string moved = Changed("bid:0", first);
+            Assert.NotEqual(first, moved);
+            Assert.InRange(Num(moved), QuotesJobTests.Bid("#Bitcoin") * 0.998, QuotesJobTests.Bid("#Bitcoin") * 1.002);
+            // The daily change moved with the bid, and its percent is over the price a day ago (bid − change).
+            var change = Screen.Texts("change")[0];
+            double c = Num(change), p = double.Parse(change.Split('(')[1].TrimEnd('%', ')'), CultureInfo.InvariantCulture);
+            Assert.InRange(p, 100 * c / (Num(moved) - c) - 0.011, 100 * c / (Num(moved) - c) + 0.011);
+        }
+    
+        /// <summary>A user's long press on favourites row N opens its menu.</summary>
+        static void LongPressRow(int row)
+        {
+            Assert.True(((View)Phone.Find("symbol:" + row).Parent).PerformLongClick());
+            Phone.Settle();
+        }
+
+        static JArray Pref(string key) => JArray.Parse(PreferenceManager.GetDefaultSharedPreferences(Host.TopActivity).GetString(key, "[]"));
+
+        [Fact]
+        public void Q3_APriceAlertSetFromTheRowsMenuIsSavedAndCheckedInTheBackground()
+        {
+            OpenFavourites();
+            LongPressRow(3);
+            Phone.Tap("modalview_chart");
+            Assert.Equal("Gold vs US Dollar", Screen.Texts("description").Single());
+            double shown = Num(Screen.Texts("price").Single());
+            Phone.Tap("highBut");
+            ((EditText)Phone.Find("alarmBuyHigh_et")).Text = "3000";
+            Phone.Tap("save_stear_but");
+            // A level above the shown price is a high goal.
+            var alert = Assert.Single(Pref("alarm_kotirovki"));
+            Assert.True(shown < 3000);
+            Assert.Equal(("GOLD", 3000m, 0m), ((string)alert["symbol"], (decimal)alert["goalhight"], (decimal)alert["goallow"]));
+            Assert.Single(Host.Alarms);
+        }
+    }
+}

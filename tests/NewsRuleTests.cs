@@ -1,0 +1,50 @@
+using System.Linq;
+using Android.Content;
+using Android.Net;
+using AndroidX.Preference;
+using bridarex;
+using Xunit;
+
+namespace Tests
+{
+    // The rules the news jobs rest on, called directly.
+    public class NewsRuleTests
+    {
+        const string Api = "https://api.newsportal.example/";
+        static void Pref(Context ctx, string key, string value) => PreferenceManager.GetDefaultSharedPreferences(ctx).Edit().PutString(key, value).Commit();
+
+        [Fact]
+        public void Mt5RequestUnwrapsTheEnvelopeAndMapsFailures()
+        {
+            var ctx = Screen.Start();
+            var r = new MT5Request();
+            Assert.StartsWith("https://www.", r.GetSyncMT5Request(ctx, Api + "get-obtefen-domain?_format=json", "result"));
+            Assert.StartsWith("{\"status\":\"ok\"", r.GetSyncMT5Request(ctx, Api + "get-humor-by-id?_format=json&id=4001&array", "")); // "" = the raw body
+            Assert.Equal("badgateaway", r.GetSyncMT5Request(ctx, Api + "get-humor-by-id?_format=json&id=1&array", "result")); // status:"error"
+            ConnectivityManager.Connected = false;
+            Assert.Equal("nointernet", r.GetSyncMT5Request(ctx, Api + "get-humor-by-id?_format=json&id=4001&array", "result"));
+        }
+
+        [Fact]
+        public void FreshNewsPagesWithFromAndMarksViewedArticles()
+        {
+            var ctx = Screen.Start();
+            Pref(ctx, "ViewedAnalitika1", "5002:4001");
+            var first = DownLoadService.GetFreshNews(ctx);
+            Assert.Equal(new[] { "5002", "4001" }, first.Where(x => x.viewed).Select(x => x.article_id).OrderByDescending(x => x));
+            var cut = first[2].timestamp;
+            var older = DownLoadService.GetFreshNews(ctx, cut - 1);
+            Assert.Equal(first.Skip(3).Select(x => x.article_id), older.Select(x => x.article_id));
+        }
+
+        [Fact]
+        public void AnalyticsSelectorFiltersTheRequestByAuthorAndType()
+        {
+            var ctx = Screen.Start();
+            Pref(ctx, "selectorAnalitika", "{\"avtors\":[\"12\"],\"types\":[],\"tags\":[]}");
+            Assert.Equal(new[] { "5002", "5005" }, DownLoadService.GetAnalitika(ctx, 0, default).Select(x => x.article_id));
+            Pref(ctx, "selectorAnalitika", "{\"avtors\":[],\"types\":[\"1\"],\"tags\":[]}");
+            Assert.Equal(new[] { "5001", "5006" }, DownLoadService.GetAnalitika(ctx, 0, default).Select(x => x.article_id));
+        }
+    }
+}
