@@ -47,6 +47,16 @@ namespace Tests
             var change = Screen.Texts("change")[0];
             double c = Num(change), p = double.Parse(change.Split('(')[1].TrimEnd('%', ')'), CultureInfo.InvariantCulture);
             Assert.InRange(p, 100 * c / (Num(moved) - c) - 0.011, 100 * c / (Num(moved) - c) + 0.011);
+
+            // The row's menu: remove takes EURUSD off the list and the saved favourites; cancel turns on reordering.
+            LongPressRow(1);
+            Phone.Tap("modalview_remove_button");
+            Assert.Equal("GBPUSD", Screen.Texts("symbol")[1]);
+            Assert.Equal(11, Pref("pairs_kotirovki").Count);
+            Assert.DoesNotContain("EURUSD", Pref("pairs_kotirovki").Select(x => (string)x["symbol"]));
+            LongPressRow(0);
+            Phone.Tap("modalview_cancel");
+            Assert.NotNull(Phone.Find("close_button_cell"));
         }
     
         /// <summary>A user's long press on favourites row N opens its menu.</summary>
@@ -74,6 +84,35 @@ namespace Tests
             Assert.True(shown < 3000);
             Assert.Equal(("GOLD", 3000m, 0m), ((string)alert["symbol"], (decimal)alert["goalhight"], (decimal)alert["goallow"]));
             Assert.Single(Host.Alarms);
+        }
+    
+        static void SetPref(string key, string value) => PreferenceManager.GetDefaultSharedPreferences(Host.TopActivity).Edit().PutString(key, value).Commit();
+
+        [Fact]
+        public void Q4_AnAlertWhoseLevelThePriceHasPassedFiresOnATickAndInTheBackground()
+        {
+            // Alerts saved earlier whose levels the price has passed since: #Bitcoin (~64000) above 1000, SILVER (~28.5) below 100.
+            Screen.Start();
+            SetPref("alarm_kotirovki", "[{symbol:'#Bitcoin',goalhight:1000}]");
+            Phone.Tap("navigation_quote");
+            Phone.Tap("tablayout/0");
+            for (int i = 0; i < 40 && Host.Notifications.Count == 0; i++) Phone.Settle(200);
+            var (_, _, n) = Assert.Single(Host.Notifications);
+            Assert.Equal("#Bitcoin", n.Title);
+            Assert.StartsWith(Host.TopActivity.GetString(Resource.String.new_price_title) + " ", n.Text);
+            Assert.Empty(Pref("alarm_kotirovki"));                                   // fired once: the alert is gone
+            Assert.Equal("#Bitcoin", (string)Assert.Single(Pref("HistoryKotirovki"))["symbol"]);
+
+            // In the background the receiver that saving an alert schedules checks it every 4 minutes.
+            SetPref("alarm_kotirovki", "[{symbol:'SILVER',goallow:100}]");
+            new bridarex.Services.ReminderService(Host.TopActivity);
+            Host.Advance(TimeSpan.FromMinutes(4));
+            n = Host.Notifications.Last().Notification;
+            Assert.Equal("SILVER", n.Title);
+            Assert.InRange(double.Parse(n.Text.Split(' ').Last(), CultureInfo.InvariantCulture), 28.5 * 0.8, 28.5 * 1.2);
+            Assert.Equal(new[] { "SILVER", "#Bitcoin" }, Pref("HistoryKotirovki").Select(h => (string)h["symbol"]));
+            Assert.Empty(Pref("alarm_kotirovki"));
+            Assert.Empty(Host.Alarms);                                                // nothing left to watch: the alarm is cancelled
         }
     }
 }

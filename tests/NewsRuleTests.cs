@@ -16,7 +16,7 @@ namespace Tests
         [Fact]
         public void Mt5RequestUnwrapsTheEnvelopeAndMapsFailures()
         {
-            var ctx = Screen.Start();
+            var ctx = NewsJobTests.Start();
             var r = new MT5Request();
             Assert.StartsWith("https://www.", r.GetSyncMT5Request(ctx, Api + "get-obtefen-domain?_format=json", "result"));
             Assert.StartsWith("{\"status\":\"ok\"", r.GetSyncMT5Request(ctx, Api + "get-humor-by-id?_format=json&id=4001&array", "")); // "" = the raw body
@@ -28,7 +28,7 @@ namespace Tests
         [Fact]
         public void FreshNewsPagesWithFromAndMarksViewedArticles()
         {
-            var ctx = Screen.Start();
+            var ctx = NewsJobTests.Start();
             Pref(ctx, "ViewedAnalitika1", "5002:4001");
             var first = DownLoadService.GetFreshNews(ctx);
             Assert.Equal(new[] { "5002", "4001" }, first.Where(x => x.viewed).Select(x => x.article_id).OrderByDescending(x => x));
@@ -40,7 +40,7 @@ namespace Tests
         [Fact]
         public void AnalyticsSelectorFiltersTheRequestByAuthorAndType()
         {
-            var ctx = Screen.Start();
+            var ctx = NewsJobTests.Start();
             Pref(ctx, "selectorAnalitika", "{\"avtors\":[\"12\"],\"types\":[],\"tags\":[]}");
             Assert.Equal(new[] { "5002", "5005" }, DownLoadService.GetAnalitika(ctx, 0, default).Select(x => x.article_id));
             Pref(ctx, "selectorAnalitika", "{\"avtors\":[],\"types\":[\"1\"],\"tags\":[]}");

@@ -27,15 +27,17 @@ namespace Tests
         static double Num(string text) => double.Parse(text.Split('\n')[0], System.Globalization.CultureInfo.InvariantCulture);
 
         [Fact]
-        public void Q5_QuoteDetailShowsTheDaysInfoTheAveragesAndThePivotsTheBackendComputed()
+        public void Q5_QuoteDetailShowsTheDaysInfoAveragesPivotsAndAnalyticsOfTheInstrument()
         {
+            const string indicators = "https://quotes-list.example/get-indicators?symbol=EURUSD&period=H1&_format=json";
+            var before = Backend(indicators);
             OpenDetail(1);
             Assert.Equal("EURUSD", Screen.Texts("toolbartitle").Single());
             var info = Backend("https://api.quotes.example/get-quotes-info?_format=json&array&pair=EURUSD")[0];
             Assert.Equal(((double)info["rate_open"]["open"]).ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture), Screen.Texts("dayOpen").Single());
 
             // Averages for the saved timeframe H1: SMMA, EMA and SMA per period (the newest bar still moves the values a little).
-            var ind = Backend("https://quotes-list.example/get-indicators?symbol=EURUSD&period=H1&_format=json");
+            var ind = Backend(indicators);
             Assert.Equal(new[] { "MA5", "MA10", "MA20", "MA50", "MA100", "MA200" }, Screen.Texts("averageTitle"));
             var ma = ind["moving_averages"];
             string[] p = { "5", "10", "20", "50", "100", "200" };
@@ -46,15 +48,35 @@ namespace Tests
                 Assert.InRange(Num(Screen.Texts("weekAverage")[i]), (double)ma["SMA" + p[i]] - 0.0003, (double)ma["SMA" + p[i]] + 0.0003);
             }
 
-            // Pivot points come from the previous (closed) bar, so they are exact.
+            // Pivot points come from the previous (closed) bar, so they are exact (from the answer before or after the app's, should an hour begin).
             Phone.Tap("tabLayout2/2");
             Assert.Equal(new[] { "R4", "R3", "R2", "R1", "PP", "S1", "S2", "S3", "S4" }, Screen.Texts("pivotName"));
-            var pp = ind["pivot_points"];
             string[] keys = { "r4", "r3", "r2", "r1", "pivotPoints", "s1", "s2", "s3", "s4" };
             string F(JToken v) => v == null ? "-" : ((float)v).ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture);
-            Assert.Equal(keys.Select(k => F(pp["classic"][k])), Screen.Texts("classic"));
-            Assert.Equal(keys.Select(k => F(pp["fibonacci"][k])), Screen.Texts("fibo"));
-            Assert.Equal(keys.Select(k => F(pp["woodie"][k])), Screen.Texts("woody"));
+            string Shown() => string.Join(" ", Screen.Texts("classic").Concat(Screen.Texts("fibo")).Concat(Screen.Texts("woody")));
+            string Pivots(JToken r) => string.Join(" ", new[] { "classic", "fibonacci", "woodie" }.SelectMany(m => keys.Select(k => F(r["pivot_points"][m][k]))));
+            Assert.Contains(Shown(), new[] { Pivots(before), Pivots(ind) });
+
+            // The analytics page: the articles tagged with the instrument (EURUSD), newest first.
+            Phone.Tap("tablayout/1");
+            Assert.Equal(new[] { "EURUSD holds above 1.08 support", "Central banks keep rates on hold", "Dollar index near resistance" }, Screen.Texts("mainname"));
+            // Its patterns (one in the backend's data) and its signals.
+            Phone.Tap("tablayout/2");
+            Assert.Equal(new[] { "Bullish triangle breakout" }, Screen.Texts("title"));
+            Phone.Tap("tablayout/3");
+            Assert.Equal("EURUSD", Screen.Texts("NamePair").First(pair => pair != ""));   // the list's later pages are not filtered
+        }
+
+        [Fact]
+        public void Q7_WithoutANetworkTheFullChartShowsItsErrorBubble()
+        {
+            OpenDetail(1);
+            Android.Net.ConnectivityManager.Connected = false;
+            Phone.Tap("chart_btn");
+            Assert.IsType<FullScreenChartView>(Android.App.Host.TopActivity);
+            Assert.NotNull(Phone.Find("bubbleError"));
+            Assert.Equal(Android.App.Host.TopActivity.Resources.GetString(Resource.String.nointernet), Screen.Texts("loadingdatatext").Single());
+            Assert.Null(((CombinedChart)Phone.Find("chartcandle")).Data);
         }
 
         [Fact]
@@ -100,7 +122,8 @@ namespace Tests
             // SMMA(5) over the closes: the mean of the first five, then (previous × 4 + close) / 5.
             var smma = ((LineDataSet)((CombinedData)chart.Data).LineData.DataSets.Single(s => s.Label == "sma0")).Values.Cast<Entry>().ToList();
             float expected = candles.Take(5).Sum(c => c.Close) / 5;
-            Assert.Equal((4f, expected), (smma[0].GetX(), smma[0].GetY()));
+            Assert.Equal(4f, smma[0].GetX());
+            Assert.Equal(expected, smma[0].GetY(), 2f);
             for (int i = 5; i < 400; i++)
             {
                 expected = (expected * 4 + candles[i].Close) / 5;

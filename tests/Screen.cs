@@ -1,6 +1,7 @@
 // Test helpers: a fresh device for each test, and reading the screen.
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Android.App;
 using Android.Views;
 using Android.Widget;
@@ -13,10 +14,17 @@ namespace Tests
 {
     static class Screen
     {
+        // The app's static fields as a new process has them: a test starts as after a restart of the app.
+        static readonly (FieldInfo Field, object Value)[] fresh = typeof(bridarex.HomeWindow).Assembly.GetTypes()
+            .Where(t => !t.ContainsGenericParameters)
+            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToArray();
+
         /// <summary>Starts the program from its launcher on a freshly reset device.</summary>
         public static Activity Start()
         {
             Host.Reset();
+            foreach (var (field, value) in fresh) field.SetValue(null, value);
             return Phone.Launch();
         }
 

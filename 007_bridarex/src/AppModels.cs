@@ -83,10 +83,9 @@ namespace bridarex.Zenvodex
         public string small;
         public string description;
     }
-    partial class EconomyRussia : MainNews
+    /// <summary>An analytics article of the Russian economy feed (a push opens it with the analytics pages).</summary>
+    partial class EconomyRussia : Analitika
     {
-        public string first_image;
-        public string description;
     }
     partial class VideoNews : MainNews
     {

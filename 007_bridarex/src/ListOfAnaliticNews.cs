@@ -198,9 +198,9 @@ namespace bridarex
                             HomeWindow.block_open_view_activity = true;
 
                             Intent filter = new Intent(Context, typeof(FilterForAnaliticNews));
-                            // Started from the fragment in fragment_box so the result (request 10)
-                            // reaches the host's OnActivityResult.
-                            Activity.SupportFragmentManager.FindFragmentById(Resource.Id.fragment_box).StartActivityForResult(filter, 10);
+                            // Started from the fragment in container_fragment (the news hub) so the
+                            // result (request 10) reaches the host's OnActivityResult.
+                            Activity.SupportFragmentManager.FindFragmentById(Resource.Id.container_fragment).StartActivityForResult(filter, 10);
                             Activity.OverridePendingTransition(Resource.Animation.fade_in, 0);
                         }
                     }

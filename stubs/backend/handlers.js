@@ -64,10 +64,11 @@ function mixed(l) {
 }
 const byCategory = (items, q) => { const c = list(q.category); return c.length ? items.filter(x => c.includes(x.content_type)) : items; };
 
+// A tag is named by its id, or (from a quote's detail) by the instrument it is about.
 function getAnalytics(q) {
   const l = lang(q), au = list(q.author), ty = list(q.type), tg = list(q.tag);
   let items = news.analytics.map(a => analytics(a, l)).filter(a => (!au.length || au.includes(a.author.id)) &&
-    (!ty.length || ty.includes(a.type)) && (!tg.length || a.tags.some(t => tg.includes(t.id))));
+    (!ty.length || ty.includes(a.type)) && (!tg.length || a.tags.some(t => tg.includes(t.id) || tg.map(key).includes(key(news.tags.find(x => x.id === t.id).en)))));
   const total = items.length;
   items = page(items, q);
   if (q.sorting === 'popularity') items.sort((a, b) => b.views - a.views);
@@ -192,7 +193,7 @@ function indicators(q) {
 function signals(l) {
   const out = [], slot = 14400, t = Math.floor(now() / slot) * slot;
   for (const i of Q.instruments.filter(x => x.category === 'forex' || x.category === 'crypto' || x.category === 'metals'))
-    for (let k = 0; k < 42; k++) {
+    for (let k = 0; k < 900; k++) { // 150 days: deeper than the 290 rows the list pages to, even for one pair
       const ts = t - k * slot + 600, s = hash(i.symbol + ':' + ts);
       if (s % 3) continue;
       const d = digits(i), p = price(i, ts), up = p >= price(i, ts - 86400), step = p * (i.category === 'forex' ? 0.004 : 0.02);
@@ -231,10 +232,11 @@ function pattern(p, l) {
     body: `<p>${tx(p, l)} (${ins.index}, ${tf.index}).</p>`, first_image: img, image_url: img, instrument: ins.index, timeframe: tf.index,
     figure: tx(fig, l), trend_direction: p.direction, trend_strength: p.strength };
 }
+// An instrument is named by its id, or (from a quote's detail) by its symbol.
 function technical(q) {
   const st = list(q.trend_strength).map(Number), tf = list(q.timeframe), ins = list(q.instrument), fig = list(q.figure), dir = q.trend_direction;
   const items = pat.items.filter(p => (!st.length || st.includes(p.strength)) && (!tf.length || tf.includes(p.timeframe)) &&
-    (!ins.length || ins.includes(p.instrument)) && (!fig.length || fig.includes(p.figure)) &&
+    (!ins.length || ins.includes(p.instrument) || ins.map(key).includes(key(pat.instruments.find(x => x.id === p.instrument).index))) && (!fig.length || fig.includes(p.figure)) &&
     (!dir || dir === 'all' || (dir === '0') === (p.direction === 'Buy')));
   return ok(page(items.map(p => pattern(p, lang(q))), q));
 }
@@ -323,7 +325,8 @@ const newsApi = {
   'get-forex-tv-playlist': q => {
     const off = +(/^p(\d+)$/.exec(q.pageToken || '') || [0, 0])[1], lim = +q.limit || 20;
     const all = news.tv.map(v => tv(v, lang(q))).sort((a, b) => b.timestamp - a.timestamp);
-    return ok(all.slice(off, off + lim), { nextPageToken: off + lim < all.length ? 'p' + (off + lim) : '' });
+    // The app reads an empty or missing token as a failed page, so past the end the token names an empty page.
+    return ok(all.slice(off, off + lim), { nextPageToken: 'p' + Math.min(off + lim, all.length) });
   },
   'get-analytics-by-id': byId(analytics, () => news.analytics),
   'get-news-forex-by-id': byId(forex, () => news.forex),

@@ -257,6 +257,8 @@ namespace Android.App
                     if ((flags & PendingIntentFlags.UpdateCurrent) != 0) p.Intent = new Intent(intent);
                     return p;
                 }
+                // Cancelling the current one also drops the alarms that would send it.
+                if (all.TryGetValue(key, out var old)) Host.Alarms.RemoveAll(a => a.Operation == old);
                 return all[key] = new PendingIntent { kind = kind, context = context, Intent = new Intent(intent) };
             }
         }

@@ -5,13 +5,14 @@ namespace Android.App
 {
     public static partial class Host
     {
-        /// <summary>A fresh start: the activity stack, dialogs, records, queued work and the app's preferences go.</summary>
+        /// <summary>A fresh start: the activity stack, dialogs, records, queued work and the app's preferences go; the locale is the system's again.</summary>
         public static void Reset()
         {
             lock (gate) queue.Clear();
             Activities.Clear(); Dialogs.Clear(); Notifications.Clear(); Alarms.Clear(); Broadcasts.Clear(); ExternalIntents.Clear();
             Android.Content.SharedPreferences.Clear();
             Android.Net.ConnectivityManager.Connected = true;
+            Java.Util.Locale.Default = Java.Util.Locale.System;
         }
     }
 }

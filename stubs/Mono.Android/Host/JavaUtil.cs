@@ -12,8 +12,9 @@ namespace Java.Util
 
         public string Language { get; }
 
-        /// <summary>Starts as the system culture's language.</summary>
-        public static Locale Default { get; set; } = new Locale(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "iv" ? "en" : CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
+        /// <summary>The system culture's language, which a new process starts with.</summary>
+        internal static readonly Locale System = new Locale(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "iv" ? "en" : CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
+        public static Locale Default { get; set; } = System;
 
         internal CultureInfo Culture
         {

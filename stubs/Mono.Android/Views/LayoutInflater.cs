@@ -69,6 +69,7 @@ namespace Android.Views
             if (id != 0) view.Id = id;
             if (A("text") is string text && view is Widget.TextView tv) tv.Text = ResourceTable.ResolveReference(text);
             if (A("hint") is string hint && view is Widget.TextView th) th.Hint = ResourceTable.ResolveReference(hint);
+            if (A("tag") is string tag) view.Tag = tag;
             switch (A("visibility")) { case "invisible": view.Visibility = ViewStates.Invisible; break; case "gone": view.Visibility = ViewStates.Gone; break; }
             if (A("orientation") is string o && view is Widget.LinearLayout ll) ll.Orientation = o == "vertical" ? Widget.Orientation.Vertical : Widget.Orientation.Horizontal;
             if (view is ViewGroup g) AddChildren(e, g);
