@@ -1,6 +1,5 @@
-// Jobs O10–O6 of /work/shared/jobs.md, run from HomeWindow on the device with the backend replacement.
+// Job O10 (open account) of /work/shared/jobs.md, run from HomeWindow on the device with the backend replacement.
 using System;
-using System.IO;
 using System.Linq;
 using Android.App;
 using Android.Views;
@@ -35,9 +34,11 @@ namespace Tests
         {
             Screen.Start();
             Phone.Tap("navigation_quote");
+            Until(() => Phone.Find("parentLayout:1") != null);
             Phone.Tap("parentLayout:1");
+            Until(() => Phone.Find("btntorging") != null);
             Phone.Tap("btntorging");
-            if (euro) Manager_Configuration.is_euro = true;
+            if (euro) Manager_Configuration.is_euro = true;   // as after the region's promo answer carries a message
             Phone.Tap("open_account");
             Assert.IsType<PersonalDataInputForOpenAccount>(Host.TopActivity);
         }
@@ -58,6 +59,9 @@ namespace Tests
             Phone.Tap("account_create");
             Until(() => Host.TopActivity is AccountOpenedView);
             Assert.Equal("Broker-Real", Screen.Texts("account_server").Single());
+            Assert.Matches("^7[0-9]{6}$", Screen.Texts("account_login").Single());
+            Phone.Tap("back");   // the account screen reports "is_opened" and the form closes with it
+            Assert.IsNotType<PersonalDataInputForOpenAccount>(Host.TopActivity);
         }
     
         [Fact]
@@ -77,6 +81,7 @@ namespace Tests
             Until(() => Host.TopActivity is AccountOpenedForEuroView);
             Phone.Tap("account_link");
             Assert.Matches(@"^https://www\.broker-europe\.example/client/welcome\?id=\d+$", Host.ExternalIntents.Last().Data.ToString());
+            Phone.Tap("back");
         }
 
         [Fact]
@@ -101,6 +106,7 @@ namespace Tests
             Phone.Tap("account_create");
             Until(() => Phone.Find("hint_error_3") != null);
             Assert.Equal("Error email networkutils", ((TextView)Phone.Find("hint_error_3")).Text);
+            Phone.Tap("back");
         }
     }
 }

@@ -63,27 +63,20 @@ namespace Tests
         [Fact]
         public void StartReadsTheSavedSettingsOrMakesDefaultsFromTheLocale()
         {
-            var saved = Java.Util.Locale.Default;
-            try
-            {
-                Java.Util.Locale.Default = new Java.Util.Locale("ru");
-                Screen.Start();
-                var ru = Manager_Configuration.user_Settings;
-                Assert.Equal(("ru", 0, true), (ru.language, ru.start_page, ru.avtoutc));
-                Assert.False(string.IsNullOrEmpty(ru.user_id));
-                Assert.Equal((int)System.TimeZoneInfo.Local.GetUtcOffset(System.DateTime.Now).TotalMinutes, ru.User_uts);
+            Screen.Start("ru");
+            var ru = Manager_Configuration.user_Settings;
+            Assert.Equal(("ru", 0, true), (ru.language, ru.start_page, ru.avtoutc));
+            Assert.False(string.IsNullOrEmpty(ru.user_id));
+            Assert.Equal((int)System.TimeZoneInfo.Local.GetUtcOffset(System.DateTime.Now).TotalMinutes, ru.User_uts);
 
-                Java.Util.Locale.Default = new Java.Util.Locale("de");   // not an app language → English
-                Screen.Start();
-                Assert.Equal("en", Manager_Configuration.user_Settings.language);
+            Screen.Start("de");   // not an app language → English
+            Assert.Equal("en", Manager_Configuration.user_Settings.language);
 
-                // Saved settings win over the locale.
-                PreferenceManager.GetDefaultSharedPreferences(Host.TopActivity).Edit().PutString("settings", "{language:'ru',start_page:3,user_id:'u1'}").Commit();
-                Android.OS.Process.KillProcess(0);
-                Phone.Launch();
-                Assert.Equal(("ru", 3, "u1"), (Manager_Configuration.user_Settings.language, Manager_Configuration.user_Settings.start_page, Manager_Configuration.user_Settings.user_id));
-            }
-            finally { Java.Util.Locale.Default = saved; }
+            // Saved settings win over the locale.
+            PreferenceManager.GetDefaultSharedPreferences(Host.TopActivity).Edit().PutString("settings", "{language:'ru',start_page:3,user_id:'u1'}").Commit();
+            Android.OS.Process.KillProcess(0);
+            Phone.Launch();
+            Assert.Equal(("ru", 3, "u1"), (Manager_Configuration.user_Settings.language, Manager_Configuration.user_Settings.start_page, Manager_Configuration.user_Settings.user_id));
         }
     }
 }

@@ -20,10 +20,11 @@ namespace Tests
             .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToArray();
 
-        /// <summary>Starts the program from its launcher on a freshly reset device.</summary>
-        public static Activity Start()
+        /// <summary>Starts the program from its launcher on a freshly reset device (set to a locale, if given).</summary>
+        public static Activity Start(string locale = null)
         {
             Host.Reset();
+            if (locale != null) Java.Util.Locale.Default = new Java.Util.Locale(locale);
             foreach (var (field, value) in fresh) field.SetValue(null, value);
             return Phone.Launch();
         }

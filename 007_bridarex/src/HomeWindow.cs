@@ -79,11 +79,12 @@ namespace bridarex
         {
             try
             {
-                // The cast to ModalLayout can throw when container_view holds another view type,
-                // and the catch below lets the back press fall through to the other branches.
-                if (this.FindViewById<ModalLayout>(Resource.Id.container_view) != null && this.FindViewById<ModalLayout>(Resource.Id.container_view).isShown)
+                // The modal is the one createModalView opens on modal_layout. The cast to ModalLayout
+                // can throw when it holds another view type, and the catch below lets the back press
+                // fall through to the other branches.
+                if (this.FindViewById<ModalLayout>(Resource.Id.modal_layout) != null && this.FindViewById<ModalLayout>(Resource.Id.modal_layout).isShown)
                 {
-                    this.FindViewById<ModalLayout>(Resource.Id.container_view).hideModalView(180, true);
+                    this.FindViewById<ModalLayout>(Resource.Id.modal_layout).hideModalView(180, true);
                     return;
                 }
 

@@ -28,8 +28,10 @@ namespace Device
         /// <summary>Pumps the UI queue until nothing new is posted for <paramref name="quietMs"/> (background work posts back).</summary>
         public static void Settle(int quietMs = 800)
         {
+            // A screen that keeps posting (a countdown, a poll) is never quiet: after 10 s it counts as settled.
             var quiet = DateTime.UtcNow.AddMilliseconds(quietMs);
-            while (DateTime.UtcNow < quiet)
+            var limit = DateTime.UtcNow.AddSeconds(10);
+            while (DateTime.UtcNow < quiet && DateTime.UtcNow < limit)
             {
                 if (Host.RunOne()) { Host.PumpUntilIdle(); quiet = DateTime.UtcNow.AddMilliseconds(quietMs); }
                 else Thread.Sleep(20);
