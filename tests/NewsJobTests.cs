@@ -41,6 +41,7 @@ namespace Tests
         [InlineData(3, "mainname", "EURUSD holds above 1.08 support", "Central banks keep rates on hold", "Gold tests record highs")]           // N3
         [InlineData(2, "title_Fresh_news", "Hawks and doves split the ECB", "Gold bulls stay in control", "Oil slips on stock build")]          // N7
         [InlineData(4, "mainname", "Bitcoin ETF inflows grow", "Ethereum upgrade date set", "Ripple case nears its end")]                     // N8
+        [InlineData(6, "title_Fresh_news", "Best pairs for scalping?", "Gold at 2400 this month?", "How to set a stop loss")]                // N9
         public void NewsTabShowsItsFeed(int tab, string titleId, params string[] titles)
         {
             Start();

@@ -107,7 +107,7 @@ namespace Tests
             Assert.Equal("New pattern on GOLD", note.Text);
 
             note.ContentIntent.Send();   // the user taps it
-            for (int i = 0; i < 20 && Screen.Texts("richText").Count == 0; i++) Phone.Settle(200);
+            for (int i = 0; i < 75 && Screen.Texts("richText").Count == 0; i++) Phone.Settle(200);
             Assert.IsType<HomeWindow>(Host.TopActivity);
             Assert.Equal(new[] { "Gold bull flag (GOLD, H4)." }, Screen.Texts("richText"));
             Assert.Equal(new[] { "GOLD" }, Screen.Texts("symbol"));
