@@ -45,6 +45,8 @@ namespace SocketFeed
             if (eventThread != null) return;
             eventThread = new Thread(() => { foreach (var e in events.GetConsumingEnumerable()) e(); }) { IsBackground = true, Name = "EventThread" };
             eventThread.Start();
+            // a killed process takes its sockets with it
+            Android.App.Host.ProcessKilled += () => { foreach (var f in feeds.Values) { lock (f.Listeners) f.Listeners.Clear(); f.Io.Dispose(); } };
             JniRuntime.Register("io/socket/client/IO", "socket.(Ljava/lang/String;)Lio/socket/client/Socket;", (self, a) => Create((string)a[0], null));
             JniRuntime.Register("io/socket/client/IO", "socket.(Ljava/lang/String;Lio/socket/client/IO$Options;)Lio/socket/client/Socket;",
                 (self, a) => Create((string)a[0], a[1] as SocketIO.Client.IO.Options));

@@ -1,13 +1,18 @@
 // Stand-in for the Android system side: clearing the app's data, as a fresh install does.
+using System;
 using System.IO;
 
 namespace Android.App
 {
     public static partial class Host
     {
+        /// <summary>Told when the app's process goes: what lives outside the app (open connections) closes.</summary>
+        public static event Action ProcessKilled;
+
         /// <summary>A fresh start: the activity stack, dialogs, records, queued work and the app's preferences go; the locale is the system's again.</summary>
         public static void Reset()
         {
+            ProcessKilled?.Invoke();
             lock (gate) queue.Clear();
             Activities.Clear(); Dialogs.Clear(); Notifications.Clear(); Alarms.Clear(); Broadcasts.Clear(); ExternalIntents.Clear();
             Android.Content.SharedPreferences.Clear();
