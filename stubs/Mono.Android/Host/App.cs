@@ -263,6 +263,8 @@ namespace Android.App
             }
         }
 
+        internal static void Clear() { lock (all) all.Clear(); }
+
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(1, context, requestCode, intent, flags);
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => Get(2, context, requestCode, intent, flags);
 

@@ -16,6 +16,7 @@ namespace Android.App
             lock (gate) queue.Clear();
             Activities.Clear(); Dialogs.Clear(); Notifications.Clear(); Alarms.Clear(); Broadcasts.Clear(); ExternalIntents.Clear();
             Android.Content.SharedPreferences.Clear();
+            PendingIntent.Clear();
             Android.Net.ConnectivityManager.Connected = true;
             Java.Util.Locale.Default = Java.Util.Locale.System;
         }
