@@ -165,5 +165,16 @@ namespace Tests
             Phone.Tap("open_account");
             Assert.IsType<bridarex.OpenAcc.PersonalDataInputForOpenAccount>(Android.App.Host.TopActivity);
         }
+
+        // N16, subscribe card: the forex news (8 items) get it under row 6 or 7; its manage button opens the
+        // news subscription editor.
+        [Fact]
+        public void N16_SubscribeCardOpensTheNewsSubscriptionEditor()
+        {
+            Start();
+            Phone.Tap("tablayout/2");
+            Phone.Tap("manage_marketnews");
+            Assert.IsType<ChangeSubscribeNews>(Android.App.Host.TopActivity);
+        }
     }
 }
