@@ -49,20 +49,6 @@ namespace Android.OS
         public static void KillProcess(int pid) => Host.Activities.Clear();
     }
 
-    /// <summary>The main looper is the host's UI queue (see <see cref="Host"/>).</summary>
-    public sealed partial class Looper : Java.Lang.Object
-    {
-        public static Looper MainLooper { get; } = new Looper();
-    }
-
-    public partial class Handler : Java.Lang.Object
-    {
-        public Handler() { }
-        public Handler(Looper looper) { }
-        public bool Post(Action action) { Host.Post(action); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { Host.PostDelayed(action, delayMillis); return true; }
-    }
-
     /// <summary>Counts down on the host's queue: OnTick every interval, OnFinish at the end.</summary>
     public abstract partial class CountDownTimer : Java.Lang.Object
     {
