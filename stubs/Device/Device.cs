@@ -58,10 +58,21 @@ namespace Device
                     foreach (var v in Shown(g.GetChildAt(i))) yield return v;
         }
 
-        /// <summary>Taps the view with this id name ("back" presses the back key, "name/N" its N-th child), then lets the app settle.</summary>
+        static EditText typedLast;
+
+        /// <summary>Taps the view with this id name ("back" presses the back key, "name/N" its N-th child, "long:name" holds it),
+        /// types into it ("name=text"; "enter" then presses the keyboard's action key in that field), then lets the app settle.</summary>
         public static void Tap(string idName)
         {
             if (idName == "back") Host.TopActivity.OnBackPressed();
+            else if (idName.StartsWith("long:")) { if (Find(idName.Substring(5))?.PerformLongClick() != true) throw new ArgumentException("nothing holds " + idName); }
+            else if (idName == "enter") typedLast?.OnEditorAction(Android.Views.InputMethods.ImeAction.Done);
+            // "name=text" replaces the field's text as the keyboard does, so its text-change listeners fire.
+            else if (idName.IndexOf('=') is int at and > 0)
+            {
+                typedLast = Find(idName.Substring(0, at)) as EditText ?? throw new ArgumentException("no text field " + idName.Substring(0, at) + " on the screen");
+                typedLast.Text = idName.Substring(at + 1);
+            }
             // "name/N" taps the N-th child of that view, e.g. a tab of a TabLayout (tabs have no ids).
             else if (idName.Split('/') is [var parent, var n] && Find(parent) is ViewGroup g && g.GetChildAt(int.Parse(n)) is View c) c.PerformClick();
             else if (Find(idName) is View v)
@@ -89,7 +100,8 @@ namespace Device
         public static void Main(string[] taps)
         {
             Launch();
-            foreach (var tap in taps) Tap(tap);
+            // A user looks at each screen for 2 s before the next step, so short delayed work (a progress spinner) ends.
+            foreach (var tap in taps) { Tap(tap); Host.Advance(TimeSpan.FromSeconds(2)); Settle(); }
             Console.WriteLine(Host.TopActivity?.GetType().Name);
             Print(Console.Out);
         }

@@ -1,4 +1,4 @@
-// Stand-in for Android.OS: Bundle, Build, the main looper and Handler (the host's UI queue), timers, vibrator, process.
+// Stand-in for Android.OS: Bundle, Build, process, countdown timers (on the host's UI queue), vibrator, window tokens.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -92,4 +92,6 @@ namespace Android.OS
     {
         public static VibrationEffect CreateOneShot(long milliseconds, int amplitude) => new VibrationEffect();
     }
+
+    public partial interface IBinder : Android.Runtime.IJavaObject { }
 }

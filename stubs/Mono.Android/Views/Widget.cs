@@ -385,5 +385,15 @@ namespace Android.Widget
     }
 }
 
+namespace Android.Widget
+{
+    // Nothing scrolls here, so a fling is always finished.
+    public partial class OverScroller : Java.Lang.Object
+    {
+        public OverScroller(Android.Content.Context context) { }
+        public bool ComputeScrollOffset() => false;
+    }
+}
+
 // The app names this namespace in a using directive only.
 namespace Android.Widget.Inline { public partial class InlinePresentationSpec : Java.Lang.Object { } }
