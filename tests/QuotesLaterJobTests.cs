@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using AndroidX.Preference;
@@ -135,6 +136,58 @@ namespace Tests
             var rsiValues = ((LineDataSet)rsi).Values.Cast<Entry>().ToList();
             Assert.Equal(399f, rsiValues.Last().GetX());
             Assert.All(rsiValues, e => Assert.InRange(e.GetY(), 0f, 100f));
+        }
+
+        [Fact]
+        public void Q7_ChartSheetsChangeThePeriodTheTypeAndAddIndicatorsAndDrawingsThatAreKept()
+        {
+            OpenDetail(1);
+            Phone.Tap("chart_btn");
+            var chart = Assert.IsType<CombinedChart>(Phone.Find("chartcandle"));
+            List<CandleEntry> Candles() => ((CandleDataSet)((CombinedData)chart.Data).CandleData.GetDataSetByIndex(0)).Values.Cast<CandleEntry>().ToList();
+
+            // The period sheet: 1 Hour reloads the bars the backend serves at H1.
+            Phone.Tap("tx_timer1");
+            Phone.Tap("chart_sheet_periods/3");
+            Assert.Equal("1 Hour", Screen.Texts("periodname").Single());
+            var dates = ((FormattedValueFromSignals)chart.XAxis.ValueFormatter).datelist;
+            var bar = Backend("https://history-service.example/get-quotes-hloc?_format=json&limit=400&pair=EURUSD&period=H1")[0]["ticks"][^2];
+            var candle = Candles()[System.Array.IndexOf(dates, (string)bar["Date"])];
+            Assert.Equal(((float)bar["Open"], (float)bar["Close"]), (candle.Open, candle.Close));
+
+            // Candles ↔ line.
+            var candleSet = ((CombinedData)chart.Data).CandleData.GetDataSetByIndex(0);
+            Phone.Tap("type_chart");
+            Assert.False(candleSet.Visible);
+            Phone.Tap("type_chart");
+            Assert.True(candleSet.Visible);
+
+            // The indicator sheet: Stochastic gets its panel, %K over the last 15 bars of the chart.
+            Phone.Tap("custom_indicators");
+            Phone.Tap("chart_sheet_list2/7");
+            Assert.Contains("Stochastic (14, 1, 3)", Screen.Texts("name"));
+            var k = ((LineDataSet)((CombinedData)((CombinedChart)Phone.Find("chart_sma")).Data).LineData.GetDataSetByIndex(0)).Values.Cast<Entry>().ToList();
+            var window = Candles().Skip(384).Take(15).ToList();
+            float low = window.Min(c => c.Low), high = window.Max(c => c.High);
+            Assert.Equal(398f, k[^2].GetX());
+            Assert.Equal((window[^1].Close - low) / (high - low) * 100, k[^2].GetY(), 2f);
+
+            // The drawing sheet (a chosen sheet stays open; a second button closes it): the line tool draws on the chart.
+            Phone.Tap("custom_figures");
+            Phone.Tap("custom_figures");
+            Phone.Tap("chart_sheet_list1/0");
+            Assert.Equal(Com.Github.Mikephil.Charting.Model.TypeCustomGraphic.Line, chart.GetCustomGraphic().Single().TypeCustomGraphic);
+            Assert.Equal("Line", Screen.Texts("tyteName").Single());
+
+            // The options sheet: the pair and the last bar.
+            Phone.Tap("custom_land_options_chart");
+            Phone.Tap("custom_land_options_chart");
+            Assert.Equal("EURUSD", Screen.Texts("txt_currency_pair").Single());
+            Assert.StartsWith("O: " + Candles()[^1].Open + "   H: ", Screen.Texts("txt_ochl_candle").Single());
+
+            // Leaving the chart keeps its indicators for the next time.
+            Phone.Tap("back");
+            Assert.Contains("stochastic0", PreferenceManager.GetDefaultSharedPreferences(Android.App.Host.TopActivity).GetString("indicatorsEURUSD", ""));
         }
     }
 }

@@ -651,9 +651,8 @@ namespace bridarex
 
                     }
                 }
-                // The key here uses the raw pair, but LoadSaveIndicators reads with '#' escaped as
-                // "%23", so for such pairs the two keys are not the same.
-                editor.PutString("indicators" + pair, JArray.FromObject(indicatorslist).ToString());
+                // The key escapes '#' in the pair as "%23", as LoadSaveIndicators reads it.
+                editor.PutString("indicators" + pair.Replace("#", "%23"), JArray.FromObject(indicatorslist).ToString());
                 editor.Apply();
             }
             catch (NullReferenceException)

@@ -44,7 +44,7 @@ namespace bridarex
             switch (v.Id)
             {
                 case Resource.Id.type_chart:
-                    ChangeChartType((ImageView)FindViewById(Resource.Id.type_chart));
+                    ChangeChartType((ImageView)FindViewById(Resource.Id.changetype));
                     break;
                 case Resource.Id.tx_timer1:
                 case Resource.Id.tx_timer2:
@@ -102,7 +102,7 @@ namespace bridarex
                         Theme.ResolveAttribute(Resource.Attribute.moving_white_panel_background, typedValue, true);
                         Window.SetNavigationBarColor(new Color(typedValue.Data));
                     }));
-                    ((TextView)opt_chart_sheet.FindViewById(Resource.Id.txt_currency_pair)).Text = ((TextView)FindViewById(Resource.Id.name_currency_pair)).Text;
+                    ((TextView)opt_chart_sheet.FindViewById(Resource.Id.txt_currency_pair)).Text = ((TextView)FindViewById(Resource.Id.instrument_name)).Text;
                     // The OHLC line shows the most recent candle, and is skipped until candle data
                     // exists.
                     if (candleData != null) {

@@ -565,17 +565,17 @@ namespace bridarex
             base.OnResume();
             // Listeners are attached on the first resume only; later resumes find them already
             // set.
-            if (!FindViewById(Resource.Id.name_timeframe).HasOnClickListeners)
+            if (!FindViewById(Resource.Id.type_chart).HasOnClickListeners)
             {
-                this.FindViewById(Resource.Id.name_timeframe).SetOnClickListener(this);
-                FindViewById(Resource.Id.collapse_market).SetOnClickListener(this);
-                FindViewById(Resource.Id.autoFollow).SetOnClickListener(this);
-                FindViewById(Resource.Id.instrument).SetOnClickListener(this);
-                FindViewById(Resource.Id.request_for_quote).SetOnClickListener(this);
-                FindViewById(Resource.Id.icon_indicators_time).SetOnClickListener(this);
-                FindViewById(Resource.Id.account_btn).SetOnClickListener(this);
-                FindViewById(Resource.Id.autoScroll).SetOnClickListener(this);
-                FindViewById(Resource.Id.ma_icon).SetOnClickListener(this);
+                this.FindViewById(Resource.Id.type_chart).SetOnClickListener(this);
+                FindViewById(Resource.Id.tx_timer1).SetOnClickListener(this);
+                FindViewById(Resource.Id.tx_timer2).SetOnClickListener(this);
+                FindViewById(Resource.Id.custom_land_indicators).SetOnClickListener(this);
+                FindViewById(Resource.Id.custom_indicators).SetOnClickListener(this);
+                FindViewById(Resource.Id.custom_land_options_chart).SetOnClickListener(this);
+                FindViewById(Resource.Id.custom_land_options_chart2).SetOnClickListener(this);
+                FindViewById(Resource.Id.custom_favourite_mark).SetOnClickListener(this);
+                FindViewById(Resource.Id.custom_figures).SetOnClickListener(this);
             }
         }
 

@@ -54,19 +54,19 @@ namespace bridarex {
 			public const int choice_languages_setting = 2130903043;
 			public const int commonlang = 2130903044;
 			public const int getwatch_cityes = 2130903045;
-			public const int graphics_names = 2130903046;
+			public const int graphics_names = 2130903057;
 			public const int instrument_sections = 2130903047;
 			public const int language = 2130903048;
 			public const int list_calendar_periods = 2130903049;
 			public const int list_calendar_sub_periods = 2130903050;
-			public const int m5 = 2130903051;
-			public const int m6 = 2130903052;
-			public const int m7 = 2130903053;
+			public const int m5 = 2130903055;
+			public const int m6 = 2130903056;
+			public const int m7 = 2130903058;
 			public const int news_type = 2130903054;
-			public const int others = 2130903055;
-			public const int pattern_trend_direction = 2130903056;
-			public const int pattern_trend_strength = 2130903057;
-			public const int periodMa = 2130903058;
+			public const int others = 2130903051;
+			public const int pattern_trend_direction = 2130903052;
+			public const int pattern_trend_strength = 2130903046;
+			public const int periodMa = 2130903053;
 			public const int quotes_tabs = 2130903059;
 			public const int rates_labels = 2130903060;
 			public const int subscribe_power = 2130903061;
@@ -77,6 +77,9 @@ namespace bridarex {
 			public const int timezone_name = 2130903066;
 			public const int variant_tabs = 2130903067;
 			public const int variant_tabs_calendar = 2130903068;
+			public const int indicators_oscillators = 2130903071;
+			public const int indicators_trend = 2130903081;
+			public const int indicators_billwilliams = 2130903083;
 		}
 		public partial class Attribute {
 			public const int ColorPrimaryHalfTransparent = 2130968576;
@@ -1348,6 +1351,11 @@ namespace bridarex {
 			public const int wrapperView = 2131362613;
 			public const int wseek = 2131362614;
 			public const int yes_history_alert_2 = 2131362615;
+			public const int chart_sheet_periods = 2131362630;
+			public const int chart_sheet_list3 = 2131362631;
+			public const int chart_sheet_list2 = 2131362632;
+			public const int chart_sheet_list1 = 2131362633;
+			public const int chart_sheet_tabs = 2131362802;
 		}
 		public partial class String {
 			public const int AnalitikaAuthorsLang = 2131952396;

@@ -579,7 +579,8 @@ namespace bridarex.Services
 
 
         /// <summary>
-        /// The id is the drawable of the chosen tool's icon. An icon with no case leaves obj null.
+        /// The id is the drawable of the chosen tool's icon, as the settings bar or the chart's drawing sheet shows it. An
+        /// icon with no case leaves obj null.
         /// </summary>
         public void createGraphic(int id)
         {
@@ -592,50 +593,62 @@ namespace bridarex.Services
             switch (id)
             {
                 case Resource.Drawable.exampleline_99://cut
+                case Resource.Drawable.ic_figurex__1_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.Cut);
                     break;
 
                 case Resource.Drawable.line_horisont_icon://linehorisontal but y-180
+                case Resource.Drawable.ic_figures__2_focus:
                     obj = new CustomGraphic(180, 5, blue_color.ToArgb(), TypeCustomGraphic.Line);
                     break;
 
                 case Resource.Drawable.line_vertic_icon://line y-90
+                case Resource.Drawable.ic_figures__3_focus:
                     obj = new CustomGraphic(90, 5, blue_color.ToArgb(), TypeCustomGraphic.Line);
 
                     break;
 
                 case Resource.Drawable.line_ray_icon://line y-0
+                case Resource.Drawable.ic_figures__4_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.Line);
                     break;
 
                 case Resource.Drawable.linedcros_83://cross
+                case Resource.Drawable.ic_figures__5_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.Cross);
                     break;
 
                 case Resource.Drawable.exampleline_81://arrow to up
+                case Resource.Drawable.ic_figures__6_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.Arrow);
                     break;
 
                 case Resource.Drawable.linedown2_82://ray y-180 and y-0
+                case Resource.Drawable.ic_figures__7_focus:
                     obj = new CustomGraphic(180, 5, blue_color.ToArgb(), TypeCustomGraphic.Ray);
                     break;
                 case Resource.Drawable.linedown_80:
+                case Resource.Drawable.ic_figures__8_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.Ray);
                     break;
 
                 case Resource.Drawable.exampleline_96://rect
+                case Resource.Drawable.ic_figures_square_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.Rect);
                     break;
 
                 case Resource.Drawable.exampleline_87://oval
+                case Resource.Drawable.ic_figures_oval_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.Oval);
                     break;
 
                 case Resource.Drawable.exampleline_92://shape
+                case Resource.Drawable.ic_figures_circle_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.Shape);
                     break;
 
                 case Resource.Drawable.exampleline_108://text
+                case Resource.Drawable.ic_other_text_focus:
                     // A new text figure starts at size 36, which is position 3 in the size list,
                     // and in italic.
                     obj = new CustomGraphic("Text", blue_color.ToArgb(), 36, (int)TypefaceStyle.Italic);
@@ -643,48 +656,59 @@ namespace bridarex.Services
 
 
                 case Resource.Drawable.exampleline_76://two parallel line
+                case Resource.Drawable.ic_figures__9_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.DisjointChannel);
                     break;
 
                 case Resource.Drawable.linedl_69://two equal line
+                case Resource.Drawable.ic_figures__10_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.ParallelChannel);
                     break;
 
 
                 case Resource.Drawable.line_867:
+                case Resource.Drawable.ic_figures__11_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.FanGann);
                     break;
 
                 
                 case Resource.Drawable.line_75:
+                case Resource.Drawable.ic_figures__12_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.Fork);
                     break;
 
                 case Resource.Drawable.line_47:
+                case Resource.Drawable.ic_figures__13_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.ShifFork);
                     break;
 
                 case Resource.Drawable.line_47_2:
+                case Resource.Drawable.ic_figures__14_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.ChangedShifFork);
                     break;
 
                 case Resource.Drawable.line_727:
+                case Resource.Drawable.ic_figures__15_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.InsideFork);
                     break;
 
                 case Resource.Drawable.linef_35:
+                case Resource.Drawable.ic_figures__18_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.BoxGunn);
                     break;
 
                 case Resource.Drawable.line_737:
+                case Resource.Drawable.ic_figures__15_focus_1:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.ShapeFibonachi);
                     break;
 
                 case Resource.Drawable.line_137:
+                case Resource.Drawable.ic_figures__16_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.ArcFibonachi);
                     break;
 
                 case Resource.Drawable.line_97:
+                case Resource.Drawable.ic_figures__17_focus:
                     obj = new CustomGraphic(5, blue_color.ToArgb(), TypeCustomGraphic.FibonachiCorrection);
                     break;
             }
