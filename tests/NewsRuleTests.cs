@@ -3,6 +3,7 @@ using Android.Content;
 using Android.Net;
 using AndroidX.Preference;
 using bridarex;
+using Device;
 using Xunit;
 
 namespace Tests
@@ -45,6 +46,17 @@ namespace Tests
             Assert.Equal(new[] { "5002", "5005" }, DownLoadService.GetAnalitika(ctx, 0, default).Select(x => x.article_id));
             Pref(ctx, "selectorAnalitika", "{\"avtors\":[],\"types\":[\"1\"],\"tags\":[]}");
             Assert.Equal(new[] { "5001", "5006" }, DownLoadService.GetAnalitika(ctx, 0, default).Select(x => x.article_id));
+        }
+
+        [Fact]
+        public void TheErrorCardsRetryShowsTheListOnceTheBackendAnswers()
+        {
+            NewsJobTests.Start();
+            ConnectivityManager.Connected = false;
+            Phone.Tap("tablayout/1");
+            ConnectivityManager.Connected = true;
+            Phone.Tap("no_connection_reload");
+            Assert.Equal("EURUSD holds above 1.08 support", Screen.Texts("title_Fresh_news").First(t => t != ""));
         }
     }
 }

@@ -30,7 +30,7 @@ namespace Tests
         }
 
         /// <summary>Quotes → EURUSD → trade → the open-account sheet → the form.</summary>
-        static void OpenForm(bool euro = false)
+        internal static void OpenForm(bool euro = false)
         {
             Screen.Start();
             Phone.Tap("navigation_quote");
@@ -47,7 +47,7 @@ namespace Tests
         public void O10_OpenAccountSendsTheFormAndShowsTheAccount()
         {
             OpenForm();
-            // The region (gb) preselects its country and the first digit of its phone code.
+            // The region (gb) preselects its country and its phone code.
             Assert.Equal("United Kingdom", ((EditText)Phone.Find("main_input_select")).Text);
             Type("main_input_select_phone", "+447700900123");
             Type("main_input_last_name", "Smith");

@@ -78,5 +78,21 @@ namespace Tests
             Phone.Launch();
             Assert.Equal(("ru", 3, "u1"), (Manager_Configuration.user_Settings.language, Manager_Configuration.user_Settings.start_page, Manager_Configuration.user_Settings.user_id));
         }
+
+        [Fact]
+        public void BankRatesShowTheirDayMonthAndYear()
+        {
+            var home = Screen.Start("en");
+            // The rates are weeks old, so each shows its date by the rates' own pattern.
+            Assert.All(DownLoadService.GetProcentRates(home), r => Assert.Equal(
+                System.DateTimeOffset.FromUnixTimeSeconds(r.timestamp).ToLocalTime().ToString("dd MMMM yyyy", new System.Globalization.CultureInfo("en")), r.date));
+        }
+
+        [Fact]
+        public void TheOpenAccountPhoneStartsWithTheWholeCodeOfTheRegionsCountry()
+        {
+            OtherLaterJobTests.OpenForm();
+            Assert.Equal("+44", ((Android.Widget.EditText)Phone.Find("main_input_select_phone")).Text);   // region gb
+        }
     }
 }

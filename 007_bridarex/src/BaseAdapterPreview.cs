@@ -282,8 +282,8 @@ namespace bridarex
         }
 
         /// <summary>
-        /// Only runs when the feed is showing the badgateaway or nointernet placeholder. view must
-        /// be the ViewPager2 holding the tabs. Every loading status is reset to start, and then the
+        /// Only runs when the feed is showing the badgateaway or nointernet placeholder. view is
+        /// the tabs' ViewPager2 or in it. Every loading status is reset to start, and then the
         /// neighbouring tabs (one or two of them, depending on whether the current page is first,
         /// last or in the middle) are refreshed with a null view. A null view makes those calls do
         /// nothing past the first check.
@@ -332,6 +332,9 @@ namespace bridarex
                         // A null fragment View or adapter along this chain is swallowed by the
                         // NullReferenceException catch below. Once that happens, the neighbour
                         // tabs that have not been reached yet are skipped.
+                        // Callers pass the list or the page's view; a page sits in a holder inside
+                        // the pager's own RecyclerView, so the pager is found by walking up.
+                        while (view != null && !(view is ViewPager2)) view = view.Parent;
                         var view2 = (ViewPager2)view;
                         if (view2.CurrentItem == 0)
                         {
@@ -448,8 +451,8 @@ namespace bridarex
             {
                 View itemView = LayoutInflater.From(context).Inflate(Resource.Layout.progresarticle, ite, false);
                 // Reload hides the list and the spinner and runs UpdateContent off the UI thread.
-                // It then shows the list again on the UI thread. ite.Parent.Parent.Parent must be
-                // the ViewPager2 that UpdateContent expects.
+                // It then shows the list again on the UI thread. UpdateContent finds the ViewPager2
+                // above ite.
                 itemView.FindViewById(Resource.Id.no_connection_reload).Click += delegate {
                     ite.Visibility = ViewStates.Gone;
                     (ite.Parent.Parent as View).FindViewById(Resource.Id.item_progres).Visibility = ViewStates.Gone;

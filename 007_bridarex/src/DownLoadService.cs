@@ -1611,8 +1611,8 @@ internal class DownLoadService
 
                 foreach (var x in result)
                 {
-                    // The pattern is passed where the other feeds pass the "now" label.
-                    x.date = Manager_Configuration.setDate(x.timestamp, "dd MMMM YYYY");
+                    // Older rates show their date by this pattern (calendar year yyyy; Java's YYYY is the week year).
+                    x.date = Manager_Configuration.setDate(x.timestamp, "dd MMMM yyyy", str_today);
                 }
                 // Highest current rate first.
                 result = result.OrderByDescending(n => n.current_exchange_rate).ToArray();

@@ -197,9 +197,9 @@ namespace bridarex.OpenAcc
                     countryAttribute = jsonObject[result]; 
                     if (countryAttribute != null)
                     {
-                        // Only the first digit of the country's phone code is taken, e.g. "+44"
-                        // gives "4". The phone TextChanged handler then adds the leading '+'.
-                        number_phone =  Regex.Match(countryNumbers[lastCountryPosition].phone_code, @"\d").Value;
+                        // All digits of the country's phone code are taken behind a '+', e.g. "+44"
+                        // gives "+44" (the TextChanged handler adds '+' only to one typed digit).
+                        number_phone = "+" + Regex.Replace(countryNumbers[lastCountryPosition].phone_code, @"\D", "");
             
                     }
                 }
