@@ -30,7 +30,7 @@ namespace Tests
         }
 
         /// <summary>Quotes → EURUSD → trade → the open-account sheet → the form.</summary>
-        internal static void OpenForm(bool euro = false)
+        static void OpenForm(bool euro = false)
         {
             Screen.Start();
             Phone.Tap("navigation_quote");
@@ -49,6 +49,7 @@ namespace Tests
             OpenForm();
             // The region (gb) preselects its country and its phone code.
             Assert.Equal("United Kingdom", ((EditText)Phone.Find("main_input_select")).Text);
+            Assert.Equal("+44", ((EditText)Phone.Find("main_input_select_phone")).Text);
             Type("main_input_select_phone", "+447700900123");
             Type("main_input_last_name", "Smith");
             Type("input_email", "smith@mail.example", done: true);

@@ -87,12 +87,5 @@ namespace Tests
             Assert.All(DownLoadService.GetProcentRates(home), r => Assert.Equal(
                 System.DateTimeOffset.FromUnixTimeSeconds(r.timestamp).ToLocalTime().ToString("dd MMMM yyyy", new System.Globalization.CultureInfo("en")), r.date));
         }
-
-        [Fact]
-        public void TheOpenAccountPhoneStartsWithTheWholeCodeOfTheRegionsCountry()
-        {
-            OtherLaterJobTests.OpenForm();
-            Assert.Equal("+44", ((Android.Widget.EditText)Phone.Find("main_input_select_phone")).Text);   // region gb
-        }
     }
 }

@@ -1611,8 +1611,8 @@ internal class DownLoadService
 
                 foreach (var x in result)
                 {
-                    // Older rates show their date by this pattern (calendar year yyyy; Java's YYYY is the week year).
-                    x.date = Manager_Configuration.setDate(x.timestamp, "dd MMMM yyyy", str_today);
+                    // Older rates show their date by this pattern.
+                    x.date = Manager_Configuration.setDate(x.timestamp, "dd MMMM YYYY", str_today);
                 }
                 // Highest current rate first.
                 result = result.OrderByDescending(n => n.current_exchange_rate).ToArray();

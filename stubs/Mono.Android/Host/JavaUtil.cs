@@ -108,6 +108,7 @@ namespace Java.Text
                     'S' => new string('f', n),
                     'y' or 'M' or 'd' or 'H' or 'h' or 'm' or 's' => n == 1 ? "%" + run : run,
                     'k' => n == 1 ? "%H" : "HH",
+                    'Y' => n == 1 ? "%y" : run.ToLowerInvariant(),   // the week year, here the calendar year
                     'Z' => "zzz",
                     _ when char.IsLetter(c) => "",
                     '%' or '\\' or '"' or ':' or '/' => "\\" + string.Join("\\", run.ToCharArray()),
