@@ -84,7 +84,7 @@ namespace Tests
             Phone.Tap("title_regionSelecter:1");
             Phone.Tap("back");
             Assert.True(Manager_Configuration.filter_analitika);
-            Assert.Equal(new[] { "EmptyList" }, Screen.Texts("no_connection_textview").Where(t => t != ""));
+            Assert.Equal(new[] { "Nothing here yet" }, Screen.Texts("no_connection_textview").Where(t => t != ""));
             Assert.Null(Phone.Find("no_connection_reload"));
 
             Phone.Tap("itemSearch");
@@ -111,7 +111,7 @@ namespace Tests
             Assert.Equal("5001", Pref("ViewedAnalitika1"));
 
             Phone.Tap("shareIcon");
-            Assert.Equal("EURUSD holds above 1.08 support\n\nFragment3 channel url: https://www.newsportal.example/en/analysis/5001",
+            Assert.Equal("EURUSD holds above 1.08 support\n\nRead more: https://www.newsportal.example/en/analysis/5001",
                 Host.ExternalIntents.Last().GetStringExtra(Android.Content.Intent.ExtraText));
 
             Phone.Tap("vfont");
@@ -192,7 +192,7 @@ namespace Tests
             Phone.Tap("back");
             Assert.Equal(Resource.Id.navigation_other, Host.TopActivity.FindViewById<Google.Android.Material.BottomNavigation.BottomNavigationView>(Resource.Id.navigation).SelectedItemId);
             Phone.Tap("back");
-            Assert.Equal(new[] { "Exit" }, Screen.Texts("snackbar_text"));
+            Assert.Equal(new[] { "Press back again to exit" }, Screen.Texts("snackbar_text"));
             Phone.Tap("back");
             Assert.Empty(Host.Activities);
         }

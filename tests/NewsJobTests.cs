@@ -55,7 +55,7 @@ namespace Tests
             Start();
             ConnectivityManager.Connected = false;
             Phone.Tap("tablayout/1");
-            Assert.Equal(new[] { "Error with loading blank" }, Screen.Texts("no_connection_textview").Where(t => t != ""));
+            Assert.Equal(new[] { "No internet connection. Check it and try again." }, Screen.Texts("no_connection_textview").Where(t => t != ""));
             Assert.NotNull(Phone.Find("no_connection_reload"));
         }
     }

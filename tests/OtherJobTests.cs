@@ -34,7 +34,7 @@ namespace Tests
             FreshCalendar();
             Android.Net.ConnectivityManager.Connected = false;
             Phone.Tap("navigation_forexcalendar");
-            Assert.Equal(new[] { "Not internet" }, Screen.Texts("txt_source").Distinct());
+            Assert.Equal(new[] { "No internet connection" }, Screen.Texts("txt_source").Distinct());
             Assert.DoesNotContain(Screen.Texts("txt_title"), t => t != "");
         }
 
@@ -92,13 +92,13 @@ namespace Tests
             Screen.Start();
             Phone.Tap("navigation_other");
             Phone.Tap("simmple_browser");
-            Assert.Equal(new[] { "2 Lessons", "1 Lesson" }, Screen.Texts("count"));
+            Assert.Equal(new[] { "2 lessons", "1 lesson" }, Screen.Texts("count"));
             Phone.Tap("count:0");
             Assert.Equal(new[] { "The currency market", "Your first trade" }, Screen.Texts("name"));
             Phone.Tap("name:0");
             Assert.Contains("Forex is the global market", ((WebView)Phone.Find("webViewLesson")).Loads.Last().Content);
             Phone.Tap("layoutNext");
-            Assert.Equal("2 OfAllPage 2", Screen.Texts("textView_progress").Single());
+            Assert.Equal("2 of 2", Screen.Texts("textView_progress").Single());
             Phone.Tap("layoutNext");
             Assert.IsType<TestingForLesson>(Android.App.Host.TopActivity);
             Phone.Tap("answer:0");     // right
@@ -106,7 +106,7 @@ namespace Tests
             Phone.Tap("answer:1");     // wrong
             Phone.Tap("NextTest");
             Assert.Equal("50%", Screen.Texts("header").Single());
-            Assert.Equal("Test bad", Screen.Texts("name_nextTest").Single());
+            Assert.Equal("Test failed", Screen.Texts("name_nextTest").Single());
         }
 
         [Fact]

@@ -105,7 +105,7 @@ namespace Tests
             Phone.Tap("view_4");
             Phone.Tap("account_create");
             Until(() => Phone.Find("hint_error_3") != null);
-            Assert.Equal("Error email networkutils", ((TextView)Phone.Find("hint_error_3")).Text);
+            Assert.Equal("Check your email address", ((TextView)Phone.Find("hint_error_3")).Text);
             Phone.Tap("back");
         }
     }

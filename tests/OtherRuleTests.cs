@@ -53,11 +53,11 @@ namespace Tests
                 Phone.Tap("back");
                 return r;
             }
-            Assert.Equal(("67%", "Test good"), Run(0, 0, 1));   // 2 of 3 rounds to 67, above 65
-            Assert.Equal("67% Test good", PreferenceManager.GetDefaultSharedPreferences(home).GetString("TTEST", ""));
-            Assert.Equal(("33%", "Test bad"), Run(1, 0, 1));
-            Assert.Equal(("0%", "Test bad"), Run(1, 1, 1));
-            Assert.Equal(("100%", "Test good"), Run(0, 0, 0));
+            Assert.Equal(("67%", "Test passed"), Run(0, 0, 1));   // 2 of 3 rounds to 67, above 65
+            Assert.Equal("67% Test passed", PreferenceManager.GetDefaultSharedPreferences(home).GetString("TTEST", ""));
+            Assert.Equal(("33%", "Test failed"), Run(1, 0, 1));
+            Assert.Equal(("0%", "Test failed"), Run(1, 1, 1));
+            Assert.Equal(("100%", "Test passed"), Run(0, 0, 0));
         }
 
         [Fact]

@@ -42,7 +42,7 @@ namespace Tests
             Phone.Tap("navigation_pattern");
             Assert.Equal(AllPatterns, Screen.Texts("title"));
             Assert.Equal(new[] { "EURUSD", "GOLD", "USDJPY", "GBPUSD", "#Bitcoin" }, Screen.Texts("instrument"));
-            Assert.Equal(new[] { "Purchase", "Purchase", "Sell", "Sell", "Sell" }, Screen.Texts("type").Take(5));
+            Assert.Equal(new[] { "Buy", "Buy", "Sell", "Sell", "Sell" }, Screen.Texts("type").Take(5));
 
             Phone.Tap("title:1");
             var image = Assert.IsType<FullScreenImageView>(Host.TopActivity).FindViewById<XamarinAndroidPhotoViewer.PhotoView>(Resource.Id.PhotoView);

@@ -116,13 +116,13 @@ namespace Tests
             Screen.Start();
             Phone.Tap("navigation_other");
             Phone.Tap("title:5");
-            Assert.Contains("Pattern", TextsIn("l_free", "namesub"));
+            Assert.Contains("Patterns", TextsIn("l_free", "namesub"));
             Phone.Tap("namesub:1");
             Phone.Tap("switch_view_layout");
             Phone.Tap("back");
             Assert.IsType<bridarex.ListOfSubscribe>(Android.App.Host.TopActivity);
-            Assert.Equal(new[] { "Pattern" }, TextsIn("l_three", "namesub"));
-            Assert.DoesNotContain("Pattern", TextsIn("l_free", "namesub"));
+            Assert.Equal(new[] { "Patterns" }, TextsIn("l_three", "namesub"));
+            Assert.DoesNotContain("Patterns", TextsIn("l_free", "namesub"));
         }
     }
 }
