@@ -35,7 +35,7 @@ namespace Tests
         }
 
         // Tapping a tab (tabs in adapter order) shows its list, newest first; the promo card goes to row 3 or 4, so the first
-        // three rows are checked.
+        // three rows are checked, and no article shows twice.
         [Theory]
         [InlineData(1, "title_Fresh_news", "EURUSD holds above 1.08 support", "When the stop loss hits the low", "Trading floors of the world")] // N2
         [InlineData(3, "mainname", "EURUSD holds above 1.08 support", "Central banks keep rates on hold", "Gold tests record highs")]           // N3
@@ -46,7 +46,9 @@ namespace Tests
         {
             Start();
             Phone.Tap("tablayout/" + tab);
-            Assert.Equal(titles, Screen.Texts(titleId).Where(t => t != "").Take(titles.Length));
+            var shown = Screen.Texts(titleId).Where(t => t != "").ToList();
+            Assert.Equal(titles, shown.Take(titles.Length));
+            Assert.Equal(shown.Distinct(), shown);   // each article once: the promo card holds none
         }
 
         [Fact]

@@ -45,7 +45,10 @@ namespace Tests
             try
             {
                 foreach (var tap in new[] { "navigation_other", "title:6", "settings_language", "_window_settings_lang_region_language",
-                    "_choice_2_filter_languages_setting_title:1", "back", "back", "navigation_news", "tablayout/8" })
+                    "_choice_2_filter_languages_setting_title:1" })
+                    Phone.Tap(tap);
+                Assert.Equal("Русский", Screen.Texts("_window_settings_lang_region_static_propety_language_text").Single());
+                foreach (var tap in new[] { "back", "back", "navigation_news", "tablayout/8" })
                     Phone.Tap(tap);
                 Assert.Equal("ru", Manager_Configuration.user_Settings.language);
                 Assert.Equal(new[] { "Рубль укрепился к доллару", "Инфляция замедлилась", "ЦБ сохранил ключевую ставку" }, Screen.Texts("label_Normal"));

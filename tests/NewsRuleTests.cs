@@ -58,5 +58,19 @@ namespace Tests
             Phone.Tap("no_connection_reload");
             Assert.Equal("EURUSD holds above 1.08 support", Screen.Texts("title_Fresh_news").First(t => t != ""));
         }
+
+        [Fact]
+        public void ClosingThePromoCardInOneTabDropsItInTheOthers()
+        {
+            NewsJobTests.Start();
+            Phone.Tap("tablayout/3");
+            Assert.Equal(new[] { "Open a trading account" }, Screen.Texts("promo_this"));
+            Phone.Tap("tablayout/2");
+            Phone.Tap("delete_marketnews");   // the first tap asks, the second confirms
+            Phone.Tap("delete_marketnews");
+            Assert.Empty(Screen.Texts("promo_this"));
+            Phone.Tap("tablayout/3");
+            Assert.Empty(Screen.Texts("promo_this"));
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System.Linq;
 using Android.Webkit;
+using AndroidX.CoordinatorLayout.Widget;
 using Android.Widget;
 using bridarex;
 using bridarex.Lessons;
@@ -29,6 +30,22 @@ namespace Tests
             Assert.StartsWith("House Price Index", titles[0]);
             Assert.StartsWith("Nonfarm Payrolls", titles[1]);
             Assert.Equal(new[] { "6:00", "12:30" }, Screen.Texts("txt_date"));
+
+            // A row opens the event's sheet over the list.
+            Phone.Tap("txt_title:0");
+            var sheet = Screen.All().OfType<CoordinatorLayout>().Last();
+            Assert.StartsWith("House Price Index", Screen.All(sheet).OfType<TextView>().Single(t => t.Id == Resource.Id.txt_title).Text);
+            Assert.EndsWith(", United Kingdom", Screen.All(sheet).OfType<TextView>().Single(t => t.Id == Resource.Id.txt_date).Text);
+
+            // A calendar push opens the calendar with the event's sheet.
+            Android.App.Host.Reset();
+            FreshCalendar();
+            var intent = new Android.Content.Intent();
+            intent.PutExtra("id_news", "en.forex-calendar.101");
+            Android.App.Host.Start(typeof(HomeWindow), intent);
+            for (int i = 0; i < 50 && Screen.Texts("title").All(t => !t.StartsWith("Consumer Price Index")); i++) Phone.Settle(200);
+            Assert.StartsWith("Consumer Price Index", Screen.Texts("title").Single(t => t.StartsWith("Consumer")));
+            Assert.EndsWith(", United States", Screen.Texts("date").Single());
 
             Screen.Start();
             FreshCalendar();
@@ -109,18 +126,47 @@ namespace Tests
             Assert.Equal("Test failed", Screen.Texts("name_nextTest").Single());
         }
 
+        static Newtonsoft.Json.Linq.JObject SavedSettings() => Newtonsoft.Json.Linq.JObject.Parse(
+            AndroidX.Preference.PreferenceManager.GetDefaultSharedPreferences(Android.App.Host.TopActivity).GetString("settings", ""));
+
         [Fact]
-        public void TheChosenStartPageOpensAfterARestart()
+        public void O9_SettingsKeepTheTimeZoneTheStartPageAndTheTheme()
         {
             Screen.Start();
             Phone.Tap("navigation_other");
             Phone.Tap("title:6");
+            // Language and region: the automatic time zone goes off, and the picked offset shows and is kept in minutes.
+            Phone.Tap("settings_language");
+            Phone.Tap("_window_settings_lang_region_layout_checkbox");
+            Assert.False((bool)SavedSettings()["avtoutc"]);
+            Phone.Tap("_window_settings_lang_region_utc_layout");
+            Phone.Tap("_choice_2_filter_languages_setting_title:22");   // +5:30
+            Assert.Equal("+5:30", Screen.Texts("_window_settings_lang_region_static_propety_UTC_text").Single());
+            Assert.Equal(330, (int)SavedSettings()["User_uts"]);
+            Phone.Tap("back");
+
             Phone.Tap("settings_start_page");
             Phone.Tap("_choice_2_filter_languages_setting_title:1");   // Calendar
             Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
             Manager_Configuration.user_Settings = new User_Settings();
             var home = (HomeWindow)Phone.Launch();
             Assert.IsType<FragmentCalendarMain>(home.SupportFragmentManager.FindFragmentById(Resource.Id.container_fragment));
+
+            // The theme screen (last: leaving it after a theme change ends the process).
+            Phone.Tap("navigation_other");
+            Phone.Tap("title:6");
+            Phone.Tap("settings_theme");
+            Assert.Equal(new[] { "System", "Light", "Dark" }, Screen.All(Phone.Find("tabLayout1")).OfType<TextView>().Select(t => t.Text));
+            Assert.Equal(new[] { "Automatic theme", "Text size", "Compact news list" }, Screen.Texts("ifz9x9oi"));
+            Phone.Tap("font");
+            Assert.IsType<ChangeFisrtPageWindow>(Android.App.Host.TopActivity);
+            Phone.Tap("back");
+            Phone.Tap("autotheme");
+            Assert.True(((AndroidX.AppCompat.Widget.SwitchCompat)Phone.Find("switcher")).Checked);
+            Assert.True((bool)SavedSettings()["avttheme"]);
+            Phone.Tap("tabLayout1/2");
+            Assert.False(((AndroidX.AppCompat.Widget.SwitchCompat)Phone.Find("switcher")).Checked);
+            Assert.Equal((false, Resource.Style.DarkAppTheme), ((bool)SavedSettings()["avttheme"], (int)SavedSettings()["tema"]));
         }
     }
 }

@@ -93,6 +93,17 @@ namespace Tests
             var chart = Screen.All().OfType<CombinedChart>().Single(c => c.CombinedData != null);
             Assert.Equal(100, chart.CombinedData.CandleData.EntryCount);
             Assert.Equal(pair, Screen.Texts("NamePair").Last());   // the card, added over the list
+
+            // A signal push opens the signals page with the signal's sheet.
+            var pushed = Backend("https://api.newsportal.example/get-signals?from=0&_format=json&limit=200&array")[0];
+            Start();
+            Host.Reset();
+            var intent = new Android.Content.Intent();
+            intent.PutExtra("id_news", "en.signal." + (string)pushed["id"]);
+            Host.Start(typeof(HomeWindow), intent);
+            for (int i = 0; i < 75 && Screen.Texts("pairNameText").Count == 0; i++) Phone.Settle(200);
+            Assert.Equal((int)pushed["cmd_id"] == 5 ? "Sell stop" : "Buy stop", Screen.Texts("pairName").Single());
+            Assert.Equal(((string)pushed["comment"]).ToLower(), Screen.Texts("dayMain").Single());
         }
 
         [Fact]
@@ -169,6 +180,24 @@ namespace Tests
             Assert.Equal(new[] { "selectorAnalitika" }, Pairs("USDSEK"));   // no signals for it
             Android.Net.ConnectivityManager.Connected = false;
             Assert.Equal(new[] { "nointernet" }, Pairs("GBPUSD"));
+        }
+
+        /// <summary>Signals older than yesterday show their day, month and time by the list's pattern, a signal from a push by the day and month in figures.</summary>
+        [Fact]
+        public void OlderSignalsShowTheirDayMonthAndTime()
+        {
+            var home = Start();
+            var en = new System.Globalization.CultureInfo("en");
+            long cutoff = new DateTimeOffset(DateTime.Today.AddDays(-1)).ToUnixTimeSeconds();   // before yesterday
+            string Shown(long timestamp, string format) => DateTimeOffset.FromUnixTimeSeconds(timestamp).ToLocalTime().ToString(format, en);
+            var older = DownLoadService.GetSignals(home, 0, default).Where(s => s.timestamp < cutoff).ToList();
+            Assert.NotEmpty(older);
+            Assert.All(older, s => Assert.Equal(Shown(s.timestamp, "d MMMM 'at' H:mm"), s.date));
+
+            var old = Backend("https://api.newsportal.example/get-signals?from=0&_format=json&limit=200&array").First(s => (long)s["timestamp"] < cutoff);
+            MyCalendar calendar = null; MyPattern pattern = null; Signal signal = null;
+            DownLoadService.getItemById(ref calendar, ref pattern, ref signal, "get-signals-by-id", (string)old["id"], home);
+            Assert.Equal(Shown((long)old["timestamp"], "dd.MM 'at' H:mm"), signal.date);
         }
 
         /// <summary>Push tokens of 20 characters or fewer are not registered.</summary>

@@ -72,6 +72,10 @@ namespace Tests
             Assert.Equal(new[] { "Chicago", "Frankfurt", "Hong Kong", "London", "Mumbai", "New York", "Sydney", "Tokyo", "Wellington" },
                 Screen.Texts("bir_name").OrderBy(x => x, StringComparer.Ordinal));
             Assert.All(Screen.Texts("time_text"), t => Assert.NotEqual("", t));
+            // Mumbai's clock runs at UTC+5:30.
+            var mumbai = Screen.All().OfType<TextView>().Single(t => t.Text == "Mumbai").Parent as Android.Views.View;
+            var clock = mumbai.FindViewById<TextView>(bridarex.Resource.Id.bir_time).Text;
+            Assert.Contains(clock, new[] { 0, -1 }.Select(m => DateTime.UtcNow.AddMinutes(330 + m).ToString(@"h\:mm", CultureInfo.InvariantCulture)));
         }
 
         [Fact]
@@ -116,8 +120,24 @@ namespace Tests
             Screen.Start();
             Phone.Tap("navigation_other");
             Phone.Tap("title:5");
+            // The calendar editor on a fresh install: its countries picker lists the calendar's countries before the calendar has loaded.
+            Phone.Tap("namesub:2");
+            Phone.Tap("title:0");
+            Assert.Equal(new[] { "United States", "Euro Area", "United Kingdom", "Japan", "Russia" }, Screen.Texts("title_regionSelecter"));
+            Phone.Tap("back");
+            // An importance chosen is kept; the reopened editor shows it on its own row, and its cross removes it.
+            Phone.Tap("title:1");
+            Phone.Tap("title_regionSelecter:2");
+            Phone.Tap("back");
+            Phone.Tap("back");
+            Phone.Tap("namesub:" + Screen.Texts("namesub").IndexOf("Economic calendar"));
+            Assert.Equal(new[] { "Add", "Selected: 1" }, Screen.Texts("text_title").Where(t => t != ""));
+            Phone.Tap("imageclose:1");
+            Assert.Equal(new[] { "Add", "Add" }, Screen.Texts("text_title").Where(t => t != ""));
+            Phone.Tap("back");
+
             Assert.Contains("Patterns", TextsIn("l_free", "namesub"));
-            Phone.Tap("namesub:1");
+            Phone.Tap("namesub:" + Screen.Texts("namesub").IndexOf("Patterns"));
             Phone.Tap("switch_view_layout");
             Phone.Tap("back");
             Assert.IsType<bridarex.ListOfSubscribe>(Android.App.Host.TopActivity);

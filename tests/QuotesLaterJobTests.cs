@@ -172,6 +172,30 @@ namespace Tests
             Assert.Equal(398f, k[^2].GetX());
             Assert.Equal((window[^1].Close - low) / (high - low) * 100, k[^2].GetY(), 2f);
 
+            // An RSI panel: its legend opens its settings (colour, width, period), and a changed period redraws it; its cross removes it.
+            Phone.Tap("chart_sheet_list2/6");   // the indicator sheet stays open
+            var rsiChart = (CombinedChart)Screen.All().OfType<CombinedChart>().Last(c => c.Id == Resource.Id.chart_sma);
+            var rsi14 = ((LineDataSet)rsiChart.CombinedData.LineData.GetDataSetByIndex(0)).Values.Cast<Entry>().Last().GetY();
+            Phone.Tap("legend:2");
+            Assert.Equal(("rsi:", "Length:", "14"), (Screen.Texts("titleBox").Single(), Screen.Texts("titleLine").Single(), Screen.Texts("value").Single()));
+            ((Android.Widget.SeekBar)Phone.Find("size_line:0")).Progress = 4;   // the period row: 5
+            Phone.Tap("Back");
+            Assert.Contains("RSI (5)", Screen.Texts("name"));
+            Assert.NotEqual(rsi14, ((LineDataSet)rsiChart.CombinedData.LineData.GetDataSetByIndex(0)).Values.Cast<Entry>().Last().GetY());
+            Phone.Tap("close_ind:1");
+            Assert.DoesNotContain(rsiChart, Screen.All());
+            Assert.DoesNotContain("RSI (5)", Screen.Texts("name"));
+
+            // A SMMA overlay: its settings show its period and source, and its cross takes its line off the chart.
+            Phone.Tap("chart_sheet_list1/4");
+            Assert.Contains("SMMA (14, Close)", Screen.Texts("name"));
+            Phone.Tap("legend:2");
+            Assert.Equal(new[] { "Length:", "Source:" }, Screen.Texts("titleLine"));
+            Phone.Tap("Back");
+            Phone.Tap("close_ind:1");
+            Assert.DoesNotContain(((CombinedData)chart.Data).LineData.DataSets, d => d.Label.StartsWith("sma"));
+            Assert.DoesNotContain("SMMA (14, Close)", Screen.Texts("name"));
+
             // The drawing sheet (a chosen sheet stays open; a second button closes it): the line tool draws on the chart.
             Phone.Tap("custom_figures");
             Phone.Tap("custom_figures");
@@ -187,7 +211,8 @@ namespace Tests
 
             // Leaving the chart keeps its indicators for the next time.
             Phone.Tap("back");
-            Assert.Contains("stochastic0", PreferenceManager.GetDefaultSharedPreferences(Android.App.Host.TopActivity).GetString("indicatorsEURUSD", ""));
+            var kept = PreferenceManager.GetDefaultSharedPreferences(Android.App.Host.TopActivity).GetString("indicatorsEURUSD", "");
+            Assert.Equal(new[] { "stochastic0" }, JArray.Parse(kept).Select(i => (string)i["id_indocator"]));
         }
     }
 }

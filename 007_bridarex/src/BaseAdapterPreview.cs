@@ -378,9 +378,11 @@ namespace bridarex
                 {
                     try
                     {
-                        // Depends on the view tree: RecyclerView → three parents up → ViewPager2.
-                        // A different nesting makes the cast fail, and that failure is swallowed.
-                        var view2 = (ViewPager2)rec.Parent.Parent.Parent;
+                        // The list's page sits in a holder inside the pager's own RecyclerView,
+                        // so the pager is found by walking up from the list.
+                        IViewParent view = rec;
+                        while (view != null && !(view is ViewPager2)) view = view.Parent;
+                        var view2 = (ViewPager2)view;
                         var f_news = ((FragmentAdapterNews)view2.Adapter);
                         for (int i = 0; i < f_news.ItemCount; i++)
                         {

@@ -2590,7 +2590,7 @@ internal class DownLoadService
 
                 var str_today = context.Resources.GetString(Resource.String.now);
                 // The "now" label is embedded as a quoted literal inside the date format.
-                Snode.date = Manager_Configuration.setDate(Snode.timestamp, "dd.MM '" + str_today + "' H:mm");
+                Snode.date = Manager_Configuration.setDate(Snode.timestamp, "dd.MM '" + str_today + "' H:mm", str_today);
             }
         }
     }
@@ -2996,7 +2996,7 @@ internal class DownLoadService
                 var str_today = context.Resources.GetString(Resource.String.now);
                 foreach (var x in result)
                 {
-                    x.date = Manager_Configuration.setDate(x.timestamp, "d MMMM '" + str_today + "' H:mm");
+                    x.date = Manager_Configuration.setDate(x.timestamp, "d MMMM '" + str_today + "' H:mm", str_today);
                 }
                 if (from == 0 && fromViewKotirovka == false)
                 {

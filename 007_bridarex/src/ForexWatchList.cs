@@ -275,10 +275,10 @@ namespace bridarex
                             int h1 = int.Parse(c[0]), m1 = int.Parse(c[1]);
                             int offset = 0;
 
-                            // Splits the utc text at any non-digit other than '-', e.g. "5:30"
-                            // gives hours 5 and a second number 30. Hours count 60 minutes each
-                            // and the second number 6 each, so "5:30" gives 300 + 180 = 480
-                            // minutes.
+                            // Splits the utc text at any non-digit other than '-', e.g. "5.5"
+                            // gives hours 5 and a second number 5. Hours count 60 minutes each
+                            // and the second number (tenths of an hour) 6 each, so "5.5" gives
+                            // 300 + 30 = 330 minutes.
                             if (System.Text.RegularExpressions.Regex.IsMatch(l["utc"]!.ToString(), @"(?!-)\D"))
                             {
                                 var arrOfnum = System.Text.RegularExpressions.Regex.Split(l["utc"]!.ToString(), @"(?!-)\D");

@@ -186,7 +186,7 @@ namespace bridarex
         }
         /// <summary>
         /// Handles the close icon for both kinds of indicator. A tagged sender is an overlay row in
-        /// legend_main. An untagged sender belongs to a sub-chart row, whose root view is three
+        /// layout_horizontal. An untagged sender belongs to a sub-chart row, whose root view is three
         /// parents up.
         /// </summary>
         void IndicatorClickClose(object sender, EventArgs e)
@@ -199,7 +199,7 @@ namespace bridarex
                 // reference back to this activity.
                 legendIndicator.FindViewById(Resource.Id.closeIndicators).Click -= IndicatorClickClose;
                 legendIndicator.FindViewById(Resource.Id.settings).Click -= IndicatorClickSettings;
-                string indicator = ((View)((View)sender).Parent).FindViewById(Resource.Id.settings).Tag?.ToString()??"";
+                string indicator = ((View)((View)sender).Parent).FindViewById(Resource.Id.legend).Tag?.ToString()??"";
                 
                 // created_indicators holds names with their digits stripped, for example "ma14"
                 // becomes "ma". Every instance of the same kind shares that key.
@@ -207,7 +207,7 @@ namespace bridarex
                 var l = ((CombinedData)mChart.Data).LineData.DataSets;
 
                 // It starts at 1 because data set 0 is taken to be the price series. Every data
-                // set whose label equals the settings tag is removed, since one indicator can
+                // set whose label equals the legend's tag is removed, since one indicator can
                 // contribute several lines. The i-- re-checks the element that moved into the
                 // removed slot.
                 for (int i = 1; i < l.Count; i++)
@@ -232,7 +232,7 @@ namespace bridarex
                     }
                 }
 
-                var legend = FindViewById<LinearLayout>(Resource.Id.legend_main);
+                var legend = FindViewById<LinearLayout>(Resource.Id.layout_horizontal);
                 legend.RemoveView(legendIndicator);
                 // With no overlay rows left the whole panel is hidden.
                 // configureFirstLegendForMatchParent shows it again on the next add.
@@ -280,7 +280,7 @@ namespace bridarex
 
             // This path is for a sub-chart, whose row root is three levels above the close icon.
             var parentIndicator = (View)((View)sender).Parent.Parent.Parent;
-            var chart = (BarLineChartBase)parentIndicator.FindViewById(Resource.Id.chart);
+            var chart = (BarLineChartBase)parentIndicator.FindViewById(Resource.Id.chart_sma);
             created_indicators.Remove(Regex.Replace(chart.IdChart, @"\d", ""));
 
             mass_chart.Remove(chart);
@@ -331,8 +331,8 @@ namespace bridarex
             parentIndicator.FindViewById(Resource.Id.closeIndicators).Click -= IndicatorClickClose;
             parentIndicator.FindViewById(Resource.Id.settings).Click -= IndicatorClickSettings;
 
-            // Sub-chart rows live in the legend container, not in legend_main.
-            var new_legend = FindViewById<LinearLayout>(Resource.Id.legend);
+            // Sub-chart rows live in layout_indicators, not in legend_main.
+            var new_legend = FindViewById<LinearLayout>(Resource.Id.layout_indicators);
             new_legend.RemoveView(parentIndicator);
 
 
@@ -355,8 +355,8 @@ namespace bridarex
                     // 105dp is taken away. The dp value is converted to px, with +0.5 for
                     // rounding. For example, a 1920px screen at density 3 gives (1920 - 315.5) /
                     // 2, which is 802px.
-                    new_legend.GetChildAt(0).FindViewById(Resource.Id.chart).LayoutParameters.Height = (int)((currentscreen - (105 * Resources.DisplayMetrics.Density + 0.5f)) / 2f);
-                    new_legend.GetChildAt(0).FindViewById<RelativeLayout>(Resource.Id.legendIndicators1).LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                    new_legend.GetChildAt(0).FindViewById(Resource.Id.chart_sma).LayoutParameters.Height = (int)((currentscreen - (105 * Resources.DisplayMetrics.Density + 0.5f)) / 2f);
+                    new_legend.GetChildAt(0).FindViewById<RelativeLayout>(Resource.Id.layout).LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
                 }
 
             }
@@ -441,7 +441,7 @@ namespace bridarex
         /// <summary>
         /// Fills the settings dialog. There is one box_line per drawn line, up to three (name1 to
         /// name3), with colour, width and visibility. Then one box_lines row is added for each
-        /// setting named in the ';'-separated tag on textIndicators.
+        /// setting named in the ';'-separated tag on the indicator's name.
         /// </summary>
         private void Create_setting(ViewGroup parent)
         {
@@ -454,7 +454,7 @@ namespace bridarex
             // rely on body being empty when the method starts.
             LayoutInflater.Inflate(Resource.Layout.box_line, body, true);
             var child_body = body.GetChildAt(0);
-            var imageColor = parent.FindViewById<ImageViewWithColors>(Resource.Id.settings);
+            var imageColor = parent.FindViewById<ImageViewWithColors>(Resource.Id.legend);
             var color = child_body.FindViewById<ImageView>(Resource.Id.color);
             color.SetImageDrawable(new ColorCircleDrawable(imageColor.color1));
             color.Click += ColorPickerClick;
@@ -464,7 +464,7 @@ namespace bridarex
             // Tag is used to look up the indicator's settings.
             if (chart == null)
             {
-                color.Tag = parent.FindViewById(Resource.Id.settings).Tag;
+                color.Tag = parent.FindViewById(Resource.Id.legend).Tag;
                 // This indexer throws if the id is missing from indicatorsInfo.
                 info = indicatorsInfo[color.Tag?.ToString()??""];
             }
@@ -526,7 +526,7 @@ namespace bridarex
             if (isLine)
             {
                 string[] settings;
-                if ((parent.FindViewById<TextView>(Resource.Id.textIndicators).Tag?.ToString() ?? "").Split(";") is string[] s0)
+                if ((parent.FindViewById<TextView>(Resource.Id.name).Tag?.ToString() ?? "").Split(";") is string[] s0)
                     settings = s0;
                 else
                     return;

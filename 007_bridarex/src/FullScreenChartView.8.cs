@@ -51,12 +51,12 @@ namespace bridarex
 
 
                 //получаем id графика и его родителя через кнопку
-                LinearLayout settings_frame = dialog.FindViewById<LinearLayout>(Resource.Id.colors_line);
+                LinearLayout settings_frame = dialog.FindViewById<LinearLayout>(Resource.Id.body);
                 // Number of colour rows in the dialog; reused below for the loop over rows, while
                 // the field count stays untouched.
                 int count = settings_frame.ChildCount;
                 View inflate_settings = settings_frame.GetChildAt(0);
-                var colorButton = inflate_settings.FindViewById(Resource.Id.line_color_button);
+                var colorButton = inflate_settings.FindViewById(Resource.Id.color);
 
                 // The colour button of the first row carries the indicator id as its tag; every
                 // other lookup keys off it.
@@ -73,7 +73,7 @@ namespace bridarex
                 }
 
                 // A chart in mass_chart means a separate indicator pane; otherwise the indicator
-                // is drawn on the main chart and only its row in the inactive list is searched.
+                // is drawn on the main chart and only its row in the overlay legends is searched.
                 if (iChart != null)
                 {
                     base_id = iChart.IdChart;
@@ -84,10 +84,10 @@ namespace bridarex
                 {
                     base_id = colorButton.Tag?.ToString() ?? "";
 
-                    LinearLayout inactive_graphics = FindViewById<LinearLayout>(Resource.Id.inactive_indicators);
+                    LinearLayout inactive_graphics = FindViewById<LinearLayout>(Resource.Id.layout_horizontal);
                     for (int j = 0; j < inactive_graphics.ChildCount; j++)
                     {
-                        string tag = inactive_graphics.GetChildAt(j).FindViewById(Resource.Id.colors_frame).Tag?.ToString() ?? "";
+                        string tag = inactive_graphics.GetChildAt(j).FindViewById(Resource.Id.legend).Tag?.ToString() ?? "";
                         if (tag == base_id)
                         {
                             main_frame = inactive_graphics.GetChildAt(j);
@@ -106,41 +106,41 @@ namespace bridarex
                 for (int j = 0; j < count; j++)
                 {
                     inflate_settings = settings_frame.GetChildAt(j);
-                    Android.Graphics.Color color_of_settings = (inflate_settings.FindViewById<ImageView>(Resource.Id.line_color_button).Drawable as ColorCircleDrawable).getColor();
-                    int width_of_settings = inflate_settings.FindViewById<SeekBar>(Resource.Id.width_seekebar).Progress;
-                    bool isvisible_of_settings = inflate_settings.FindViewById<CheckBox>(Resource.Id.visible_box).Checked;
+                    Android.Graphics.Color color_of_settings = (inflate_settings.FindViewById<ImageView>(Resource.Id.color).Drawable as ColorCircleDrawable).getColor();
+                    int width_of_settings = inflate_settings.FindViewById<SeekBar>(Resource.Id.size_line).Progress;
+                    bool isvisible_of_settings = inflate_settings.FindViewById<CheckBox>(Resource.Id.show_line).Checked;
 
                     if (j == 0)
                     {
                         indicatorInfo.visible_line = isvisible_of_settings;
                         indicatorInfo.width_line = width_of_settings;
                         indicatorInfo.color_line = (int)color_of_settings;
-                        main_frame.FindViewById<ImageViewWithColors>(Resource.Id.colors_frame).color1 = color_of_settings;
+                        main_frame.FindViewById<ImageViewWithColors>(Resource.Id.legend).color1 = color_of_settings;
                     }
                     else if (j == 1)
                     {
                         indicatorInfo.visible_long = isvisible_of_settings;
                         indicatorInfo.width_long = width_of_settings;
                         indicatorInfo.color_long = (int)color_of_settings;
-                        main_frame.FindViewById<ImageViewWithColors>(Resource.Id.colors_frame).color2 = color_of_settings;
+                        main_frame.FindViewById<ImageViewWithColors>(Resource.Id.legend).color2 = color_of_settings;
                     }
                     else
                     {
                         indicatorInfo.visible_short = isvisible_of_settings;
                         indicatorInfo.width_short = width_of_settings;
                         indicatorInfo.color_short = (int)color_of_settings;
-                        main_frame.FindViewById<ImageViewWithColors>(Resource.Id.colors_frame).color3 = color_of_settings;
+                        main_frame.FindViewById<ImageViewWithColors>(Resource.Id.legend).color3 = color_of_settings;
                     }
 
                     // Unhooked here so reopening the dialog does not attach a second handler to
                     // the same button.
-                    inflate_settings.FindViewById(Resource.Id.line_color_button).Click -= ColorPickerClick;
+                    inflate_settings.FindViewById(Resource.Id.color).Click -= ColorPickerClick;
                 }
 
 
 
                 //если индикатор имеет настройки
-                settings_frame = dialog.FindViewById<LinearLayout>(Resource.Id.main_settings);
+                settings_frame = dialog.FindViewById<LinearLayout>(Resource.Id.lines);
                 count = settings_frame.ChildCount;
                 // No children means the indicator has no period settings and the stored periods
                 // are left unchanged.
@@ -148,7 +148,7 @@ namespace bridarex
                 {
 
                     //настройка type
-                    Spinner spiner = settings_frame.GetChildAt(count - 1).FindViewById<Spinner>(Resource.Id.types);
+                    Spinner spiner = settings_frame.GetChildAt(count - 1).FindViewById<Spinner>(Resource.Id.spinnerLine);
                     // When the type spinner is shown it is the last child, so it is excluded from
                     // the period rows by shrinking count.
                     if (spiner.Visibility == ViewStates.Visible)
@@ -159,7 +159,7 @@ namespace bridarex
 
                     for (int j = 0; j < count; j++)
                     {
-                        var seek = settings_frame.GetChildAt(j).FindViewById<SeekBar>(Resource.Id.periods);
+                        var seek = settings_frame.GetChildAt(j).FindViewById<SeekBar>(Resource.Id.size_line);
                         seek.ProgressChanged -= Seek_ProgressChanged;
                         if (j == 0)
                         {
@@ -179,7 +179,7 @@ namespace bridarex
                 }
 
 
-                TextView textView = ((View)main_frame.Parent).FindViewById<TextView>(Resource.Id.name_text);
+                TextView textView = ((View)main_frame.Parent).FindViewById<TextView>(Resource.Id.name);
 
                 // Ids end in a single instance digit, e.g. "rsi2" gives "rsi"; an id with two
                 // digits or an empty id would not map here, and an empty id throws

@@ -140,7 +140,7 @@ namespace Android.Views.Animations
         protected virtual void ApplyTransformation(float interpolatedTime, Transformation t) { }
         public virtual bool WillChangeBounds() => true;
         public void Cancel() => ended = true;
-        // View.StartAnimation: the end state is applied at once, the end is told on the UI queue.
+        // View.StartAnimation: the end state is applied at once, the end is told on the UI queue once the start offset and duration have passed.
         internal void RunOn(View view)
         {
             ended = false;
@@ -150,13 +150,13 @@ namespace Android.Views.Animations
             var t = new Transformation();
             ApplyTransformation(1f, t);
             if (FillAfter && t.Alpha != 1f) view.Alpha = t.Alpha;
-            Android.App.Host.Post(() =>
+            Android.App.Host.PostDelayed(() =>
             {
                 if (ended) return;
                 ended = true;
                 if (view.Animation == this) view.ClearAnimation();
                 AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this));
-            });
+            }, StartOffset + Duration);
         }
     }
     public static partial class AnimationUtils
