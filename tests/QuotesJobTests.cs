@@ -134,6 +134,13 @@ namespace Tests
             Assert.Equal(new[] { "Add", "Selected: 1" }, Screen.Texts("text_title").Where(t => t != ""));
             Phone.Tap("imageclose:1");
             Assert.Equal(new[] { "Add", "Add" }, Screen.Texts("text_title").Where(t => t != ""));
+            // A named filter of a country and an importance is added to the list.
+            Phone.Tap("add");
+            foreach (var tap in new[] { "title:0", "title_regionSelecter:0", "back", "title:1", "title_regionSelecter:2", "back" }) Phone.Tap(tap);
+            Assert.Equal(new[] { "Selected: United States", "Selected: Strong" }, Screen.Texts("text_title").Where(t => t != ""));
+            ((EditText)Phone.Find("edittext")).Text = "My events";
+            Phone.Tap("accept");
+            Assert.Equal("My events", Screen.Texts("title").Last());
             Phone.Tap("back");
 
             Assert.Contains("Patterns", TextsIn("l_free", "namesub"));
@@ -141,7 +148,7 @@ namespace Tests
             Phone.Tap("switch_view_layout");
             Phone.Tap("back");
             Assert.IsType<bridarex.ListOfSubscribe>(Android.App.Host.TopActivity);
-            Assert.Equal(new[] { "Patterns" }, TextsIn("l_three", "namesub"));
+            Assert.Equal(new[] { "Patterns", "Economic calendar" }, TextsIn("l_three", "namesub"));   // the calendar has its named filter
             Assert.DoesNotContain("Patterns", TextsIn("l_free", "namesub"));
         }
     }
