@@ -1631,7 +1631,7 @@ namespace bridarex
 						{
 							Activity.Theme.ResolveAttribute(Resource.Attribute.priceSell, typed_value, true);
 							string first = array.change24h.ToString();
-							string second = string.Format("({0}%)", array.change24h_percent);
+							string second = string.Format(" ({0}%)", array.change24h_percent);
 							SpannableString spannable = new SpannableString(first + second);
 							spannable.SetSpan(new ForegroundColorSpan(new Color(typed_value.Data)), first.Length, first.Length + second.Length, 0);
 							((TextView)View.FindViewById(Resource.Id.quoteChangePercent)).TextFormatted = spannable;
@@ -1640,7 +1640,7 @@ namespace bridarex
 						{
 							Activity.Theme.ResolveAttribute(Resource.Attribute.priceBuy, typed_value, true);
 							string first = array.change24h.ToString();
-							string second = string.Format("(+{0}%)", array.change24h_percent);
+							string second = string.Format(" (+{0}%)", array.change24h_percent);
 							SpannableString spannable = new SpannableString(first + second);
 							spannable.SetSpan(new ForegroundColorSpan(new Color(typed_value.Data)), first.Length, first.Length + second.Length, 0);
 							((TextView)View.FindViewById(Resource.Id.quoteChangePercent)).TextFormatted = spannable;

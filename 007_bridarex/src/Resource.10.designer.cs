@@ -278,6 +278,10 @@ namespace bridarex {
 			public const int uitest_10dp = 2131165273;
 			public const int view_margin_start_normal = 2131165274;
 			public const int xy_value_size = 2131165275;
+			public const int tooltip_radius = 2131165325;
+			public const int tooltip_arrow_offset = 2131166131;
+			public const int tooltip_padding = 2131166137;
+			public const int tooltip_arrow_weight = 2131166270;
 		}
 		public partial class Drawable {
 			public const int Alligator = 2131232200;
@@ -1662,6 +1666,8 @@ namespace bridarex {
 			public const int themeDark = 2132017188;
 			public const int themeDarkBlue = 2132017189;
 			public const int themeLight = 2132017190;
+			public const int UserThemeDark = 2132018326;
+			public const int UserThemeDefault = 2132018327;
 		}
 	}
 }

@@ -167,7 +167,9 @@ namespace bridarex.AllNewsView
                             // The global flag is cleared and the pager adapter is notified, so
                             // every page is rebuilt without the promo.
                             Manager_Configuration.with_promo_open_block_in_news = false;
-                            (View.Parent as ViewPager2).Adapter.NotifyDataSetChanged();
+                            IViewParent pager = View.Parent;
+                            while (pager != null && !(pager is ViewPager2)) pager = pager.Parent;
+                            (pager as ViewPager2).Adapter.NotifyDataSetChanged();
                         }
                     };
 

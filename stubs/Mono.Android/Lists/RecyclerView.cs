@@ -97,6 +97,7 @@ namespace AndroidX.RecyclerView.Widget
                 a.OnBindViewHolder(h, i);
                 if (h.ItemView.Parent is ViewGroup p) p.RemoveView(h.ItemView);
                 AddView(h.ItemView);
+                a.OnViewAttached(h);
             }
             LaidOut?.Invoke();
         }
@@ -119,6 +120,8 @@ namespace AndroidX.RecyclerView.Widget
             public virtual int GetItemViewType(int position) => 0;
             public virtual long GetItemId(int position) => NoPosition;
             public virtual void OnAttachedToRecyclerView(RecyclerView recyclerView) { }
+            // Android's onViewAttachedToWindow: the holder's view is now in the list.
+            internal virtual void OnViewAttached(ViewHolder holder) { }
             public void NotifyDataSetChanged() => Changed?.Invoke();
             public void NotifyItemChanged(int position) => Changed?.Invoke();
             public void NotifyItemRangeChanged(int positionStart, int itemCount) { if (itemCount > 0) Changed?.Invoke(); } // a range of none changes nothing

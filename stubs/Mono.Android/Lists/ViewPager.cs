@@ -87,7 +87,14 @@ namespace AndroidX.ViewPager2.Adapter
         public override void OnBindViewHolder(ViewHolder holder, int position)
         {
             long id = GetItemId(position);
-            if (!fragments.TryGetValue(id, out var fragment)) fragments[id] = fragment = CreateFragment(position);
+            if (!fragments.ContainsKey(id)) fragments[id] = CreateFragment(position);
+        }
+
+        // As on Android, the page's fragment is placed once its holder is attached, so its view is in the container when OnViewCreated runs.
+        internal override void OnViewAttached(ViewHolder holder)
+        {
+            long id = GetItemId(holder.Position);
+            if (!fragments.TryGetValue(id, out var fragment)) return;
             var container = (FrameLayout)holder.ItemView;
             if (!fragment.IsAdded) manager.BeginTransaction().Add(container.Id, fragment, "f" + id).CommitNowAllowingStateLoss();
             if (fragment.View != null && fragment.View.Parent != container)

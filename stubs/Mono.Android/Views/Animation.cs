@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
@@ -161,7 +162,14 @@ namespace Android.Views.Animations
     }
     public static partial class AnimationUtils
     {
-        // The animation resource is not read: its effect on the view is not modelled, only its run and end.
-        public static Animation LoadAnimation(Context context, int id) => new Animation();
+        // Of the animation resource (Resources/anim) only its run is read, to its last end (start offset plus duration);
+        // its effect on the view is not modelled.
+        public static Animation LoadAnimation(Context context, int id)
+        {
+            string path = System.IO.Path.Combine(ResourceTable.Directory, "anim", ResourceTable.Name(id) + ".xml");
+            XNamespace android = "http://schemas.android.com/apk/res/android";
+            long Ms(XElement e, string name) => long.TryParse((string)e.Attribute(android + name), out long ms) ? ms : 0;
+            return new Animation { Duration = System.IO.File.Exists(path) ? XDocument.Load(path).Root.DescendantsAndSelf().Max(e => Ms(e, "startOffset") + Ms(e, "duration")) : 0 };
+        }
     }
 }
