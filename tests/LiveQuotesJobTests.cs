@@ -76,6 +76,11 @@ namespace Tests
             Phone.Tap("modalview_chart");
             Assert.Equal("Gold vs US Dollar", Screen.Texts("description").Single());
             double shown = Num(Screen.Texts("price").Single());
+            // The open sheet follows the feed's ticks.
+            string opened = Screen.Texts("daychange").Single();
+            for (int i = 0; i < 40 && Screen.Texts("daychange").Single() == opened; i++) Phone.Settle(200);
+            Assert.NotEqual(opened, Screen.Texts("daychange").Single());
+            Assert.Equal(Screen.Texts("bid")[3], Screen.Texts("price").Single());
             Phone.Tap("highBut");
             ((EditText)Phone.Find("alarmBuyHigh_et")).Text = "3000";
             Phone.Tap("save_stear_but");

@@ -32,6 +32,11 @@ namespace Tests
             Assert.Equal(new[] { "Central banks keep rates on hold", "Brent: buy on dips", "EURUSD holds above 1.08 support", "Bitcoin weekly forecast" },
                 Screen.Texts("title_top").Take(4));
             Assert.Equal("John Miller", Screen.Texts("mainAvtorNews")[0]);
+            // The info button shows its tooltip; a tap on it hides it.
+            Phone.Tap("action_about");
+            Assert.NotNull(Phone.Find("textStat"));
+            Phone.Tap("block_stat");
+            Assert.Null(Phone.Find("textStat"));
         }
 
         // Tapping a tab (tabs in adapter order) shows its list, newest first; the promo card goes to row 3 or 4, so the first
@@ -39,9 +44,6 @@ namespace Tests
         [Theory]
         [InlineData(1, "title_Fresh_news", "EURUSD holds above 1.08 support", "When the stop loss hits the low", "Trading floors of the world")] // N2
         [InlineData(3, "mainname", "EURUSD holds above 1.08 support", "Central banks keep rates on hold", "Gold tests record highs")]           // N3
-        [InlineData(2, "title_Fresh_news", "Hawks and doves split the ECB", "Gold bulls stay in control", "Oil slips on stock build")]          // N7
-        [InlineData(4, "mainname", "Bitcoin ETF inflows grow", "Ethereum upgrade date set", "Ripple case nears its end")]                     // N8
-        [InlineData(6, "title_Fresh_news", "Best pairs for scalping?", "Gold at 2400 this month?", "How to set a stop loss")]                // N9
         public void NewsTabShowsItsFeed(int tab, string titleId, params string[] titles)
         {
             Start();
@@ -49,6 +51,46 @@ namespace Tests
             var shown = Screen.Texts(titleId).Where(t => t != "").ToList();
             Assert.Equal(titles, shown.Take(titles.Length));
             Assert.Equal(shown.Distinct(), shown);   // each article once: the promo card holds none
+        }
+
+        // N7: the article's account block asks "Close" on the first tap and is dismissed on the second (for a week):
+        // the pages built after it have none.
+        [Fact]
+        public void N7_ForexNewsAndTheArticlesAccountBlock()
+        {
+            NewsTabShowsItsFeed(2, "title_Fresh_news", "Hawks and doves split the ECB", "Gold bulls stay in control", "Oil slips on stock build");
+            Phone.Tap("title_Fresh_news:0");
+            Assert.Equal(new[] { "Open a trading account with us" }, Screen.Texts("text_dialog"));
+            Phone.Tap("close:1");
+            Assert.Equal(new[] { "Close" }, Screen.Texts("hide_temp"));
+            Phone.Tap("close:1");
+            Assert.NotEqual(0, AndroidX.Preference.PreferenceManager.GetDefaultSharedPreferences(Host.TopActivity).GetInt("checkPromoOpenInNews", 0));
+            Phone.Tap("next_article");
+            Assert.Equal(new[] { "Gold bulls stay in control" }, Screen.Texts("textView"));
+            Assert.Empty(Screen.Texts("text_dialog"));
+        }
+
+        // N8: a crypto article is its source's page.
+        [Fact]
+        public void N8_CryptoNewsOpenTheirSourcesPage()
+        {
+            NewsTabShowsItsFeed(4, "mainname", "Bitcoin ETF inflows grow", "Ethereum upgrade date set", "Ripple case nears its end");
+            Phone.Tap("mainname:0");
+            Assert.Equal("https://cryptonews.example/btc-etf", ((Android.Webkit.WebView)Phone.Find("global_content")).Loads.Last().Content);
+        }
+
+        // N9: a forum post opens with its body; back returns to the list.
+        [Fact]
+        public void N9_ForumPostsOpen()
+        {
+            NewsTabShowsItsFeed(6, "title_Fresh_news", "Best pairs for scalping?", "Gold at 2400 this month?", "How to set a stop loss");
+            Phone.Tap("title_Fresh_news:0");
+            Assert.Equal(new[] { "Forum" }, Screen.Texts("name_section"));
+            Assert.Equal(new[] { "Best pairs for scalping?" }, Screen.Texts("text_title_post"));
+            Assert.Contains("I scalp EURUSD and GBPUSD.", Screen.All().OfType<Android.Widget.TextView>().Select(t => t.Text));
+            Phone.Tap("back");
+            Assert.Empty(Screen.Texts("name_section"));
+            Assert.Equal("Best pairs for scalping?", Screen.Texts("title_Fresh_news")[0]);
         }
 
         [Fact]

@@ -59,6 +59,12 @@ namespace Tests
             Phone.Tap("name:0");
             Assert.IsType<bridarex.SelectedQuoteDetail>(Android.App.Host.TopActivity);
             Assert.Equal("GOLD", Screen.Texts("toolbartitle")[0]);
+            // The feed's ticks move the price and its "absolute (percent)" daily change.
+            string price = Screen.Texts("quoteValue")[0];
+            for (int i = 0; i < 40 && Screen.Texts("quoteValue")[0] == price; i++) Phone.Settle(200);
+            Assert.NotEqual(price, Screen.Texts("quoteValue")[0]);
+            Near(Bid("GOLD"), Screen.Texts("quoteValue")[0]);
+            Assert.Matches(@"^[+-]?\d+\.\d+ \([+-]\d+\.\d\d%\)$", Screen.Texts("quoteChangePercent")[0]);
         }
 
         [Fact]

@@ -90,6 +90,12 @@ namespace Tests
             var url = ((Android.Webkit.WebView)Phone.Find("chart_web_view")).Loads.Last().Content;
             Assert.StartsWith("https://lightcharts.ifxdb.com/?symbol=EURUSD&language=", url);
             Assert.Contains("&timeframe=30&type=2&", url);
+            // The trade button opens the open-account sheet, whose button opens the account form.
+            Phone.Tap("go_to_trade_button");
+            Android.App.Host.Advance(System.TimeSpan.FromMilliseconds(200));
+            Assert.Equal(new[] { "Open account" }, Screen.Texts("open_account"));
+            Phone.Tap("open_account");
+            Assert.IsType<bridarex.OpenAcc.PersonalDataInputForOpenAccount>(Android.App.Host.TopActivity);
         }
 
         [Fact]
