@@ -53,12 +53,18 @@ namespace Tests
             Assert.Equal(shown.Distinct(), shown);   // each article once: the promo card holds none
         }
 
-        // N7: the article's account block asks "Close" on the first tap and is dismissed on the second (for a week):
-        // the pages built after it have none.
+        // N7: the rows carry read marks, kept over a new start; the article's account block asks "Close" on the first tap
+        // and is dismissed on the second (for a week): the pages built after it have none.
         [Fact]
         public void N7_ForexNewsAndTheArticlesAccountBlock()
         {
             NewsTabShowsItsFeed(2, "title_Fresh_news", "Hawks and doves split the ECB", "Gold bulls stay in control", "Oil slips on stock build");
+            Phone.Tap("title_Fresh_news:1");
+            bridarex.News.ListOfForexNews.list = null;
+            Phone.Launch();
+            Phone.Tap("tablayout/2");
+            var marks = Screen.All().OfType<Android.Widget.ImageView>().Where(v => v.Id == Resource.Id.img_arrow_Fresh_news && v.IsShown).Select(v => v.ImageResource).ToList();
+            Assert.Equal(new[] { Resource.Drawable.icon_other, Resource.Drawable.icon_other_readed, Resource.Drawable.icon_other }, marks.Take(3));
             Phone.Tap("title_Fresh_news:0");
             Assert.Equal(new[] { "Open a trading account with us" }, Screen.Texts("text_dialog"));
             Phone.Tap("close:1");

@@ -190,7 +190,7 @@ namespace Tests
             var en = new System.Globalization.CultureInfo("en");
             long cutoff = new DateTimeOffset(DateTime.Today.AddDays(-1)).ToUnixTimeSeconds();   // before yesterday
             string Shown(long timestamp, string format) => DateTimeOffset.FromUnixTimeSeconds(timestamp).ToLocalTime().ToString(format, en);
-            var older = DownLoadService.GetSignals(home, 0, default).Where(s => s.timestamp < cutoff).ToList();
+            var older = DownLoadService.GetSignals(home, cutoff - 1, default).Where(s => s.timestamp < cutoff).ToList();   // a page from before yesterday
             Assert.NotEmpty(older);
             Assert.All(older, s => Assert.Equal(Shown(s.timestamp, "d MMMM 'at' H:mm"), s.date));
 

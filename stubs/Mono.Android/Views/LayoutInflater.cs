@@ -70,6 +70,7 @@ namespace Android.Views
             if (A("text") is string text && view is Widget.TextView tv) tv.Text = ResourceTable.ResolveReference(text);
             if (A("hint") is string hint && view is Widget.TextView th) th.Hint = ResourceTable.ResolveReference(hint);
             if (A("tag") is string tag) view.Tag = tag;
+            if (ResourceTable.IdOf(A("background")) is int background && background != 0) view.Background = Context.Resources.GetDrawable(background);
             switch (A("visibility")) { case "invisible": view.Visibility = ViewStates.Invisible; break; case "gone": view.Visibility = ViewStates.Gone; break; }
             if (A("orientation") is string o && view is Widget.LinearLayout ll) ll.Orientation = o == "vertical" ? Widget.Orientation.Vertical : Widget.Orientation.Horizontal;
             if (view is ViewGroup g) AddChildren(e, g);
