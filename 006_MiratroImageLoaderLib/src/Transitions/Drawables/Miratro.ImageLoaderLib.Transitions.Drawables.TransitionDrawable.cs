@@ -222,7 +222,7 @@ namespace Miratro.ImageLoaderLib.Transitions.Drawables {
 			internal TransitionStage (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.miratro.imageloader.transitions.drawables']/class[@name='TransitionDrawable$TransitionStage']/method[@name='valueOf' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-			[Register ("valueOf", "(Ljava/lang/String;)Ljava/lang/Enum;", "")]
+			[Register ("valueOf", "(Ljava/lang/String;)Lcom/miratro/imageloader/transitions/drawables/TransitionDrawable$TransitionStage;", "")]
 			public static unsafe global::Java.Lang.Enum ValueOf (string name)
 			{
 				// The Java string is a local reference released in finally. Java's valueOf throws
@@ -233,7 +233,7 @@ namespace Miratro.ImageLoaderLib.Transitions.Drawables {
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					__args [0] = new JniArgumentValue (native_name);
-					var __rm = _members.StaticMethods.InvokeObjectMethod ("valueOf.(Ljava/lang/String;)Ljava/lang/Enum;", __args);
+					var __rm = _members.StaticMethods.InvokeObjectMethod ("valueOf.(Ljava/lang/String;)Lcom/miratro/imageloader/transitions/drawables/TransitionDrawable$TransitionStage;", __args);
 					// The result is typed as Java.Lang.Enum, so callers cast it to
 					// TransitionStage.
 					return global::Java.Lang.Object.GetObject<global::Java.Lang.Enum> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
