@@ -290,6 +290,7 @@ namespace bridarex.Activiti {
                             if (type_of_view != "TopNews" && type_of_view != "ViewedForum1" && c > 7 &&
                                 !is_loading && !from_kotirovka && !block_loading && arraylistener.getNews().Length < 290) {
                                 Task.Run(() => {
+                                    try {
                                     switch (type_of_view) {
                                         case "ViewedAnalitika1":
                                             is_loading = true;
@@ -375,6 +376,10 @@ namespace bridarex.Activiti {
                                             
                                             is_loading = false;
                                             break;
+                                    }
+                                    } catch (System.Exception) {
+                                        is_loading = false;
+                                        block_loading = false;
                                     }
                                 });
                             }
