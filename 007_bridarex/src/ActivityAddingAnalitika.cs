@@ -1153,20 +1153,28 @@ namespace bridarex
                     if(position == 0)
                     {
                         index = "figure";
-                        JArray strFilterTitleArray = JArray.Parse(prefs.GetString("PatternFigures", ""));
+                        string str = prefs.GetString("PatternFigures", "");
+                        if (str == "")
+                            str = Resources.GetString(Resource.String.pattern_figures_default);
+                        JArray strFilterTitleArray = JArray.Parse(str);
                         filterTitleArray = strFilterTitleArray.ToObject<PatternFigures[]>();
                     }
                     else if (position == 1)
                     {
                         index = "instrument";
                         string str = prefs.GetString("PatternInstrument", "");
+                        if (str == "")
+                            str = Resources.GetString(Resource.String.pattern_instrument_default);
                         JArray strFilterTitleArray = JArray.Parse(str);
                         filterTitleArray = strFilterTitleArray.ToObject<PatternInstrument[]>();
                     }
                     else if (position == 2)
                     {
                         index = "timeframe";
-                        JArray strFilterTitleArray = JArray.Parse(prefs.GetString("PatternTimeFrame", ""));
+                        string str = prefs.GetString("PatternTimeFrame", "");
+                        if (str == "")
+                            str = Resources.GetString(Resource.String.pattern_timeframe_default);
+                        JArray strFilterTitleArray = JArray.Parse(str);
                         filterTitleArray = strFilterTitleArray.ToObject<PatternTimeFrame[]>();
 
                     }
