@@ -57,7 +57,7 @@ namespace bridarex{
 				});
 				// Runs on the UI thread after the await, because the awaiting code resumes on the
 				// caller's context.
-				NotifyItemRangeChanged(p, lenght);
+				NotifyDataSetChanged();
 				is_loading = false;
 			}
 		}
