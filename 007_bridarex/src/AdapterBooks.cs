@@ -104,12 +104,12 @@ namespace bridarex
                     typedValue = new TypedValue();
                     context.Theme.ResolveAttribute(Resource.Attribute.colorSecondary, typedValue, true);
                     ViewCompat.SetBackgroundTintList(view.FindViewById<TextView>(Resource.Id.book_buy)!, ColorStateList.ValueOf(new Android.Graphics.Color(typedValue.Data)));
-                    // Rows are recycled and each bind adds one more Click handler to the same
+                    // Rows are recycled, so each bind replaces the click listener of the same
                     // button.
-                    view.FindViewById<TextView>(Resource.Id.book_buy)!.Click += delegate
+                    view.FindViewById<TextView>(Resource.Id.book_buy)!.SetOnClickListener(new BuyClickListener(delegate
                     {
                         return;
-                    };
+                    }));
                     view.FindViewById<TextView>(Resource.Id.book_buy)!.Elevation = 0;
                 }
                 else
@@ -124,10 +124,10 @@ namespace bridarex
                     view.FindViewById<TextView>(Resource.Id.book_buy)!.Elevation = context.Resources!.GetDimension(Resource.Dimension.s15dp);
                     context.Theme!.ResolveAttribute(Resource.Attribute.colorBasic, typedValue, true);
                     ViewCompat.SetBackgroundTintList(view.FindViewById<TextView>(Resource.Id.book_buy)!, ColorStateList.ValueOf(new Android.Graphics.Color(typedValue.Data)));
-                    view.FindViewById<TextView>(Resource.Id.book_buy)!.Click += delegate
+                    view.FindViewById<TextView>(Resource.Id.book_buy)!.SetOnClickListener(new BuyClickListener(delegate
                     {
                         context.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(item.link)));
-                    };
+                    }));
                 }
 
                 // An empty shop shows the "official" label; otherwise it shows the format prefix
@@ -168,6 +168,21 @@ namespace bridarex
         {
             View itemView = LayoutInflater.From(context).Inflate(Resource.Layout.item_book_new, parent, false);
             return new myViewHolderNews(itemView, this);
+        }
+
+        private class BuyClickListener : Java.Lang.Object, View.IOnClickListener
+        {
+            readonly Action action;
+
+            public BuyClickListener(Action action)
+            {
+                this.action = action;
+            }
+
+            public void OnClick(View? v)
+            {
+                action();
+            }
         }
     }
 }
