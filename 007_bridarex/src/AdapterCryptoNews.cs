@@ -20,6 +20,9 @@ namespace bridarex{
 		public override void UpdateContent(IViewParent view){
 			base.UpdateContent(view);
 			CryptoNews[] news = DownLoadService.GetCryptoNews(context, 0, new CancellationToken(false));
+			if (news == null){
+				return;
+			}
 			ListOfCryptoNews.list = news;
 			list = news;
 			((Android.App.Activity)context).RunOnUiThread(new System.Action(() => {
@@ -32,14 +35,15 @@ namespace bridarex{
 				cancelTokenSource = new CancellationTokenSource();
 				token = cancelTokenSource.Token;
 				int p = list.Length;
+				CryptoNews[] news = null;
 				await Task.Run(() => {
-					CryptoNews[] news = DownLoadService.GetCryptoNews(context, list[list.Length - 1].timestamp - 1, token);
-					if (news != null){
-						lenght = news.Length;
-						list = list.Union(news).ToArray();
-					}
+					news = DownLoadService.GetCryptoNews(context, list[list.Length - 1].timestamp - 1, token);
 				});
-				NotifyItemRangeChanged(p, lenght);
+				if (news != null){
+					list = list.Union(news).ToArray();
+					lenght = list.Length - p;
+				}
+				NotifyItemRangeInserted(p, lenght);
 				is_loading = false;
 			}
 		}

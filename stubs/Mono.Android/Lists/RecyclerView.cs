@@ -126,6 +126,7 @@ namespace AndroidX.RecyclerView.Widget
             public void NotifyItemChanged(int position) => Changed?.Invoke();
             public void NotifyItemRangeChanged(int positionStart, int itemCount) { if (itemCount > 0) Changed?.Invoke(); } // a range of none changes nothing
             public void NotifyItemInserted(int position) => Changed?.Invoke();
+            public void NotifyItemRangeInserted(int positionStart, int itemCount) { if (itemCount > 0) Changed?.Invoke(); }
             public void NotifyItemRemoved(int position) => Changed?.Invoke();
             public void NotifyItemMoved(int fromPosition, int toPosition) => Changed?.Invoke();
         }
