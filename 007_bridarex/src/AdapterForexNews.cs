@@ -41,7 +41,7 @@ namespace bridarex
             ListOfForexNews.list = news;
             // Replaces the list only when it was empty or the newest id changed, so an unchanged
             // first page causes no redraw.
-            if (list.Length == 0 || list[0].id != news[0].id)
+            if (news != null && news.Length > 0 && (list.Length == 0 || list[0].id != news[0].id))
             {
                 list = news;
                 ((Android.App.Activity)context).RunOnUiThread(() => { NotifyDataSetChanged(); });
@@ -62,20 +62,22 @@ namespace bridarex
                 // The old length is captured before the merge, so the refresh starts at the first
                 // appended row.
                 var size = list.Length;
+                var merged = list;
                 await Task.Run(() =>
                 {
                     // Requests items strictly older than the last one shown: a last timestamp of
                     // 1000 asks from 999 down.
-                    var news = DownLoadService.GetNewsForex(context, list[list.Length - 1].timestamp - 1, token);
+                    var news = DownLoadService.GetNewsForex(context, merged[merged.Length - 1].timestamp - 1, token);
                     if (news != null)
                     {
                         lenght = news.Length;
                         // Union drops items already present, so the list can grow by fewer than
                         // the page length.
-                        list = list.Union(news).ToArray();
+                        merged = merged.Union(news).ToArray();
                     }
                 });
-                NotifyItemRangeChanged(size, lenght);
+                list = merged;
+                NotifyItemRangeInserted(size, list.Length - size);
                 // Cleared only after the refresh, so a bind during the download cannot start a
                 // second request.
                 is_loading = false;
