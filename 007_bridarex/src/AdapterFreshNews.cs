@@ -59,6 +59,7 @@ namespace bridarex
                 cancelTokenSource = new CancellationTokenSource();
                 token = cancelTokenSource.Token;
                 var size = list.Length;
+                var merged = list;
                 await Task.Run(() =>
                 {
                     // Requests items older than the last shown, one timestamp below it.
@@ -68,12 +69,13 @@ namespace bridarex
                         lenght = news.Length;
                         // Union skips duplicates, so the merged list can grow by less than the
                         // page size.
-                        list = list.Union(news).ToArray();
+                        merged = list.Union(news).ToArray();
                     }
                 });
+                list = merged;
                 // Refresh starts at the first appended row, using the length captured before the
                 // merge.
-                NotifyItemRangeChanged(size, lenght);
+                NotifyItemRangeInserted(size, list.Length - size);
                 is_loading = false;
             }
         }
@@ -112,6 +114,7 @@ namespace bridarex
                 if (zenvodex.description != "")
                 {
                     view.FindViewById<TextView>(Resource.Id.body_Fresh_news).Text = zenvodex.description + "...";
+                    view.FindViewById<TextView>(Resource.Id.body_Fresh_news).Visibility = ViewStates.Visible;
                 }
                 else
                 {
@@ -194,6 +197,7 @@ namespace bridarex
                 //загружаем изображение новости с использованием библиотеки Glide и удаляем старые данные с кеша если ImageView не виден
                 if (zenvodex.first_image.Length > 500)
                 {
+                    Glide.With(context).Clear(img);
                     var imageAsBytes = Base64.Decode(zenvodex.first_image.Replace("data:image/png;base64,", ""), Base64Flags.Default);
                     Bitmap bp = BitmapFactory.DecodeByteArray(imageAsBytes, 0, imageAsBytes.Length);
 
