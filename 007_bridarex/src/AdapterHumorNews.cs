@@ -31,10 +31,13 @@ namespace bridarex
         {
             base.UpdateContent(view);
 
-            // Reloads the first page and always replaces the list, then redraws on the UI thread.
+            // Reloads the first page and replaces the list when it arrives, then redraws on the UI thread.
             HumorNews[] news = DownLoadService.GetHumor(context, 0, new CancellationToken());
-            list = news;
-            ListOfHumorNews.list = news;
+            if (news != null)
+            {
+                list = news;
+                ListOfHumorNews.list = news;
+            }
 
             ((Android.App.Activity)context).RunOnUiThread(() => { NotifyDataSetChanged(); });
         }
@@ -48,20 +51,21 @@ namespace bridarex
                 cancelTokenSource = new CancellationTokenSource();
                 token = cancelTokenSource.Token;
                 var size = list.Length;
-                await Task.Run(() =>
+                var since = list[list.Length - 1].timestamp - 1;
+                var news = await Task.Run(() =>
                 {
                     // Requests items older than the last shown, one timestamp below it.
-                    var news = DownLoadService.GetHumor(context, list[list.Length - 1].timestamp - 1, token);
-                    if (news != null)
-                    {
-                        lenght = news.Length;
-                        // Union drops duplicates, so fewer items than the page length may be
-                        // added.
-                        list = list.Union(news).ToArray();
-                    }
+                    return DownLoadService.GetHumor(context, since, token);
                 });
+                if (news != null)
+                {
+                    lenght = news.Length;
+                    // Union drops duplicates, so fewer items than the page length may be
+                    // added.
+                    list = list.Union(news).ToArray();
+                }
                 // Refresh starts at the old length, which was captured before the merge.
-                NotifyItemRangeChanged(size, lenght);
+                NotifyItemRangeInserted(size, list.Length - size);
                 is_loading = false;
             }
         }
