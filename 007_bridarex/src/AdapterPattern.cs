@@ -171,10 +171,10 @@ namespace bridarex
             // The footer flag is recomputed after the reload so ItemCount matches the new list.
             // NotifyDataSetChanged was only posted to the UI thread and may run after this
             // assignment.
-            if (list.Length == 1 && list[0].title != "selectorAnalitika" && list[0].title != "badgateaway" && list[0].title != "nointernet")
-                for_no_onternet = 1;
-            else
+            if (list.Length == 1 && (list[0].title == "selectorAnalitika" || list[0].title == "badgateaway" || list[0].title == "nointernet"))
                 for_no_onternet = 0;
+            else
+                for_no_onternet = 1;
             return true;
         }
 
@@ -201,7 +201,7 @@ namespace bridarex
                         {
                             // This runs on a worker thread, so UpdateContent's network call does
                             // not block the UI. Visibility is restored only through RunOnUiThread.
-                            UpdateContent(parent.Parent.Parent.Parent);
+                            try { UpdateContent(parent.Parent.Parent.Parent); } catch (System.NullReferenceException) { }
                             ((Android.App.Activity)context).RunOnUiThread(new System.Action(() =>
                             {
                                 try
@@ -552,6 +552,7 @@ namespace bridarex
         async void getPattern()
         {
             var lenght = 0;
+            MyPattern[] merged = null;
             // The list stops growing at 290 entries; beyond that getPattern does nothing and
             // isupdated is never reset, so no further pages are requested.
             if (list.Length < 290)
@@ -568,14 +569,16 @@ namespace bridarex
                     if (t != null)
                     {
                         lenght = t.Length;
-                        list = list.Union(t).ToArray();
+                        merged = list.Union(t).ToArray();
                     }
 
                 });
                 // This runs on the calling context after the await, so the notify call happens
                 // back on the UI thread. The range starts at the old length, which is where the
                 // appended items begin.
-                NotifyItemRangeChanged(position, lenght);
+                if (merged != null)
+                    list = merged;
+                NotifyItemRangeInserted(position, list.Length - position);
                 isupdated = false;
 
             }
