@@ -153,7 +153,7 @@ namespace bridarex
                     {
                         textV2 = System.Text.RegularExpressions.Regex.Match(list[position].description, "<p>.*> ?<p>").Value;
 
-                        str = System.Text.RegularExpressions.Regex.Replace(str, textV2, "");
+                        str = System.Text.RegularExpressions.Regex.Replace(str, System.Text.RegularExpressions.Regex.Escape(System.Text.RegularExpressions.Regex.Replace(textV2, "<\\/p>", "")), "");
                         // Each opening tag becomes an empty paragraph so HtmlCompat inserts a
                         // paragraph break there.
                         str = System.Text.RegularExpressions.Regex.Replace(str, "<p>", "<p></p>");
@@ -238,12 +238,15 @@ namespace bridarex
         }
 
         /// <summary>
-        /// Only the first position gets the header layout; every other row shares view type 2.
+        /// Only the first position gets the header layout; the next-article teaser gets view type 1
+        /// and every other row shares view type 2.
         /// </summary>
         public override int GetItemViewType(int position)
         {
             if (position == 0)
                 return 0;
+            else if (position == list.Length - 1 && list[position] == null)
+                return 1;
             else return 2;
         }
 
