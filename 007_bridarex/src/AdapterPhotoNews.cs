@@ -34,8 +34,11 @@ namespace bridarex
 
             // Reloads the first page and always replaces the list, then redraws on the UI thread.
             PhotoNews[] news = DownLoadService.GetNewsPhoto(context, 0, new CancellationToken());
-            list = news;
-            ListOfPhotoNews.list = news;
+            if (news != null)
+            {
+                list = news;
+                ListOfPhotoNews.list = news;
+            }
 
             ((Android.App.Activity)context).RunOnUiThread(() => { NotifyDataSetChanged(); });
         }
@@ -51,18 +54,18 @@ namespace bridarex
                 // rows.
                 var size = list.Length;
                 var lenght = 0;
-                await Task.Run(() =>
+                var news = await Task.Run(() =>
                 {
                     // Requests items older than the last shown, one timestamp below it.
-                    var news = DownLoadService.GetNewsPhoto(context, list[list.Length - 1].timestamp - 1, token);
-                    if (news != null)
-                    {
-                        lenght = news.Length;
-                        // Union drops items already loaded.
-                        list = list.Union(news).ToArray();
-                    }
+                    return DownLoadService.GetNewsPhoto(context, list[list.Length - 1].timestamp - 1, token);
                 });
-                NotifyItemRangeChanged(size, lenght);
+                if (news != null)
+                {
+                    // Union drops items already loaded.
+                    list = list.Union(news).ToArray();
+                    lenght = list.Length - size;
+                }
+                NotifyItemRangeInserted(size, lenght);
                 is_loading = false;
             }
         }
