@@ -196,10 +196,9 @@ namespace bridarex
                 {
                     NotifyDataSetChanged();
                 });
-                // A one-element list that is not a placeholder still gets a footer. Every other
-                // case ends with no footer.
-                if (list.Length == 1 && list[0].pair != "selectorAnalitika" && list[0].pair != "badgateaway" && list[0].pair != "nointernet") for_no_onternet = 1;
-                else for_no_onternet = 0;
+                // A single placeholder gets no footer. Every other list ends with a footer.
+                if (list.Length == 1 && (list[0].pair == "selectorAnalitika" || list[0].pair == "badgateaway" || list[0].pair == "nointernet")) for_no_onternet = 0;
+                else for_no_onternet = 1;
 
                 return true;
            
@@ -417,6 +416,7 @@ namespace bridarex
                 cancelTokenSource = new CancellationTokenSource();
                 token = cancelTokenSource.Token;
                 int counter = list.Length;
+                Signal[] loaded = null;
                 await Task.Run(() => //добавляем данные из интернета
                 {
                     // Asks for signals strictly older than the last loaded one; the -1 keeps the
@@ -425,15 +425,21 @@ namespace bridarex
                     if (errorCode != null)
                     {
                         lenght = errorCode.Length;
-                        // Union drops entries that compare equal to ones already loaded, so the
-                        // list may grow by less than lenght.
-                        list = list.Union(errorCode).ToArray();
+                        loaded = errorCode;
                     }
 
                 });
+                if (loaded != null)
+                {
+                    // Union drops entries that compare equal to ones already loaded, so the
+                    // list may grow by less than the downloaded count.
+                    list = list.Union(loaded).ToArray();
+                    lenght = list.Length - counter;
+                }
                 // Runs on the context captured by await, normally the UI thread. The flag is
                 // cleared only after the new rows are announced.
-                NotifyItemRangeChanged(counter, lenght);
+                NotifyItemRangeInserted(counter, lenght);
+                NotifyItemChanged(list.Length);
                 isupdated = false;
             }
         }
@@ -461,19 +467,19 @@ namespace bridarex
                         try
                         {
                             UpdateContent(parent.Parent.Parent.Parent);
-                            ((Activity)context).RunOnUiThread(() =>
-                            {
-                                try
-                                {
-                                    (parent.Parent.Parent.Parent as View).FindViewById(Resource.Id.progressbar).Visibility = ViewStates.Gone;
-                                    parent.Visibility = ViewStates.Visible;
-                                }
-                                catch (NullReferenceException)
-                                { }
-                            });
                         }
                         catch (NullReferenceException)
                         { }
+                        ((Activity)context).RunOnUiThread(() =>
+                        {
+                            try
+                            {
+                                (parent.Parent.Parent.Parent as View).FindViewById(Resource.Id.progressbar).Visibility = ViewStates.Gone;
+                                parent.Visibility = ViewStates.Visible;
+                            }
+                            catch (NullReferenceException)
+                            { }
+                        });
                     }); };
                 return new myViewHolderSignal(itemView);
             }
@@ -856,10 +862,8 @@ namespace bridarex
                                 set1.SetDrawFilled(true);
                                 Drawable dr = null;
                                 dr = ContextCompat.GetDrawable(context, Resource.Drawable.fade_red);
-                                // An empty tick array makes this index -1 and throws
-                                // IndexOutOfRangeException, which the NullReferenceException catch
-                                // does not handle.
-                                float curclose = LineValues[LineValues.Length - 1].GetY();
+                                // An empty tick array leaves no last close, so 0 is used.
+                                float curclose = LineValues.Length > 0 ? LineValues[LineValues.Length - 1].GetY() : 0f;
 
                                 var outValueTextColorSecondary = new TypedValue();
                                 context.Theme.ResolveAttribute(Resource.Attribute.Green, outValueTextColorSecondary, true);
