@@ -112,7 +112,10 @@ namespace bridarex
                 // An empty description hides the field. Otherwise "..." is appended to mark the
                 // text as a summary.
                 if (n.description != "")
+                {
                     convertView.FindViewById<TextView>(Resource.Id.main_description_top).Text = n.description + "...";
+                    convertView.FindViewById<TextView>(Resource.Id.main_description_top).Visibility = ViewStates.Visible;
+                }
                 else
                     convertView.FindViewById<TextView>(Resource.Id.main_description_top).Visibility = ViewStates.Gone;
                 convertView.FindViewById<TextView>(Resource.Id.main_date_top).Text = n.date;
@@ -128,7 +131,7 @@ namespace bridarex
                     else
                     {
                         type.Visibility = ViewStates.Visible;
-                        if (n.type_name != "")
+                        if (!string.IsNullOrEmpty(n.type_name))
                             type.Text = n.type_name;
                         else
                             type.Text = n.name_type;
@@ -337,7 +340,10 @@ namespace bridarex
                 TopNews n = (TopNews)list[position];
                 convertView.Tag = position;
                 if (n.description != "")
+                {
                     convertView.FindViewById<TextView>(Resource.Id.main_description_top).Text = n.description + "...";
+                    convertView.FindViewById<TextView>(Resource.Id.main_description_top).Visibility = ViewStates.Visible;
+                }
                 else
                     convertView.FindViewById<TextView>(Resource.Id.main_description_top).Visibility = ViewStates.Gone;
                 convertView.FindViewById<TextView>(Resource.Id.main_date_top).Text = n.date;
@@ -353,7 +359,7 @@ namespace bridarex
                     else
                     {
                         type.Visibility = ViewStates.Visible;
-                        if (n.type_name != "")
+                        if (!string.IsNullOrEmpty(n.type_name))
                             type.Text = n.type_name;
                         else
                             type.Text = n.name_type;
