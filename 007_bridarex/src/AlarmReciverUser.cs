@@ -21,11 +21,11 @@ namespace bridarex
             if (DateTime.Now.DayOfWeek == DayOfWeek.Saturday || DateTime.Now.DayOfWeek == DayOfWeek.Sunday)
             { return; }
             ActivityManager activityManager = (ActivityManager)context.GetSystemService(Context.ActivityService);
-            // RunningAppProcesses can be null on some devices, and the loop below does not guard
-            // against that.
+            // RunningAppProcesses can be null on some devices; the loop below treats that as an
+            // empty list.
             IList<ActivityManager.RunningAppProcessInfo> appProcesses = activityManager.RunningAppProcesses;
             string packageName = context.PackageName;
-            foreach (var appProcess in appProcesses)
+            foreach (var appProcess in appProcesses ?? new List<ActivityManager.RunningAppProcessInfo>())
             {
                 // If this app's own process is in the foreground, the user is already in the app,
                 // so no reminder is shown.
