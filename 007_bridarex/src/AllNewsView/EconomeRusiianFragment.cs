@@ -182,6 +182,7 @@ namespace bridarex.AllNewsView
         public override void OnResume()
         {
             base.OnResume();
+            View.FindViewById<ImageView>(Resource.Id.icon).Click -= View_Click;
             View.FindViewById<ImageView>(Resource.Id.icon).Click += View_Click;
         }
     }
