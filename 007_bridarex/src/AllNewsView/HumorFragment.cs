@@ -71,7 +71,7 @@ namespace bridarex.AllNewsView
                 var data = Regex.Replace(news.body, "<p> ?(<br>)? ?<\\/p>|<br>(?=<\\/p>)|<p>$|<\\/p>", "");
                 // Removes a br placed before a closing b and any trailing br, so the body does not
                 // end with an empty gap.
-                data = Regex.Replace(data, "<br></b>|(<br> ?)$", "");
+                data = Regex.Replace(data, "<br>(?=</b>)|(<br> ?)$", "");
                 // Every opening p, and every br that is not at the end, becomes an empty
                 // paragraph, giving one gap per break.
                 data = Regex.Replace(data, "<p>|<br>(?! ?$)", "<p></p>");
@@ -160,6 +160,7 @@ namespace bridarex.AllNewsView
         public override void OnResume()
         {
             base.OnResume();
+            View.FindViewById<ImageView>(Resource.Id.icon).Click -= View_Click;
             View.FindViewById<ImageView>(Resource.Id.icon).Click += View_Click;
         }
     }
