@@ -154,6 +154,8 @@ namespace Tests
             TapLink("rates analysis");
             Assert.IsType<SelectedArticleViewByAvtorOrTag>(Host.TopActivity);
             Assert.Equal(new[] { "Central banks keep rates on hold" }, Screen.Texts("header_text"));
+            // Once fetched by id, the article's block is shown and its progress bar hidden.
+            Assert.DoesNotContain(Screen.All(), v => v.Id == Resource.Id.progress_bar_lin && v.IsShown || v.Id == Resource.Id.all_blok && !v.IsShown);
             Phone.Tap("back");
 
             TapLink("EURUSD chart");

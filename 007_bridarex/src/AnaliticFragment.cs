@@ -112,8 +112,8 @@ namespace bridarex
                     string mo = Resources.GetString(Resource.String.months);
                     analitika.date = Manager_Configuration.setDate(analitika.timestamp, mo);
                     initView(true);
-                    Activity.FindViewById(Resource.Id.progress_bar_lin).Visibility = ViewStates.Visible;
-                    Activity.FindViewById(Resource.Id.all_blok).Visibility = ViewStates.Gone;
+                    Activity.FindViewById(Resource.Id.progress_bar_lin).Visibility = ViewStates.Gone;
+                    Activity.FindViewById(Resource.Id.all_blok).Visibility = ViewStates.Visible;
                 }
                 else
                 {
@@ -208,6 +208,11 @@ namespace bridarex
                         err_col++;
                         rezult = "";
                     }
+                    catch (JsonException)
+                    {
+                        err_col++;
+                        rezult = "";
+                    }
 
 
                 }
@@ -273,6 +278,7 @@ namespace bridarex
                     mRightAxis.MAxisRectSize = new RectF(0, 0, 12, 12);
                     mChart.RoundCorner = 8;
 
+                    LineValues = LineValues.Take(colvo).ToArray();
                     LineDataSet set1 = new LineDataSet(LineValues, "Dat");
                     set1.SetMode(LineDataSet.Mode.Linear);
                     set1.SetDrawIcons(false);
@@ -290,8 +296,7 @@ namespace bridarex
                     mChart.Data = combinedData;
 
                     // The Y of the last slot in the array becomes the level of the dashed signal
-                    // line. It is the latest close only when the server returned the full
-                    // requested count.
+                    // line. It is the latest close the server returned.
                     float l = ((Entry)LineValues[LineValues.Length - 1]).GetY();
                     TypedValue typedValue = new TypedValue();
                     Activity.Theme.ResolveAttribute(Resource.Attribute.graphquote, typedValue, true);
@@ -353,7 +358,14 @@ namespace bridarex
                 {
                   
 
-                    kot = JArray.Parse(rezult).ToObject<Kotirovka[]>()[0];
+                    try
+                    {
+                        kot = JArray.Parse(rezult).ToObject<Kotirovka[]>()[0];
+                    }
+                    catch (JsonException)
+                    {
+                        return;
+                    }
 
                     desc = kot.description;
                     // The cached instrument list in preferences is the only source of isIndex
@@ -915,9 +927,9 @@ namespace bridarex
                         {
                             // Checks whether the piece ends in a heading tag. If it does, the
                             // image gets no top padding and is moved up by one padding step. A
-                            // piece shorter than 7 characters throws here, which skips the image
-                            // for that piece.
-                            bool haugsymv = Regex.IsMatch(temp.Substring(temp.Length - 7, 7), @"<.?h.>");
+                            // piece shorter than 7 characters counts as not ending in a heading
+                            // tag.
+                            bool haugsymv = temp.Length >= 7 && Regex.IsMatch(temp.Substring(temp.Length - 7, 7), @"<.?h.>");
                             var img = new myImageClass(Activity);
                             img.LayoutParameters = p;
                             img.SetAdjustViewBounds(true);
@@ -955,11 +967,10 @@ namespace bridarex
                                     int height = bitmap.Height;
                                     int screenWidth = Manager_Configuration.getScreenWidth(Activity);
                                     // Scales the image so its width fills the screen. The height
-                                    // scale uses the layout height, which is WrapContent (a
-                                    // negative value), and a failure here falls back to the bitmap
-                                    // as it was decoded.
+                                    // is scaled by the same factor to keep the aspect ratio, and a
+                                    // failure here falls back to the bitmap as it was decoded.
                                     float scaleWidth = (float)screenWidth / width;
-                                    float scaleHeight = (float)img.LayoutParameters.Height / height;
+                                    float scaleHeight = scaleWidth;
 
                                     Matrix matrix = new Matrix();
                                     matrix.PostScale(scaleWidth, scaleHeight);
@@ -1318,8 +1329,8 @@ namespace bridarex
         private void Img_ClickVideo(object sender, EventArgs e)
         {
             Intent browserIntent = new Intent(Activity, typeof(ActivityFullScreenVideo));
-            // The video id is taken as the last run of word characters in the video URL.
-            browserIntent.PutExtra("id_video", Regex.Match(analitika.video, "\\w+$").Value);
+            // The video id is taken as the last run of word characters and hyphens in the video URL.
+            browserIntent.PutExtra("id_video", Regex.Match(analitika.video, "[\\w-]+$").Value);
             StartActivity(browserIntent);
             Activity.OverridePendingTransition(Resource.Animation.right_in, 0);
         }
