@@ -36,8 +36,15 @@ namespace bridarex
         public void Update(MainNews[] a)
         {
             this.news = a;
+            generation++;
             NotifyDataSetChanged();
         }
+
+        private long generation;
+
+        public override long GetItemId(int position) => (generation << 32) | (uint)position;
+
+        public override bool ContainsItem(long itemId) => (itemId >> 32) == generation && (itemId & 0xFFFFFFFFL) < news.Length;
         public override Fragment CreateFragment(int position)
         {
             try
