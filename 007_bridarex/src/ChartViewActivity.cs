@@ -133,6 +133,7 @@ namespace bridarex {
                                 }
 
                             }
+                            RequestedOrientation = ScreenOrientation.Sensor;
                         } else {
                             // The modal is reused while open; the end callback nulls it and
                             // returns orientation to the sensor so the screen can rotate again.
@@ -328,13 +329,17 @@ namespace bridarex {
                     break;
                     default: {
                         // Other messages mentioning timeframe are parsed as JSON with timeframe
-                        // and type fields; a non-JSON message here makes JObject.Parse throw.
+                        // and type fields; a message that does not have that form is ignored.
                         if(consoleMessage.Message().Contains("timeframe")) {
-                            var editor = PreferenceManager.GetDefaultSharedPreferences(chartViewActivity).Edit();
-                            var item = JObject.Parse(consoleMessage.Message());
-                            editor.PutString("timeframeChart", item["timeframe"].ToString());
-                            editor.PutString("typeChart", item["type"].ToString());
-                            editor.Apply();
+                            try {
+                                var editor = PreferenceManager.GetDefaultSharedPreferences(chartViewActivity).Edit();
+                                var item = JObject.Parse(consoleMessage.Message());
+                                editor.PutString("timeframeChart", item["timeframe"].ToString());
+                                editor.PutString("typeChart", item["type"].ToString());
+                                editor.Apply();
+                            } catch(System.Exception) {
+
+                            }
                         }
                     }
 
