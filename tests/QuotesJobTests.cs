@@ -106,6 +106,15 @@ namespace Tests
             amount.Text = "";                    // no amount: no result
             Phone.Settle();
             Assert.Equal("", Screen.Texts("txt_output1")[0]);
+
+            Phone.Tap("pnl_change");             // pounds into bitcoin: their dollar value over the bitcoin price
+            Phone.Tap("txt_pair:7");
+            Phone.Tap("pnl_swipe_drag_container");
+            Phone.Tap("txt_pair:0");
+            amount.Text = "100";
+            Phone.Settle();
+            Assert.Equal("British pound", Screen.Texts("txt_label_current")[0]);
+            Near(Num(TextsIn("fiat_USD", "txt_value")[0]) / Bid("#Bitcoin"), Screen.Texts("txt_output1")[0], 0.05);
         }
 
         [Fact]

@@ -97,7 +97,10 @@ namespace bridarex
                     FindViewById(Resource.Id.s_all_pnl).Visibility = ViewStates.Visible;
                     FindViewById(Resource.Id.pnl_fiat_leftMargin).Visibility = ViewStates.Visible;
                     FindViewById(Resource.Id.fail_connection).Visibility = ViewStates.Gone;
-                    GetPairs();
+                    Task.Run(() =>
+                    {
+                        GetPairs();
+                    });
                 };
                 // These defaults must match p1 = "EUR", p2 = "USD", positionFirst = 5 and
                 // positionSecond = 18, or the labels and the rates will disagree.
@@ -494,7 +497,7 @@ namespace bridarex
                                     }
                                     else if (p2 == "BTC")
                                     {
-                                        koefmain = Math.Pow(koef1, -1) * bitcoin;
+                                        koefmain = Math.Pow(koef1, -1) * Math.Pow(bitcoin, -1);
                                         bitc = koefmain;
                                     }
                                     else koefmain =koef2 / koef1;
