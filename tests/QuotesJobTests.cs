@@ -156,6 +156,15 @@ namespace Tests
             ((EditText)Phone.Find("edittext")).Text = "My events";
             Phone.Tap("accept");
             Assert.Equal("My events", Screen.Texts("title").Last());
+            // With a second named filter, tapping the first opens the first for editing.
+            Phone.Tap("add");
+            foreach (var tap in new[] { "title:0", "title_regionSelecter:1", "back", "title:1", "title_regionSelecter:1", "back" }) Phone.Tap(tap);
+            ((EditText)Phone.Find("edittext")).Text = "Euro events";
+            Phone.Tap("accept");
+            Phone.Tap("title:" + Screen.Texts("title").IndexOf("My events"));
+            Assert.Equal("My events", ((EditText)Phone.Find("edittext")).Text);
+            Assert.Equal(new[] { "Selected: United States", "Selected: Strong" }, Screen.Texts("text_title").Where(t => t != ""));
+            Phone.Tap("back");
             Phone.Tap("back");
 
             Assert.Contains("Patterns", TextsIn("l_free", "namesub"));

@@ -699,9 +699,11 @@ namespace bridarex
                                     // handler reads it back by walking from the icon up two
                                     // parents and down to text_title, so this layout nesting must
                                     // stay as it is.
+                                    bool handlerAttached = list.GetChildAt(3).FindViewById<TextView>(Resource.Id.text_title).Tag != null;
                                     list.GetChildAt(3).FindViewById<TextView>(Resource.Id.text_title).Tag = i;
                                     list.GetChildAt(3).FindViewById(Resource.Id.teg).Visibility = ViewStates.Visible;
                                     list.GetChildAt(3).FindViewById<TextView>(Resource.Id.text_title).Text = "";
+                                    if (!handlerAttached)
                                     list.GetChildAt(3).FindViewById(Resource.Id.imageclose).Click += (s, e) =>
                                      {
                                          if (selector.Length != 1)
@@ -732,16 +734,18 @@ namespace bridarex
                                          initView();
                                      };
                                     // If several single-category filters match the same row, each
-                                    // pass overwrites the label and Tag and adds another click
-                                    // handler. The row then shows the last one's count and index.
+                                    // pass overwrites the label and Tag, but the click handler is
+                                    // attached only once. The row then shows the last one's count and index.
                                     list.GetChildAt(3).FindViewById<TextView>(Resource.Id.text_title).Text = Resources.GetString(Resource.String.one_filter) + " " + selector1.avtors.Length;
                                 }
                                 else
                                 if (selector1.avtors.Length == 0 && selector1.tags.Length != 0 && selector1.types.Length == 0)
                                 {
+                                    bool handlerAttached = list.GetChildAt(1).FindViewById<TextView>(Resource.Id.text_title).Tag != null;
                                     list.GetChildAt(1).FindViewById<TextView>(Resource.Id.text_title).Tag = i;
                                     list.GetChildAt(1).FindViewById(Resource.Id.teg).Visibility = ViewStates.Visible;
                                     list.GetChildAt(1).FindViewById<TextView>(Resource.Id.text_title).Text = "";
+                                    if (!handlerAttached)
                                     list.GetChildAt(1).FindViewById(Resource.Id.imageclose).Click += (s, e) =>
                                     {
                                         if (selector.Length != 1)
@@ -772,9 +776,11 @@ namespace bridarex
                                 else
                                 if (selector1.avtors.Length == 0 && selector1.tags.Length == 0 && selector1.types.Length != 0)
                                 {
+                                    bool handlerAttached = list.GetChildAt(2).FindViewById<TextView>(Resource.Id.text_title).Tag != null;
                                     list.GetChildAt(2).FindViewById<TextView>(Resource.Id.text_title).Tag = i;
                                     list.GetChildAt(2).FindViewById(Resource.Id.teg).Visibility = ViewStates.Visible;
                                     list.GetChildAt(2).FindViewById<TextView>(Resource.Id.text_title).Text = "";
+                                    if (!handlerAttached)
                                     list.GetChildAt(2).FindViewById(Resource.Id.imageclose).Click += (s, e) =>
                                     {
                                         if (selector.Length != 1)
@@ -823,12 +829,9 @@ namespace bridarex
                                     layout.Tag = i;
                                     layout.Click += (s, e) =>
                                     {
-                                        // The captured layout is passed instead of s. The loop
-                                        // reassigns the shared variable, but each lambda captures
-                                        // the variable rather than its value. By the time a row is
-                                        // tapped, layout holds the last row created, whose Tag is
-                                        // the last combined filter's index.
-                                        onClick(layout, -1);
+                                        // The tapped row is passed as s, so its own Tag gives the
+                                        // index of the combined filter to open.
+                                        onClick(s as View, -1);
                                     };
                                     layout.FindViewById(Resource.Id.imageclose).Click += (s, e) =>
                                    {
@@ -1116,9 +1119,11 @@ namespace bridarex
                                 // row 1 is the figures row added first.
                                 if (selector1.figure.Length != 0 && selector1.instrument.Length == 0 && selector1.timeframe.Length == 0 && selector1.trend_direction.Length == 0 && selector1.trend_strength.Length == 0)
                                 {
+                                    bool handlerAttached = list.GetChildAt(1).FindViewById<TextView>(Resource.Id.text_title).Tag != null;
                                     list.GetChildAt(1).FindViewById<TextView>(Resource.Id.text_title).Tag = i;
                                     list.GetChildAt(1).FindViewById(Resource.Id.teg).Visibility = ViewStates.Visible;
                                     list.GetChildAt(1).FindViewById<TextView>(Resource.Id.text_title).Text = "";
+                                    if (!handlerAttached)
                                     list.GetChildAt(1).FindViewById(Resource.Id.imageclose).Click += (s, e) =>
                                     {
                                         if (selector.Length != 1)
@@ -1149,9 +1154,11 @@ namespace bridarex
                                 else
                                 if (selector1.figure.Length == 0 && selector1.instrument.Length != 0 && selector1.timeframe.Length == 0 && selector1.trend_direction.Length == 0 && selector1.trend_strength.Length == 0)
                                 {
+                                    bool handlerAttached = list.GetChildAt(2).FindViewById<TextView>(Resource.Id.text_title).Tag != null;
                                     list.GetChildAt(2).FindViewById<TextView>(Resource.Id.text_title).Tag = i;
                                     list.GetChildAt(2).FindViewById(Resource.Id.teg).Visibility = ViewStates.Visible;
                                     list.GetChildAt(2).FindViewById<TextView>(Resource.Id.text_title).Text = "";
+                                    if (!handlerAttached)
                                     list.GetChildAt(2).FindViewById(Resource.Id.imageclose).Click += (s, e) =>
                                     {
                                         if (selector.Length != 1)
@@ -1182,9 +1189,11 @@ namespace bridarex
                                 else
                                 if (selector1.figure.Length == 0 && selector1.instrument.Length == 0 && selector1.timeframe.Length != 0 && selector1.trend_direction.Length == 0 && selector1.trend_strength.Length == 0)
                                 {
+                                    bool handlerAttached = list.GetChildAt(3).FindViewById<TextView>(Resource.Id.text_title).Tag != null;
                                     list.GetChildAt(3).FindViewById<TextView>(Resource.Id.text_title).Tag = i;
                                     list.GetChildAt(3).FindViewById(Resource.Id.teg).Visibility = ViewStates.Visible;
                                     list.GetChildAt(3).FindViewById<TextView>(Resource.Id.text_title).Text = "";
+                                    if (!handlerAttached)
                                     list.GetChildAt(3).FindViewById(Resource.Id.imageclose).Click += (s, e) =>
                                     {
                                         if (selector.Length != 1)
@@ -1215,9 +1224,11 @@ namespace bridarex
                                 else
                                 if (selector1.figure.Length == 0 && selector1.instrument.Length == 0 && selector1.timeframe.Length == 0 && selector1.trend_direction.Length != 0 && selector1.trend_strength.Length == 0)
                                 {
+                                    bool handlerAttached = list.GetChildAt(4).FindViewById<TextView>(Resource.Id.text_title).Tag != null;
                                     list.GetChildAt(4).FindViewById<TextView>(Resource.Id.text_title).Tag = i;
                                     list.GetChildAt(4).FindViewById(Resource.Id.teg).Visibility = ViewStates.Visible;
                                     list.GetChildAt(4).FindViewById<TextView>(Resource.Id.text_title).Text = "";
+                                    if (!handlerAttached)
                                     list.GetChildAt(4).FindViewById(Resource.Id.imageclose).Click += (s, e) =>
                                     {
                                         if (selector.Length != 1)
@@ -1248,9 +1259,11 @@ namespace bridarex
                                 else
                                 if (selector1.figure.Length == 0 && selector1.instrument.Length == 0 && selector1.timeframe.Length == 0 && selector1.trend_direction.Length == 0 && selector1.trend_strength.Length != 0)
                                 {
+                                    bool handlerAttached = list.GetChildAt(5).FindViewById<TextView>(Resource.Id.text_title).Tag != null;
                                     list.GetChildAt(5).FindViewById<TextView>(Resource.Id.text_title).Tag = i;
                                     list.GetChildAt(5).FindViewById(Resource.Id.teg).Visibility = ViewStates.Visible;
                                     list.GetChildAt(5).FindViewById<TextView>(Resource.Id.text_title).Text = "";
+                                    if (!handlerAttached)
                                     list.GetChildAt(5).FindViewById(Resource.Id.imageclose).Click += (s, e) =>
                                     {
                                         if (selector.Length != 1)
@@ -1289,7 +1302,7 @@ namespace bridarex
                                     layout.Tag = i;
                                     layout.Click += (s, e) =>
                                     {
-                                        onClick(layout, -1);
+                                        onClick(s as View, -1);
                                     };
                                     layout.FindViewById(Resource.Id.imageclose).Visibility = ViewStates.Visible;
                                     TypedValue tv = new TypedValue();
@@ -1498,9 +1511,11 @@ namespace bridarex
                                 FilterCalendar selector1 = selector[i];
                                 if (selector1.countryes.Length != 0 && selector1.imps.Length == 0)
                                 {
+                                    bool handlerAttached = list.GetChildAt(1).FindViewById<TextView>(Resource.Id.text_title).Tag != null;
                                     list.GetChildAt(1).FindViewById<TextView>(Resource.Id.text_title).Tag = i;
                                     list.GetChildAt(1).FindViewById(Resource.Id.teg).Visibility = ViewStates.Visible;
                                     list.GetChildAt(1).FindViewById<TextView>(Resource.Id.text_title).Text = "";
+                                    if (!handlerAttached)
                                     list.GetChildAt(1).FindViewById(Resource.Id.imageclose).Click += (s, e) =>
                                     {
                                         if (selector.Length != 1)
@@ -1532,9 +1547,11 @@ namespace bridarex
                                 else
                                 if (selector1.countryes.Length == 0 && selector1.imps.Length != 0)
                                 {
+                                    bool handlerAttached = list.GetChildAt(2).FindViewById<TextView>(Resource.Id.text_title).Tag != null;
                                     list.GetChildAt(2).FindViewById<TextView>(Resource.Id.text_title).Tag = i;
                                     list.GetChildAt(2).FindViewById(Resource.Id.teg).Visibility = ViewStates.Visible;
                                     list.GetChildAt(2).FindViewById<TextView>(Resource.Id.text_title).Text = "";
+                                    if (!handlerAttached)
                                     list.GetChildAt(2).FindViewById(Resource.Id.imageclose).Click += (s, e) =>
                                     {
                                         if (selector.Length != 1)
@@ -1572,7 +1589,7 @@ namespace bridarex
                                     layout.Tag = i;
                                     layout.Click += (s, e) =>
                                     {
-                                        onClick(layout, -1);
+                                        onClick(s as View, -1);
                                     };
                                     layout.FindViewById(Resource.Id.imageclose).Visibility = ViewStates.Visible;
                                     TypedValue tv = new TypedValue();
