@@ -32,14 +32,18 @@ internal class DownLoadService
         {
             contenterCurse = 0;
         }
-        // Stores the next counter value. This edit is only committed by the Apply on a successful
-        // fetch further down.
+        // Stores the next counter value. This edit is committed on the cached path below or by the
+        // Apply on a successful fetch further down.
         editor.PutInt("countentercurse" + position, contenterCurse + 1);
 
         string kyrs = sharedPreferences.GetString("curse" + position, "");
         // A read counter of 0 forces a refetch even when a cached course exists, so the cache is
         // refreshed periodically.
-        if (kyrs != "" && contenterCurse != 0) return JArray.Parse(kyrs);
+        if (kyrs != "" && contenterCurse != 0)
+        {
+            editor.Apply();
+            return JArray.Parse(kyrs);
+        }
 
         var url = "https://api.newsportal.example/get-forex-courses?_format=json&_lang=" + Manager_Configuration.user_Settings.language + "&array&course=" + (position + 1);
         MT5Request request = new MT5Request();
@@ -196,9 +200,8 @@ internal class DownLoadService
                 try
                 {
                     var data = JObject.Parse(response);
-                    // A locale missing from the list throws NullReferenceException here, which the
-                    // JsonReaderException catch does not handle.
-                    country_name = data[locale]["name"]?.ToString() ?? "";
+                    // A locale missing from the list leaves the country empty.
+                    country_name = data[locale]?["name"]?.ToString() ?? "";
                 }
                 catch (JsonReaderException)
                 {
@@ -1834,9 +1837,8 @@ internal class DownLoadService
                         x.url = "https://www.newsportal.example/" + Manager_Configuration.user_Settings.language + "/forex-tv/" + x.id;
                     }
 
-                    // Throws NullReferenceException if the envelope has no next token; that is
-                    // caught by the outer handler and returns the empty pocket.
-                    next = page["nextPageToken"].ToString();
+                    // An envelope with no next token gives an empty next token.
+                    next = page["nextPageToken"]?.ToString() ?? "";
                     news.news = result;
                     news.next = next;
 
@@ -1950,13 +1952,13 @@ internal class DownLoadService
             {
                 arrayViewed = idViewed.Split(":");
             }
-            // This history is trimmed above 4 entries, keeping only indices 2 and 3.
-            if (arrayViewed.Length > 4)
+            // This history is trimmed above 160 entries, keeping indices 81 to 160.
+            if (arrayViewed.Length > 160)
             {
                 var array = arrayViewed.ToArray();
-                var array2 = new string[2];
+                var array2 = new string[80];
 
-                System.Array.Copy(array, 2, array2, 0, array2.Length);
+                System.Array.Copy(array, 81, array2, 0, array2.Length);
 
                 idViewed = array2[0];
                 for (var i = 1; i < array2.Length; i++)
