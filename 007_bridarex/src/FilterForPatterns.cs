@@ -458,7 +458,7 @@ public class FragmentAdapterFilters : AndroidX.ViewPager2.Adapter.FragmentStateA
     public FragmentAdapterFilters(bool is_sub, AndroidX.Fragment.App.FragmentManager fm, AndroidX.Lifecycle.Lifecycle lifecycle, ISelector selector) : base(fm, lifecycle)
     {
         // Five fragments are created once with positions 0 to 4, matching the tab titles;
-        // CreateFragment returns these same instances.
+        // CreateFragment returns a new instance with the same settings.
         mass = [
             new FragmentPatternFiltr() { is_sub = is_sub, selector = selector, position = 0},
             new FragmentPatternFiltr() { is_sub = is_sub, selector = selector, position = 1},
@@ -469,6 +469,8 @@ public class FragmentAdapterFilters : AndroidX.ViewPager2.Adapter.FragmentStateA
         }
     public override AndroidX.Fragment.App.Fragment CreateFragment(int p0)
     {
+        var source = (FragmentPatternFiltr)mass[p0];
+        mass[p0] = new FragmentPatternFiltr() { is_sub = source.is_sub, selector = source.selector, position = source.position };
         return mass[p0];
     }
 
