@@ -340,8 +340,10 @@ namespace bridarex.Filters
                     var editor = prefs.Edit();
                     // Favourites are saved only when nothing was picked, so saving and picking are
                     // separate results.
-                    editor.PutString("pairs_kotirovki",
-                    JArray.FromObject((FindViewById<AndroidX.RecyclerView.Widget.RecyclerView>(Resource.Id.recyclerViewVolumes).GetAdapter() as AdapterInstrumentFilter).selector).ToString()).Apply();
+                    var filterAdapter = FindViewById<AndroidX.RecyclerView.Widget.RecyclerView>(Resource.Id.recyclerViewVolumes).GetAdapter() as AdapterInstrumentFilter;
+                    if (filterAdapter != null)
+                        editor.PutString("pairs_kotirovki",
+                        JArray.FromObject(filterAdapter.selector).ToString()).Apply();
                 }
             }
             intent.PutExtra("is_change", ischange);
