@@ -194,7 +194,7 @@ namespace bridarex
                 {
                     await Task.Run(() =>
                     {
-                        while (status == StatusLoading.loading) ;
+                        while (sharedStatus() == StatusLoading.loading) System.Threading.Thread.Yield();
                         var a = prefs.GetString(period, "badgateaway");
                         // These strings are markers stored in place of JSON; each becomes a
                         // one-item list whose title the adapter can show as a state row instead of
@@ -252,7 +252,7 @@ namespace bridarex
                 }
                 // An empty result falls back to the selectorAnalitika marker, so list[0] below
                 // always exists.
-                if (list == null)
+                if (list == null || list.Length == 0)
                 {
                     list = new MyCalendar[] { new MyCalendar() { title = "selectorAnalitika" } };
                 }
@@ -300,6 +300,20 @@ namespace bridarex
             catch (Java.Lang.NullPointerException e) { }
             catch (NullReferenceException e) { }
 
+        }
+
+        private StatusLoading sharedStatus()
+        {
+            switch (period)
+            {
+                case "soon": return Manager_Configuration.status_calendar_soon;
+                case "yesterday": return Manager_Configuration.status_calendar_yesterday;
+                case "today": return Manager_Configuration.status_calendar_today;
+                case "tomorrow": return Manager_Configuration.status_calendar_tomorrow;
+                case "current_week": return Manager_Configuration.status_calendar_current_week;
+                case "next_week": return Manager_Configuration.status_calendar_next_week;
+                default: return StatusLoading.start;
+            }
         }
     }
 }
