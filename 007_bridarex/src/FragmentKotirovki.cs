@@ -122,7 +122,7 @@ namespace bridarex
                     }
                     //Если при первом запуске не дошло до данных со стороны BE, то ожидаем, пока SendStatusPair в Kotirovki не отправит данные в SendQuotes и не сменит StatusLoading на end
                     if (portfolio == null) {
-                        while (Manager_Configuration.status_pairs == StatusLoading.start) { };
+                        await Task.Run(() => SpinWait.SpinUntil(() => Manager_Configuration.status_pairs != StatusLoading.loading));
                         string portfolioString = prefs.GetString("kotirovki", "badgateaway");
                         // These two strings stand for "no data" states. They become a single
                         // placeholder row instead of being parsed as JSON.
@@ -443,7 +443,7 @@ namespace bridarex
                 var count_size = GlobalSocket.GetInstance().portfolio.Length;
                 // A one-element portfolio with symbol "nointernet" or "badgateaway" is the offline
                 // placeholder. It is not saved, so the cached real list is kept.
-                if (count_size != 1 && GlobalSocket.GetInstance().portfolio[0].symbol != "nointernet" && GlobalSocket.GetInstance().portfolio[0].symbol != "badgateaway") {
+                if (count_size != 1 || (GlobalSocket.GetInstance().portfolio[0].symbol != "nointernet" && GlobalSocket.GetInstance().portfolio[0].symbol != "badgateaway")) {
                     Instrument[] pair = new Instrument[GlobalSocket.GetInstance().portfolio.Length];
                     for (int i = 0; i < pair.Length; i++) {
                         // Positions are rebuilt from the current on-screen order, so any
