@@ -138,14 +138,14 @@ namespace bridarex
             StatusLoading SL = Manager_Configuration.status_valut;
             Kotirovka[] arr1 = null;
             
-                // Busy-waits until the instrument lists are loaded, since arr below is read from
+                // Waits until the instrument lists are loaded, since arr below is read from
                 // InstrumentsQuoteService. The condition this!=null is always true, so only the
                 // status ends the loop.
                 if (Manager_Configuration.status_instmnts != StatusLoading.complete)
                 {
                     while (this!=null&&Manager_Configuration.status_instmnts != StatusLoading.complete)
                     {
-                        Thread.Sleep(300);
+                        await Task.Delay(300);
                     }
                 }
             
@@ -215,6 +215,11 @@ namespace bridarex
                         {
                             arr1 = new Kotirovka[arr.Length];
                         }
+                    }
+                    if (arr == null)
+                    {
+                        arr1 = new Kotirovka[1] { new Kotirovka() { symbol = "badgateaway" } };
+                        return;
                     }
                     // pairs becomes a comma-joined symbol list, for example "EURUSD,GBPUSD"; it is
                     // used both for the quote request and for the socket subscription.
@@ -758,14 +763,17 @@ namespace bridarex
             string pairs;
             string pref_s;
             /// <summary>
-            /// Called from background threads; only the notify call is marshalled to the UI thread.
+            /// Called from background threads; the list swap and notify are marshalled to the UI thread.
             /// Always returns true.
             /// </summary>
             public bool UpdateContent(string pref_s, string pairs)
             {
 
-                list = InstrumentsQuoteService.GetPreviewKotirovki(context, pairs, pref_s);
+                var result = InstrumentsQuoteService.GetPreviewKotirovki(context, pairs, pref_s);
+                if (result == null)
+                    result = new Kotirovka[1] { new Kotirovka() { symbol = "badgateaway" } };
                 ((Activity)context).RunOnUiThread(() => {
+                    list = result;
                     NotifyDataSetChanged();
                 });
 
