@@ -260,7 +260,7 @@ namespace bridarex
                 {
                     CombinedChart chadasdrt = (CombinedChart)convertView.FindViewById(Resource.Id.chart1);
 
-                    if (chadasdrt.CombinedData.CandleData != null)
+                    if (chadasdrt.CombinedData?.CandleData != null)
                     {
 
                         if (r.Tab.Position == 0)
@@ -568,7 +568,7 @@ namespace bridarex
                                 drawable = ContextCompat.GetDrawable(Activity, Resource.Drawable.gradient_line);
 
 
-                                float maximum = ((Entry)LineValues[LineValues.Length - 1]).GetY();
+                                float maximum = LineValues.Length > 0 ? ((Entry)LineValues[LineValues.Length - 1]).GetY() : 0f;
 
                                 TypedValue textBlue = new TypedValue();
                                 Activity.Theme.ResolveAttribute(Resource.Attribute.textGreen, textBlue, true);
