@@ -178,7 +178,7 @@ namespace bridarex
             };
         }
         /// <summary>
-        /// Landscape drawing tools start on type 2, though the first tab maps to type 1 when
+        /// Landscape drawing tools start on type 1, which the first tab maps to when
         /// selected.
         /// </summary>
         public void initLandFigures(Context context, View view)
@@ -190,7 +190,7 @@ namespace bridarex
             DividerItemDecoration decoration = new DividerItemDecoration(context, ((int)Orientation.Horizontal));
             decoration.Drawable = ContextCompat.GetDrawable(context, 2131231361);
             rec.AddItemDecoration(decoration);
-            rec.SetAdapter(new adapterInterval(2, context));
+            rec.SetAdapter(new adapterInterval(1, context));
 
             TabLayout tabLayout = view.FindViewById<TabLayout>(2131362802);
             TabLayout.Tab tab = tabLayout.NewTab();
