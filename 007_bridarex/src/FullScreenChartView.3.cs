@@ -108,7 +108,7 @@ namespace bridarex
                     if (candleData != null) {
                         CandleDataSet candledataSet = (CandleDataSet)candleData.GetDataSetByIndex(0);
                         CandleEntry candlel = (CandleEntry)candledataSet.GetEntryForIndex(candledataSet.EntryCount - 1);
-                        ((TextView)FindViewById(Resource.Id.txt_ochl_candle)).Text = "O: " + candlel.Open.ToString() + "   H: " + candlel.High.ToString() + "   L: " + candlel.Low.ToString() + "    C: " + candlel.Close.ToString();
+                        ((TextView)opt_chart_sheet.FindViewById(Resource.Id.txt_ochl_candle)).Text = "O: " + candlel.Open.ToString() + "   H: " + candlel.High.ToString() + "   L: " + candlel.Low.ToString() + "    C: " + candlel.Close.ToString();
                     }
                     GetInfo(opt_chart_sheet);
                     break;
