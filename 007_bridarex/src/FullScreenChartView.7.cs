@@ -74,9 +74,8 @@ namespace bridarex
                 ((RelativeLayout.LayoutParams)legend.GetChildAt(0).FindViewById(Resource.Id.closeIndicators).LayoutParameters).RemoveRule(LayoutRules.AlignParentRight);
                 ((RelativeLayout.LayoutParams)legend.GetChildAt(0).FindViewById(Resource.Id.closeIndicators).LayoutParameters).AddRule(LayoutRules.RightOf, Resource.Id.settings);
 
-                // This is the same params object that is assigned to the new child's settings icon
-                // further down. Both views then share one instance, so a later change to one moves
-                // the other too.
+                // A copy of this params object is assigned to the new child's settings icon
+                // further down, so each view keeps its own instance.
                 RelativeLayout.LayoutParams param = (RelativeLayout.LayoutParams)legend.GetChildAt(0).FindViewById(Resource.Id.settings).LayoutParameters;
                 param.AddRule(LayoutRules.RightOf, Resource.Id.textIndicators);
                 param.RemoveRule(LayoutRules.LeftOf);
@@ -86,8 +85,8 @@ namespace bridarex
                                                                                                       (int)Resources.GetDimension(Resource.Dimension.custom_width_chart),
                                                                                                        (int)Resources.GetDimension(Resource.Dimension.padding11));
 
-                // It assigns the first row's settings params to the newly added row.
-                childlegend.FindViewById(Resource.Id.settings).LayoutParameters = param;
+                // It assigns a copy of the first row's settings params to the newly added row.
+                childlegend.FindViewById(Resource.Id.settings).LayoutParameters = new RelativeLayout.LayoutParams(param);
             }
 
         }
