@@ -342,7 +342,7 @@ namespace bridarex
                     break;
                 case MotionEventActions.Move:
 
-                    float yDelta = fistPointY + e.GetY();
+                    float yDelta = e.GetY() - fistPointY;
 
                     // Height must stay strictly between one sixth and two thirds of the window
                     // height; a move outside that range is ignored, not clamped. For a 1800 px
