@@ -535,10 +535,10 @@ namespace bridarex
                         FindViewById(Resource.Id.chart_root).LayoutParameters.Height = 0;
                         tp.RemoveAllViews();
                     }
-                    var temp_dataset = ((mChart.Data as CombinedData).LineData).DataSets;
+                    var temp_dataset = ((mChart?.Data as CombinedData)?.LineData)?.DataSets;
                     // The index never advances, so every line data set after the first is removed
                     // and only the main line remains.
-                    for (int i = 1; i < temp_dataset.Count; i--, i++)
+                    for (int i = 1; temp_dataset != null && i < temp_dataset.Count; i--, i++)
                     {
                         temp_dataset.RemoveAt(i);
                     }
@@ -550,7 +550,10 @@ namespace bridarex
                     collapse.Visibility = ViewStates.Gone;
                     indicatorsInfo = new Dictionary<string, IndicatorInfo>();
                     // Stops any ongoing fling before the new data loads.
-                    mChart.Stopvelosity = true;
+                    if (mChart != null)
+                    {
+                        mChart.Stopvelosity = true;
+                    }
                     Download(true, true, true);
                     GetInfo(null);
 
