@@ -298,9 +298,10 @@ namespace bridarex
                 {
                     last = navigation.Menu.GetItem(0);
                     last.SetChecked(true);
+                    last_item = 0;
                     // The news fragment is replaced after a 500 ms delay on a worker thread and
-                    // then marshalled back to the UI thread. last_item is not updated on this
-                    // path.
+                    // then marshalled back to the UI thread. last_item is set to the news tab on
+                    // this path.
                     Task.Run(() =>
                     {
                         System.Threading.Thread.Sleep(500);
@@ -376,6 +377,7 @@ namespace bridarex
                 last_item = -1;
                 navigation.Menu.Clear();
                 navigation.InflateMenu(Resource.Menu.home_page);
+                disableShiftMode(navigation);
                 navigation.SelectedItemId = Resource.Id.navigation_other;
                 initView();
             }
@@ -878,10 +880,11 @@ namespace bridarex
 
 
 
-            // The news fragment is always added first. A non-zero start_page then switches tabs
-            // through the listener, which replaces it.
-            SupportFragmentManager.BeginTransaction()
-                   .Add(Resource.Id.container_fragment, fragment).CommitAllowingStateLoss();
+            // The news fragment is added first when the container is empty. A non-zero start_page
+            // then switches tabs through the listener, which replaces it.
+            if (SupportFragmentManager.FindFragmentById(Resource.Id.container_fragment) == null)
+                SupportFragmentManager.BeginTransaction()
+                       .Add(Resource.Id.container_fragment, fragment).CommitAllowingStateLoss();
 
             switch (Manager_Configuration.user_Settings.start_page)
             {
