@@ -59,7 +59,7 @@ namespace Tests
         [Fact]
         public void TrendIndicatorsAtrAdxAndMacd()
         {
-            // ATR 3 with the bar's own close: true ranges 2, 2, 2, 2, 3, 3.
+            // ATR 3 with the previous bar's close: true ranges 2, 2, 2, 2, 3, 3.
             var atr = IndicatorUtil.culculate_ATR(Candles(), 3, 0, 1, null);
             Equal(new[] { 2.0, 2, 7 / 3.0, 23 / 9.0 }, Ys(atr.Values));
             // ADX 2: +DM/−DM/TR seeds 0.5/0/1; DX 100, 100 → ADX 100; then DX 100/7 and 1500/23, Wilder-smoothed.

@@ -192,6 +192,10 @@ namespace bridarex
             List<Entry> DM_NEG_set = new List<Entry>();
 
             float ctr = 0, dmpos = 0, dmneg = 0;
+            if (length == 1)
+            {
+                length += 1;
+            }
             for (int i = 1; i < length; i++)
             {
                 candle = (CandleEntry)data[i];
@@ -427,6 +431,11 @@ namespace bridarex
                 // wide.
                 set.BarWidth = (widthBar) * 0.1f;
             }
+            else
+            {
+                ((BarDataSet)set.GetDataSetByIndex(0)).Values = candleEntries;
+                ((BarDataSet)set.GetDataSetByIndex(0)).SetColors(barcolors.ToArray());
+            }
             return set;
         }
         // ATR
@@ -440,8 +449,8 @@ namespace bridarex
             for (int i = 0; i < length; i++)
             {
                 c = (CandleEntry)data[i];
-                float high = c.High, low = c.Low, close = c.Close;
-                // This true range uses the candle's own close, not the previous one.
+                float high = c.High, low = c.Low, close = i > 0 ? ((CandleEntry)data[i - 1]).Close : c.Close;
+                // This true range uses the previous candle's close; the first candle uses its own.
                 float tr = Math.Max(high - low, Math.Max(Math.Abs(high - close), Math.Abs(low - close)));
                 candleEntries.Add(tr);
 
@@ -453,7 +462,7 @@ namespace bridarex
             for (int i = length; i < size; i++)
             {
                 c = (CandleEntry)data[i];
-                float high = c.High, low = c.Low, close = c.Close;
+                float high = c.High, low = c.Low, close = i > 0 ? ((CandleEntry)data[i - 1]).Close : c.Close;
                 float tr = Math.Max(high - low, Math.Max(Math.Abs(high - close), Math.Abs(low - close)));
                 // ATR_set[i - length] is the previous ATR entry, because ATR_set gains exactly one
                 // entry per pass after the seed.
