@@ -46,9 +46,9 @@ namespace bridarex.Kotirovki
             Android.Util.TypedValue typedValue = new Android.Util.TypedValue();
             // One TypedValue is reused, so each colour must be read right after its own
             // ResolveAttribute call.
-            context.Theme.ResolveAttribute(Resource.Attribute.priceUpNotificationColor, typedValue, true);
-            Color textRed = new Color(typedValue.Data);
             context.Theme.ResolveAttribute(Resource.Attribute.priceDownNotificationColor, typedValue, true);
+            Color textRed = new Color(typedValue.Data);
+            context.Theme.ResolveAttribute(Resource.Attribute.priceUpNotificationColor, typedValue, true);
             Color textGreen = new Color(typedValue.Data);
             // A zero from SetFlag means it gave no icon, so the quote's own isIndex picks the
             // mark; -1 marks the entry as an index and squares the wrapper.
@@ -129,6 +129,10 @@ namespace bridarex.Kotirovki
             dialog.FindViewById<TextView>(Resource.Id.minmax).Text = context.Resources.GetString(Resource.String.curentdaydata) + "  " + kot.minmax.min + " - " + kot.minmax.max;
             // No convertView is passed, so the symbol and currency fields set above are used and
             // the row copy is skipped.
+            dialog.PostDelayed(new Action(() =>
+            {
+                height = view.FindViewById(Resource.Id.alarmSellHight_cont).Height;
+            }), 200);
             initView(context, view, null, kot.isIndex);
         }
         /// <summary>
