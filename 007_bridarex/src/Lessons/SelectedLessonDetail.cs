@@ -258,6 +258,10 @@ namespace bridarex.Lessons
 
         public Models.Lesson getLesson(int position)
         {
+            if (lessons == null)
+            {
+                lessons = JArray.Parse(Intent.GetStringExtra("lesson")).ToObject<Models.Lesson[]>();
+            }
             return lessons[position];
         }
 
@@ -643,6 +647,7 @@ namespace bridarex.Lessons
                                 Activity.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.youtube.com/watch?v=" + lesson.url_video)));
                             }
                         };
+                        Activity.FindViewById(Resource.Id.skeleton).Visibility = ViewStates.Gone;
                         Glide.With(this).Load("https://i.ytimg.com/vi/" + lesson.url_video + "/hqdefault.jpg").Placeholder(Resource.Drawable.default_video).FitCenter().Transform(new RoundedCorners((int)Resources.GetDimension(Resource.Dimension.round_image))).Into(imageYoutube);
 
                     }
