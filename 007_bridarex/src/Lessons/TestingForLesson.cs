@@ -14,13 +14,14 @@ using View = Android.Views.View;
 
 namespace bridarex.Lessons;
 /// <summary>
-/// Screen size and keyboard changes are in ConfigurationChanges, so rotation does not recreate the
+/// Orientation, screen size and keyboard changes are in ConfigurationChanges, so rotation does not recreate the
 /// activity and test_numer and answers keep their values.
 /// </summary>
 [Activity(Theme = "@style/style_view_activity_standart",
         LaunchMode = Android.Content.PM.LaunchMode.Standard,
         WindowSoftInputMode = SoftInput.AdjustPan,
         ConfigurationChanges = Android.Content.PM.ConfigChanges.ScreenSize |
+            Android.Content.PM.ConfigChanges.Orientation |
             Android.Content.PM.ConfigChanges.Keyboard)]
 public class TestingForLesson : SwipeDismissBaseActivity
 {
