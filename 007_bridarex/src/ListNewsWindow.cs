@@ -176,8 +176,7 @@ namespace bridarex
             pager.Adapter = new FragmentAdapterNews(Activity.SupportFragmentManager, Lifecycle, Manager_Configuration.user_Settings.language == "ru");
             pager.RegisterOnPageChangeCallback(new bridarex.Activiti.ViewPagerCallback(position =>
               {
-                  // Default name covers index 7 in the 10-tab set and index 8 only as overwritten
-                  // below.
+                  // Default name covers index 8 in the 10-tab set.
                   var name_tab = "ListOfRussianNews";
                   switch (position)
                   {
@@ -188,10 +187,9 @@ namespace bridarex
                       case 4: name_tab = "ListOfCryptoNews"; break;
                       case 5: name_tab = "ListOfForumNews"; break;
                       case 6: name_tab = "ListOfPhotoNews"; break;
-                      // With 9 tabs index 7 is photo news, not humor, so the default name stays
-                      // unless the count is 9. Example: 10 tabs, index 7 logs "ListOfRussianNews".
-                      case 7: if (pager.Adapter.ItemCount == 9) name_tab = "ListOfForexHumor"; break;
-                      case 8: name_tab = "ListOfForexHumor"; break;
+                      case 7: name_tab = "ListOfPhotoNews"; break;
+                      case 8: if (pager.Adapter.ItemCount == 9) name_tab = "ListOfForexHumor"; break;
+                      case 9: name_tab = "ListOfForexHumor"; break;
                   }
 
                   Bundle bl = new Bundle();
