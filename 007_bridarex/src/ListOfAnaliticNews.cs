@@ -34,6 +34,7 @@ namespace bridarex
         private BaseAdapterPreview adapter;
         int sort;
         int oldSort;
+        EventHandler<AndroidX.AppCompat.Widget.Toolbar.MenuItemClickEventArgs> menuItemClickHandler;
 
         /// <summary>
         /// Static so the downloaded list outlives the fragment and later instances reuse it instead
@@ -187,9 +188,9 @@ namespace bridarex
                     View.FindViewById(Resource.Id.skeleton).Visibility = ViewStates.Gone;
                 }
 
-                // Subscribes on the activity toolbar, so every creation of this fragment adds
-                // another handler.
-                Activity.FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar).MenuItemClick += (s, e) =>
+                // Subscribes on the activity toolbar; the handler is removed when the view is
+                // destroyed.
+                menuItemClickHandler = (s, e) =>
                 {
                     if (e.Item.ItemId == Resource.Id.itemSearch)
                     {
@@ -244,6 +245,7 @@ namespace bridarex
                         };
                     }
                 };
+                Activity.FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar).MenuItemClick += menuItemClickHandler;
             }
             catch (Java.Lang.NullPointerException ex)
             {
@@ -252,6 +254,15 @@ namespace bridarex
             catch (System.NullReferenceException ex)
             {
             }
+        }
+
+        public override void OnDestroyView()
+        {
+            var toolbar = Activity?.FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
+            if (toolbar != null && menuItemClickHandler != null)
+                toolbar.MenuItemClick -= menuItemClickHandler;
+            menuItemClickHandler = null;
+            base.OnDestroyView();
         }
 
         public override void OnResume()
@@ -291,6 +302,10 @@ namespace bridarex
             try
             {
                 var rec2 = View;
+                if (View != null)
+                {
+                    View.FindViewById(Resource.Id.skeleton).Visibility = ViewStates.Gone;
+                }
                 rec.ScrollToPosition(0);
                 rec.Visibility = ViewStates.Visible;
             }

@@ -48,6 +48,7 @@ namespace AndroidX.Fragment.App
         public virtual void OnResume() { }
         public virtual void OnPause() { }
         public virtual void OnStop() { }
+        public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) => OnActivityResult(requestCode, (Result)resultCode, data);
         public virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
@@ -82,6 +83,7 @@ namespace AndroidX.Fragment.App
                     case 2: State = 1; OnStop(); break;
                     case 1:
                         State = 0;
+                        if (View != null) OnDestroyView();
                         if (View?.Parent is ViewGroup parent) parent.RemoveView(View);
                         View = null;
                         OnDestroy();
