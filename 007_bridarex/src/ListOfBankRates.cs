@@ -98,14 +98,13 @@ namespace bridarex
                 var sharedPref = AndroidX.Preference.PreferenceManager.GetDefaultSharedPreferences(this);
 
                 // The refresh handler captures adapter, which is only assigned after the
-                // background load; a pull before then reaches a null adapter and lands in the null
-                // catch below.
-                sw.Refresh += delegate (object s, EventArgs e)
+                // background load; a pull before then skips the update and the first load fills
+                // the list.
+                sw.Refresh += async delegate (object s, EventArgs e)
                 {
-                    // This reload runs on the UI thread, unlike the first load which goes through
-                    // Task.Run.
-                    array = DownLoadService.GetProcentRates(this);
-                    adapter.UpdateKotirovka(array);
+                    // This reload runs off the UI thread through Task.Run, like the first load.
+                    array = await Task.Run(() => DownLoadService.GetProcentRates(this));
+                    adapter?.UpdateKotirovka(array);
                     sw.Refreshing = false;
                 };
                 // The skeleton shows only when no rates are cached yet; with cached data it stays
