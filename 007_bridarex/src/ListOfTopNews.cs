@@ -46,6 +46,8 @@ namespace bridarex
             // Waits 50 ms before scaling the skeleton pictures, so the lambda reads View again and
             // must not run after the view is destroyed.
             View.FindViewById(Resource.Id.skeleton).PostDelayed(()=>{
+                if (View is null)
+                    return;
                 int height = (int)(View.FindViewById(Resource.Id.item).FindViewById(Resource.Id.imageView).LayoutParameters.Height * Manager_Configuration.scale);
                 
                 View.FindViewById(Resource.Id.item).FindViewById(Resource.Id.imageView).LayoutParameters.Height = height;
