@@ -105,7 +105,7 @@ namespace bridarex
 
 					if (nameOfArray == "result")
 					{
-						if (obj["status"].ToString() != "error")
+						if (obj["status"]?.ToString() != "error")
 						{
 							if (obj[nameOfArray] != null)
 							{
@@ -128,7 +128,7 @@ namespace bridarex
 							}
 						}
 					}
-					return obj[nameOfArray].ToString();
+					return obj[nameOfArray]?.ToString() ?? "badgateaway";
 				}
 				catch (Newtonsoft.Json.JsonReaderException)
 				{
@@ -348,6 +348,10 @@ namespace bridarex
 			catch (System.NullReferenceException)
 			{
 				return "";
+			}
+			catch (Newtonsoft.Json.JsonReaderException)
+			{
+				return "badgateaway";
 			}
 		}
 
