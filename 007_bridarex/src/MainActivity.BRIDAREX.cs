@@ -158,6 +158,7 @@ namespace bridarex
 		{
 
 			if (isloaded) {
+				isloaded = false;
 				FindViewById (Resource.Id.bubbleLoading).Visibility = global::Android.Views.ViewStates.Visible;
 				MT5Request request = new MT5Request ();
 				global::System.Threading.Tasks.Task task = new global::System.Threading.Tasks.Task (() => {
@@ -182,9 +183,10 @@ namespace bridarex
 								quotesCounter++;
 							}
 						}
+						string descriptionRezult = rezult;
 						RunOnUiThread (() => {
-							if (rezult != null && rezult.Length > 15) {
-								Newtonsoft.Json.Linq.JArray quote = Newtonsoft.Json.Linq.JArray.Parse (rezult);
+							if (descriptionRezult != null && descriptionRezult.Length > 15) {
+								Newtonsoft.Json.Linq.JArray quote = Newtonsoft.Json.Linq.JArray.Parse (descriptionRezult);
 								Kotirovka[] convert = quote.ToObject<Kotirovka[]> ();
 								FindViewById<global::Android.Widget.TextView> (Resource.Id.actionBarPairTextView).Text = convert [0].description;
 								FindViewById<global::Android.Widget.TextView> (Resource.Id.fullchartpair).Text = convert [0].description;
@@ -192,12 +194,11 @@ namespace bridarex
 								FindViewById<global::Android.Widget.TextView> (Resource.Id.actionBarPairTextView).Text = pair;
 								FindViewById<global::Android.Widget.TextView> (Resource.Id.fullchartpair).Text = pair;
 							}
-							// The description loop set isloaded to true; it is cleared again here
-							// on the UI thread, which may run after the history fetch below has
-							// begun.
-							isloaded = false;
-							rezult = "";
 						});
+						// The description loop set isloaded to true; it is cleared again here
+						// before the history fetch below begins.
+						isloaded = false;
+						rezult = "";
 					}
 
 					// The history request is also tried at most twice; on failure the error bubble
@@ -219,7 +220,7 @@ namespace bridarex
 							global::MikePhil.Charting.Data.Entry[] ChartValue = null;
 							downloadflag = true;
 							Newtonsoft.Json.Linq.JArray obj1 = Newtonsoft.Json.Linq.JArray.Parse (Newtonsoft.Json.Linq.JArray.Parse (rezult) [0] ["ticks"]?.ToString () ?? "");
-							count = obj1.Count;
+							int count = obj1.Count;
 							if (count == 1) {
 								// A one-bar reply is read as having reached the start of the
 								// history.
@@ -313,6 +314,7 @@ namespace bridarex
 								}
 								formated.datelist = datelist;
 							} else {
+								RunOnUiThread (() => {
 								CandleValues = new global::MikePhil.Charting.Data.CandleEntry[count];
 								ChartValue = new global::MikePhil.Charting.Data.Entry[count];
 
@@ -351,6 +353,7 @@ namespace bridarex
 									}
 								}
 								mChart.XAxis.AxisMaximum=count+scaleOffset;
+								});
 							}
 
 
@@ -362,7 +365,7 @@ namespace bridarex
 								FindViewById<global::Android.Widget.TextView> (Resource.Id.fullchartohlc).Text = FindViewById<global::Android.Widget.TextView> (Resource.Id.ohlctextchart).Text;
 								// From this point count is the total bar count, not the size of
 								// the last batch.
-								count = datelist.Length;
+								this.count = datelist.Length;
 								RenderLine (last_candle, isreload);
 								mChart.NotifyDataSetChanged ();
 								mChart.Invalidate ();
