@@ -352,23 +352,23 @@ namespace bridarex
             Java.Sql.Timestamp s = new Java.Sql.Timestamp((long)item.timestamp * 1000L - Java.Util.TimeZone.Default.RawOffset + Manager_Configuration.user_Settings.User_uts * 60000L);
 
             SimpleDateFormat simpleDateFormat = new SimpleDateFormat("d MMMM '" + c + "' H:mm", Java.Util.Locale.Default);
-            // Only the day of month is compared, so an item from the same date in another month is
-            // also labelled today.
-            if (DateTime.Now.Day == itemDate.Day)
+            // The whole calendar date is compared, so only an item from the current date is
+            // labelled today.
+            if (DateTime.Now.Date == itemDate.Date)
             {
                 item.date = today + " " + itemDate.ToString("H:mm", CultureInfo.InvariantCulture);
                 simpleDateFormat = new SimpleDateFormat("d MMMM", Java.Util.Locale.Default);
                 item.date_long = today_header + ", " + simpleDateFormat.Format(s);
 
             }
-            else if (DateTime.Now.Day == itemDate.AddDays(1).Day)
+            else if (DateTime.Now.Date == itemDate.AddDays(1).Date)
             {
                 item.date = yestday + " " + itemDate.ToString("H:mm", CultureInfo.InvariantCulture);
                 simpleDateFormat = new SimpleDateFormat("d MMMM", Java.Util.Locale.Default);
                 item.date_long = yestday_header + ", " + simpleDateFormat.Format(s);
 
             }
-            else if (DateTime.Now.Day == itemDate.AddDays(-1).Day)
+            else if (DateTime.Now.Date == itemDate.AddDays(-1).Date)
             {
                 item.date = tomorrow + " " + itemDate.ToString("H:mm", CultureInfo.InvariantCulture);
                 simpleDateFormat = new SimpleDateFormat("d MMMM", Java.Util.Locale.Default);
