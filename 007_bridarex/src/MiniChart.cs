@@ -77,13 +77,13 @@ namespace bridarex
 
                 // The negative scale flips y so larger values draw higher; dividing by 1.4 leaves
                 // headroom. Height 280 with values 10 to 20 gives -20 per unit.
-                float scaleY = -Height / (max - min) / 1.4f;
+                float scaleY = -Height / (max > min ? max - min : 1) / 1.4f;
                 float translateY = -min;
                 // PreTranslate runs before the scale, so min maps to 0 before the flip; the last
-                // translate then puts min at Bottom / 1.2.
+                // translate then puts min at Height / 1.2.
                 matrix.PreTranslate(0, translateY);
                 matrix.PostScale(scaleX, scaleY);
-                matrix.PostTranslate(0, Bottom / 1.2f);
+                matrix.PostTranslate(0, Height / 1.2f);
 
                 // Copied before path is transformed, so both stay in index/value units and share
                 // one matrix.
