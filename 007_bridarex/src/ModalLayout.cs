@@ -207,21 +207,31 @@ public class ModalLayout : RelativeLayout, ValueAnimator.IAnimatorUpdateListener
         set.Start();
         // The views are removed only when the animation ends; the null catch still clears the
         // references so the next create starts fresh.
+        var oldShadow = shadow;
+        var oldModalview = modalview;
+        var oldMainChild = mainChild;
         set.AnimationEnd += (s, e) => {
+                                          bool current = ReferenceEquals(shadow, oldShadow);
                                           try
                                           {
-                                              mainChild.ClipToOutline = false;
-                                              RemoveView(shadow);
-                                              RemoveView(modalview.Parent as CoordinatorLayout);
-                                              shadow = null;
-                                              modalview = null;
-                                              mainChild = null;
+                                              oldMainChild.ClipToOutline = false;
+                                              RemoveView(oldShadow);
+                                              RemoveView(oldModalview.Parent as CoordinatorLayout);
+                                              if (current)
+                                              {
+                                                  shadow = null;
+                                                  modalview = null;
+                                                  mainChild = null;
+                                              }
                                           }
                                           catch (NullReferenceException ee)
                                           {
-                                              shadow = null;
-                                              modalview = null;
-                                              mainChild = null;
+                                              if (current)
+                                              {
+                                                  shadow = null;
+                                                  modalview = null;
+                                                  mainChild = null;
+                                              }
                                           }
                                       };
         return true;
