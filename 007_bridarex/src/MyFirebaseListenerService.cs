@@ -192,13 +192,17 @@ namespace bridarex
             {
                 try
                 {
-                    // Only HttpRequestException is caught. A body that fails to decode leaves
+                    // Only HttpRequestException and cancellation (such as a timeout) are caught. A body that fails to decode leaves
                     // bitmap null, and the notification is then shown without a large icon.
                     var response = await client.GetAsync(img);
                     var imgbyte = await response.Content.ReadAsByteArrayAsync();
                     bitmap = Android.Graphics.BitmapFactory.DecodeByteArray(imgbyte, 0, imgbyte.Length);
                 }
                 catch (HttpRequestException e)
+                {
+                    Console.WriteLine("error loaded");
+                }
+                catch (OperationCanceledException e)
                 {
                     Console.WriteLine("error loaded");
                 }
