@@ -150,7 +150,7 @@ namespace bridarex
                                         // example, a<blockquote class="x">b</blockquote>c gives
                                         // "a", "b", "c". A paragraph that starts or ends on a tag
                                         // yields an empty piece there.
-                                        var parages = Regex.Split(p, "<bl.*\">|<\\/blockquote>");
+                                        var parages = Regex.Split(p, "<bl[^>]*\">|<\\/blockquote>");
                                         var length = parages.Length;
                                         for (var i = 0; i < length; i++)
                                                 if (length > 1)
@@ -388,8 +388,8 @@ namespace bridarex
                                                                 };
                                                         }
 
-                                                        // The index advances only when an image is actually
-                                                        // added.
+                                                        // The index advances here when an image is added, and
+                                                        // below when the entry is null.
                                                         image_index++;
                                                         // An image following text inside an open quote stays
                                                         // in the quote column.
@@ -398,6 +398,8 @@ namespace bridarex
                                                         else
                                                                 actual_text.AddView(img);
                                                 }
+                                                else
+                                                        image_index++;
                                         }
                                         catch (IndexOutOfRangeException e)
                                         {
