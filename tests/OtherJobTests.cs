@@ -101,6 +101,8 @@ namespace Tests
             Assert.IsType<SelectedBookDetail>(Android.App.Host.TopActivity);
             Assert.Equal(new[] { name }, Screen.Texts("name_book"));
             Assert.Equal(new[] { author }, Screen.Texts("textvARTOR"));
+            // A rating under 40 shows a full, a three-quarter and a half star, each on its own view.
+            Assert.Equal(new[] { Resource.Drawable.ic_star, Resource.Drawable.ic_star_half_full, Resource.Drawable.ic_star_half }, new[] { "star1", "star2", "star3" }.Select(id => ((Android.Widget.ImageView)Phone.Find(id)).ImageResource));
         }
 
         [Fact]

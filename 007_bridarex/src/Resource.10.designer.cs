@@ -1360,6 +1360,8 @@ namespace bridarex {
 			public const int chart_sheet_list2 = 2131362632;
 			public const int chart_sheet_list1 = 2131362633;
 			public const int chart_sheet_tabs = 2131362802;
+			public const int star1 = 2131362803;
+			public const int star3 = 2131362804;
 		}
 		public partial class String {
 			public const int AnalitikaAuthorsLang = 2131952396;
