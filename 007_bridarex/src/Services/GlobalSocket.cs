@@ -24,6 +24,7 @@ namespace bridarex.Services
         private Socket socket;
         private Timer timer;
         private int index = 0;
+        private readonly object bufLock = new object();
 
         private global::bridarex.Kotirovki.ISocketCallback socketCallback;
 
@@ -42,6 +43,8 @@ namespace bridarex.Services
                     var json = JToken.Parse(data[0].ToString());
                     var tick = json["tick"];
                     Console.WriteLine(tick.ToString());
+                    lock (bufLock)
+                    {
                     bufer[index] = tick;
                     // With 350 slots, the tick stored at index 349 triggers a flush, which resets
                     // index to 0.
@@ -52,6 +55,7 @@ namespace bridarex.Services
                     else
                     {
                         index++;
+                    }
                     }
                 }
                 catch (InvalidCastException ex) { }
@@ -129,6 +133,8 @@ namespace bridarex.Services
         /// </summary>
         private void sendQoutes(object obj)
         {
+            lock (bufLock)
+            {
             addedQuotes = new List<Kotirovka>();
 
             // Walks newest to oldest, so the first tick kept per symbol is its latest quote.
@@ -198,6 +204,7 @@ namespace bridarex.Services
             // Each flush sends only the ticks received since the previous one.
             index = 0;
             bufer = new JToken[350];
+            }
         }
 
         public void stopTicks()
