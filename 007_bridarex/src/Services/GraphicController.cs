@@ -54,14 +54,17 @@ namespace bridarex.Services
                 currentGraphic.Backcolor = color;
             }
             AppCompatSpinner spinner = view.FindViewById<AppCompatSpinner>(Resource.Id.sizeSpinner);
-            if (currentGraphic.Textsize == 1)
-                spinner.SetSelection(0);
-            else if (currentGraphic.Textsize == 2)
-                spinner.SetSelection(1);
-            else if (currentGraphic.Textsize == 4)
-                spinner.SetSelection(2);
-            else
-                spinner.SetSelection(3);
+            if (currentGraphic.TypeCustomGraphic != TypeCustomGraphic.Text)
+            {
+                if (currentGraphic.Textsize == 1)
+                    spinner.SetSelection(0);
+                else if (currentGraphic.Textsize == 2)
+                    spinner.SetSelection(1);
+                else if (currentGraphic.Textsize == 4)
+                    spinner.SetSelection(2);
+                else
+                    spinner.SetSelection(3);
+            }
 
         }
         public void closeControlSetting(View view)
