@@ -132,6 +132,7 @@ namespace bridarex.Services
 
                     edit.PutString(5 + "instruments", indicess?.ToString() ?? "");
                     indices = indicess?.ToObject<Instrument[]>();
+                    edit.Apply();
                 }
                 else
                 {
@@ -144,14 +145,14 @@ namespace bridarex.Services
                     futures = JArray.Parse(context.Resources.GetString(Resource.String.futures) ?? "").ToObject<Instrument[]>();
                     indices = JArray.Parse(context.Resources.GetString(Resource.String.indeces) ?? "").ToObject<Instrument[]>();
 
-                    // The editor is never applied or committed in this method, so these preference
-                    // writes are not persisted by the code shown.
+                    // These preference writes are persisted when the editor is applied below.
                     edit.PutString(0 + "instruments", context.Resources.GetString(Resource.String.forex) ?? "");
                     edit.PutString(1 + "instruments", context.Resources.GetString(Resource.String.crypto) ?? "");
                     edit.PutString(2 + "instruments", context.Resources.GetString(Resource.String.metals) ?? "");
                     edit.PutString(3 + "instruments", context.Resources.GetString(Resource.String.cfg) ?? "");
                     edit.PutString(4 + "instruments", context.Resources.GetString(Resource.String.futures) ?? "");
                     edit.PutString(5 + "instruments", context.Resources.GetString(Resource.String.indeces) ?? "");
+                    edit.Apply();
                 }
             }
             catch (NullReferenceException nullEx)
