@@ -142,7 +142,7 @@ namespace bridarex.Settings
 
 			FindViewById(Resource.Id.close_view).Click += delegate
 			{
-				Finish();
+				CloseActivity();
 			};
 
 			FindViewById(Resource.Id.autotheme).FindViewById<AndroidX.AppCompat.Widget.SwitchCompat>(Resource.Id.switcher).Checked = Manager_Configuration.user_Settings.avttheme;
