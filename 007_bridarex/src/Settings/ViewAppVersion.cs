@@ -80,8 +80,8 @@ namespace bridarex.Settings
 			
 
 			tablayout = FindViewById(Resource.Id.test);
-			// On Lollipop no scroll listener is attached, so the header never gets a shadow there.
-			if (Build.VERSION.SdkInt != BuildVersionCodes.Lollipop)
+			// Below Marshmallow no scroll listener is attached, so the header never gets a shadow there.
+			if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
 			{
 				FindViewById<ScrollView>(Resource.Id.stoyzwsi).ScrollChange += delegate (object s, View.ScrollChangeEventArgs e)
 				{
