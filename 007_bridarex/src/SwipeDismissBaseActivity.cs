@@ -50,6 +50,7 @@ namespace bridarex{
 		internal bool block_back;
 		public static bool isChangeLocale;
 		private ModalOpenAccount modalAcc;
+		private EventHandler closeClickHandler;
 
         /// <summary>
         /// Needs a ModalLayout with id modal_layout in the current layout; without it FindViewById
@@ -141,12 +142,16 @@ namespace bridarex{
 			UpdateLocale();
 			try{
 				// Layouts without a close view return null, and the resulting
-				// NullReferenceException is swallowed. Each resume adds another Click handler to
-				// the same view.
+				// NullReferenceException is swallowed. The same Click handler is removed before
+				// being added, so the view keeps a single handler across resumes.
 				View view_close = FindViewById(Resource.Id.close);
-				view_close.Click += delegate{
-					OnBackPressed();
-				};
+				if (closeClickHandler == null){
+					closeClickHandler = delegate{
+						OnBackPressed();
+					};
+				}
+				view_close.Click -= closeClickHandler;
+				view_close.Click += closeClickHandler;
 			}catch (NullReferenceException){
 
 			}
@@ -269,7 +274,7 @@ namespace bridarex{
 		public void playAnimation(float velosity){
 			// A view still at X 0 was never dragged, so there is nothing to animate.
 			if (swipe_view != null && swipe_view.GetX() != 0){
-				if (swipe_view.GetX() > exit_position || Math.Abs(velosity) > Math.Abs(velosity) * 4.5f){
+				if (swipe_view.GetX() > exit_position || Math.Abs(velosity) > sizeX * 4.5f){
 					// A faster fling gives a shorter exit; e.g. velocity 8100 gives 9000/90 = 100
 					// ms.
 					int d2 = (int)(9000 / Math.Sqrt(Math.Abs(velosity)));
