@@ -28,9 +28,9 @@ namespace bridarex
 
         public XYMarkerView(Context context, IMyAxisValueFormatter xAxisValueFormatter) : base(context, Resource.Layout.custom_marker_view)
         {
-            // The context must implement MyAnimatorListener, otherwise the cast throws. The
+            // The context is used as the listener when it implements MyAnimatorListener. The
             // three-argument constructor replaces this listener afterwards.
-            listener = (MyAnimatorListener) context;
+            listener = context as MyAnimatorListener;
             this.xAxisValueFormatter = xAxisValueFormatter;
             this.tvContent = (TextView)FindViewById(Resource.Id.markerContent);
         }
