@@ -41,8 +41,11 @@ namespace bridarex.Zenvodex
         {
             base.UpdateContent(view);
             EconomyRussia[] loaded = DownLoadService.GetEconomicRusssia(this.context, 0, new CancellationToken());
-            ListOfRussianNews.list = loaded;
-            list = loaded;
+            if (loaded != null)
+            {
+                ListOfRussianNews.list = loaded;
+                list = loaded;
+            }
             ((Activity)context).RunOnUiThread(() =>
             {
                 this.NotifyDataSetChanged();
@@ -78,7 +81,7 @@ namespace bridarex.Zenvodex
                     }
 
                 });
-                NotifyItemRangeChanged(last_lenght, lenght);
+                NotifyItemRangeInserted(last_lenght, this.list.Length - last_lenght);
                 is_loading = false;
             }
         }
