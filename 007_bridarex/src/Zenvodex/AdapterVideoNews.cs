@@ -45,7 +45,7 @@ namespace bridarex.Zenvodex
             base.UpdateContent(view);
             pocketVideoNews _video = DownLoadService.GetVideo(context, "", new CancellationToken());
             // When the reply has no items the current list and token are kept as they were.
-            if (_video.news != null)
+            if (_video != null && _video.news != null)
             {
                 this.list = _video.news;
                 next = _video.next;
@@ -74,16 +74,16 @@ namespace bridarex.Zenvodex
                 await Task.Run(() =>
                 {
                     pocketVideoNews _news = DownLoadService.GetVideo(context, next, token);
-                    if (_news != null)
+                    if (_news != null && _news.news != null)
                     {
                         this.next = _news.next;
-                        lenght = _news.news.Length;
-                        // Union drops items equal to ones already held, so lenght can count more
-                        // rows than were added.
+                        // Union drops items equal to ones already held, so lenght counts only
+                        // the rows that were added.
                         this.list = list.Union(_news.news).ToArray();
+                        lenght = this.list.Length - last_lenght;
                     }
                 });
-                NotifyItemRangeChanged(last_lenght, lenght);
+                NotifyItemRangeInserted(last_lenght, lenght);
 
                 is_loading = false;
             }
@@ -129,6 +129,10 @@ namespace bridarex.Zenvodex
                     if (data.description != "")
                     {
                         view.FindViewById<TextView>(Resource.Id.text).Text = data.description;
+                        if (!(user_Settings.short_view_list_overlay && user_Settings.short_view_list[0]))
+                        {
+                            view.FindViewById<TextView>(Resource.Id.text).Visibility = ViewStates.Visible;
+                        }
                     }
                     else
                     {
@@ -151,6 +155,7 @@ namespace bridarex.Zenvodex
                     }
                     else
                     {
+                        Glide.With(context).Clear(Im);
                         Im.SetImageResource(Resource.Drawable.baseline_tv_48);
                     }
 
