@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -1851,6 +1852,7 @@ namespace bridarex
 					yAxis1.MAxisRectSize = new RectF(0, 0, 12, 12);
 					mChart.RoundCorner = 8f;
 
+					LineValues = LineValues.Take(count).ToArray();
 					LineDataSet set1 = new LineDataSet(LineValues, "Dat");
 					set1.SetMode(LineDataSet.Mode.Linear);
 					set1.SetDrawIcons(false);
