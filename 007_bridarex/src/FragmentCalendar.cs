@@ -257,9 +257,8 @@ namespace bridarex
                     list = new MyCalendar[] { new MyCalendar() { title = "selectorAnalitika" } };
                 }
 
-                // This compares the theme resource id with a fixed number; a white background is
-                // set only for marker rows.
-                if (Manager_Configuration.user_Settings.tema == 2132018326)
+                // Only under the UserThemeDark style do marker rows get a white background.
+                if (Manager_Configuration.user_Settings.tema == Resource.Style.UserThemeDark)
                 {
                     if (list[0].title == "selectorAnalitika" || list[0].title == "nointernet" || list[0].title == "badgateaway")
                     {

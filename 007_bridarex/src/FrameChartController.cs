@@ -30,12 +30,12 @@ namespace bridarex
         /// </summary>
         public void initInterval(Context context, View view)
         {
-            var rec = view.FindViewById<RecyclerView>(2131362630);
+            var rec = view.FindViewById<RecyclerView>(Resource.Id.chart_sheet_periods);
             LinearLayoutManager layoutManager = new LinearLayoutManager(context, (((int)Orientation.Horizontal)), false);
             rec.SetLayoutManager(layoutManager);
 
             DividerItemDecoration decoration = new DividerItemDecoration(context, ((int)Orientation.Horizontal));
-            decoration.Drawable = ContextCompat.GetDrawable(context, 2131231361);
+            decoration.Drawable = ContextCompat.GetDrawable(context, Resource.Drawable.dividerH);
             rec.AddItemDecoration(decoration);
 
             rec.SetAdapter(new adapterInterval(0, context));
@@ -45,30 +45,30 @@ namespace bridarex
         /// </summary>
         public void initIndicators(Context context, View view)
         {
-            var rec = view.FindViewById<RecyclerView>(2131362633);
+            var rec = view.FindViewById<RecyclerView>(Resource.Id.chart_sheet_list1);
             LinearLayoutManager layoutManager = new LinearLayoutManager(context, (((int)Orientation.Horizontal)), false);
             rec.SetLayoutManager(layoutManager);
 
             DividerItemDecoration decoration = new DividerItemDecoration(context, ((int)Orientation.Horizontal));
-            decoration.Drawable = ContextCompat.GetDrawable(context, 2131231361);
+            decoration.Drawable = ContextCompat.GetDrawable(context, Resource.Drawable.dividerH);
             rec.AddItemDecoration(decoration);
             rec.SetAdapter(new adapterInterval(4, context));
 
 
-            rec = view.FindViewById<RecyclerView>(2131362632);
+            rec = view.FindViewById<RecyclerView>(Resource.Id.chart_sheet_list2);
             LinearLayoutManager layoutManager2 = new LinearLayoutManager(context, (((int)Orientation.Horizontal)), false);
             rec.SetLayoutManager(layoutManager2);
             DividerItemDecoration decoration2 = new DividerItemDecoration(context, ((int)Orientation.Horizontal));
-            decoration2.Drawable = ContextCompat.GetDrawable(context, 2131231361);
+            decoration2.Drawable = ContextCompat.GetDrawable(context, Resource.Drawable.dividerH);
             rec.AddItemDecoration(decoration2);
             rec.SetAdapter(new adapterInterval(5, context));
 
 
-            rec = view.FindViewById<RecyclerView>(2131362631);
+            rec = view.FindViewById<RecyclerView>(Resource.Id.chart_sheet_list3);
             LinearLayoutManager layoutManager3 = new LinearLayoutManager(context, (((int)Orientation.Horizontal)), false);
             rec.SetLayoutManager(layoutManager3);
             DividerItemDecoration decoration3 = new DividerItemDecoration(context, ((int)Orientation.Horizontal));
-            decoration3.Drawable = ContextCompat.GetDrawable(context, 2131231361);
+            decoration3.Drawable = ContextCompat.GetDrawable(context, Resource.Drawable.dividerH);
             rec.AddItemDecoration(decoration3);
             rec.SetAdapter(new adapterInterval(6, context));
         }
@@ -77,29 +77,29 @@ namespace bridarex
         /// </summary>
         public void initFigures(Context context, View view)
         {
-            var rec = view.FindViewById<RecyclerView>(2131362633);
+            var rec = view.FindViewById<RecyclerView>(Resource.Id.chart_sheet_list1);
             LinearLayoutManager layoutManager = new LinearLayoutManager(context, (((int)Orientation.Horizontal)), false);
             rec.SetLayoutManager(layoutManager);
 
             DividerItemDecoration decoration = new DividerItemDecoration(context, ((int)Orientation.Horizontal));
-            decoration.Drawable = ContextCompat.GetDrawable(context, 2131231361);
+            decoration.Drawable = ContextCompat.GetDrawable(context, Resource.Drawable.dividerH);
             rec.AddItemDecoration(decoration);
             rec.SetAdapter(new adapterInterval(1, context));
 
 
-            rec = view.FindViewById<RecyclerView>(2131362632);
+            rec = view.FindViewById<RecyclerView>(Resource.Id.chart_sheet_list2);
             LinearLayoutManager layoutManager2 = new LinearLayoutManager(context, (((int)Orientation.Horizontal)), false);
             rec.SetLayoutManager(layoutManager2);
             DividerItemDecoration decoration2 = new DividerItemDecoration(context, ((int)Orientation.Horizontal));
-            decoration2.Drawable = ContextCompat.GetDrawable(context, 2131231361);
+            decoration2.Drawable = ContextCompat.GetDrawable(context, Resource.Drawable.dividerH);
             rec.AddItemDecoration(decoration2);
             rec.SetAdapter(new adapterInterval(2, context));
 
-            rec = view.FindViewById<RecyclerView>(2131362631);
+            rec = view.FindViewById<RecyclerView>(Resource.Id.chart_sheet_list3);
             LinearLayoutManager layoutManager3 = new LinearLayoutManager(context, (((int)Orientation.Horizontal)), false);
             rec.SetLayoutManager(layoutManager3);
             DividerItemDecoration decoration3 = new DividerItemDecoration(context, ((int)Orientation.Horizontal));
-            decoration3.Drawable = ContextCompat.GetDrawable(context, 2131231361);
+            decoration3.Drawable = ContextCompat.GetDrawable(context, Resource.Drawable.dividerH);
             rec.AddItemDecoration(decoration3);
             rec.SetAdapter(new adapterInterval(3, context));
         }
@@ -110,20 +110,20 @@ namespace bridarex
         /// </summary>
         public void initLandIndicators(Context context, View view)
         {
-            var rec = view.FindViewById<RecyclerView>(2131362633);
+            var rec = view.FindViewById<RecyclerView>(Resource.Id.chart_sheet_list1);
             LinearLayoutManager layoutManager = new LinearLayoutManager(context, (((int)Orientation.Horizontal)), false);
             rec.SetLayoutManager(layoutManager);
 
             DividerItemDecoration decoration = new DividerItemDecoration(context, ((int)Orientation.Horizontal));
-            decoration.Drawable = ContextCompat.GetDrawable(context, 2131231361);
+            decoration.Drawable = ContextCompat.GetDrawable(context, Resource.Drawable.dividerH);
             rec.AddItemDecoration(decoration);
             rec.SetAdapter(new adapterInterval(4, context));
 
 
 
-            TabLayout tabLayout = view.FindViewById<TabLayout>(2131362802);
+            TabLayout tabLayout = view.FindViewById<TabLayout>(Resource.Id.chart_sheet_tabs);
             TabLayout.Tab tab = tabLayout.NewTab();
-            tab.SetText(2131952362);
+            tab.SetText(Resource.String.trendsname);
             var tabViewGroup = tab.View;
             // The tab's text view may be at child 0 or child 1; either way it is kept to one line
             // with an ellipsis so long labels don't wrap.
@@ -140,7 +140,7 @@ namespace bridarex
             tabLayout.AddTab(tab);
 
             tab = tabLayout.NewTab();
-            tab.SetText(2131952180);
+            tab.SetText(Resource.String.oscillator);
             tabViewGroup = tab.View;
             if (tabViewGroup.GetChildAt(0).GetType() == typeof(TextView))
             {
@@ -155,7 +155,7 @@ namespace bridarex
             tabLayout.AddTab(tab);
 
             tab = tabLayout.NewTab();
-            tab.SetText(2131951711);
+            tab.SetText(Resource.String.billwilliams);
             tabViewGroup = tab.View;
             if (tabViewGroup.GetChildAt(0).GetType() == typeof(TextView))
             {
@@ -183,18 +183,18 @@ namespace bridarex
         /// </summary>
         public void initLandFigures(Context context, View view)
         {
-            var rec = view.FindViewById<RecyclerView>(2131362633);
+            var rec = view.FindViewById<RecyclerView>(Resource.Id.chart_sheet_list1);
             LinearLayoutManager layoutManager = new LinearLayoutManager(context, (((int)Orientation.Horizontal)), false);
             rec.SetLayoutManager(layoutManager);
 
             DividerItemDecoration decoration = new DividerItemDecoration(context, ((int)Orientation.Horizontal));
-            decoration.Drawable = ContextCompat.GetDrawable(context, 2131231361);
+            decoration.Drawable = ContextCompat.GetDrawable(context, Resource.Drawable.dividerH);
             rec.AddItemDecoration(decoration);
             rec.SetAdapter(new adapterInterval(1, context));
 
-            TabLayout tabLayout = view.FindViewById<TabLayout>(2131362802);
+            TabLayout tabLayout = view.FindViewById<TabLayout>(Resource.Id.chart_sheet_tabs);
             TabLayout.Tab tab = tabLayout.NewTab();
-            tab.SetText(2131951999);
+            tab.SetText(Resource.String.line_trend);
             var tabViewGroup = tab.View;
             if (tabViewGroup.GetChildAt(0).GetType() == typeof(TextView))
             {
@@ -209,7 +209,7 @@ namespace bridarex
             tabLayout.AddTab(tab);
 
             tab = tabLayout.NewTab();
-            tab.SetText(2131951979);
+            tab.SetText(Resource.String.instruments_gunn);
             tabViewGroup = tab.View;
             if (tabViewGroup.GetChildAt(0).GetType() == typeof(TextView))
             {
@@ -224,7 +224,7 @@ namespace bridarex
             tabLayout.AddTab(tab);
 
             tab = tabLayout.NewTab();
-            tab.SetText(2131951932);
+            tab.SetText(Resource.String.geometr_figure);
             tabViewGroup = tab.View;
             if (tabViewGroup.GetChildAt(0).GetType() == typeof(TextView))
             {
@@ -287,52 +287,52 @@ namespace bridarex
                     listControl[0] = new Activities.ItemControl()
                     {
                         id = "M5",
-                        img = 2131231595,
+                        img = Resource.Drawable.ic_icon_m5_focus,
                         text = array[0]
                     };
                     listControl[1] = new Activities.ItemControl()
                     {
                         id = "M15",
-                        img = 2131231593,
+                        img = Resource.Drawable.ic_icon_m15_focus,
                         text = array[1]
                     };
                     listControl[2] = new Activities.ItemControl()
                     {
                         id = "M30",
-                        img = 2131231594,
+                        img = Resource.Drawable.ic_icon_m30_focus,
                         text = array[2]
                     };
                     listControl[3] = new Activities.ItemControl()
                     {
                         id = "H1",
-                        img = 2131231591,
+                        img = Resource.Drawable.ic_icon_h1_focus,
                         text = array[3]
                     };
                     listControl[4] = new Activities.ItemControl()
                     {
                         id = "H4",
-                        img = 2131231592,
+                        img = Resource.Drawable.ic_icon_h4_focus,
                         text = array[4]
                     };
                     listControl[5] = new Activities.ItemControl()
                     {
                         id = "D1",
-                        img = 2131231590,
+                        img = Resource.Drawable.ic_icon_d1_focus,
                         text = array[5]
                     };
                     listControl[6] = new Activities.ItemControl()
                     {
                         id = "W1",
-                        img = 2131231596,
+                        img = Resource.Drawable.ic_icon_w1_focus,
                         text = array[6]
                     };
                 }
                 else if (type == 4)
                 {
-                    var array = context.Resources.GetStringArray(2130903081);
+                    var array = context.Resources.GetStringArray(Resource.Array.indicators_trend);
                     listControl = new bridarex.Activities.ItemControl[array.Length];
                     var code = new string[] { "adx", "dmi", "envelope", "ema", "sma" };
-                    var img = new int[] { 2131231509, 2131231538, 2131231542, 2131231540, 2131231628 };
+                    var img = new int[] { Resource.Drawable.ic_adx_focus, Resource.Drawable.ic_dmd_focus, Resource.Drawable.ic_env_focus, Resource.Drawable.ic_ema_focus, Resource.Drawable.ic_sma_focus };
                     // Loop length comes from the resource array, so it must have at most as many
                     // entries as code and img (5 here) or indexing throws.
                     for (int i = 0; i < array.Length; i++)
@@ -347,10 +347,10 @@ namespace bridarex
                 }
                 else if (type == 5)
                 {
-                    var array = context.Resources.GetStringArray(2130903071);
+                    var array = context.Resources.GetStringArray(Resource.Array.indicators_oscillators);
                     listControl = new bridarex.Activities.ItemControl[array.Length];
                     var code = new string[] { "atr", "cci", "demarker", "macd", "momentum", "rc", "rsi", "stochastic", "uo", "%R" };
-                    var img = new int[] { 2131231517, 2131231527, 2131231536, 2131231610, 2131231612, 2131231621, 2131231623, 2131231630, 2131231632, 2131231636 };
+                    var img = new int[] { Resource.Drawable.ic_atr_focus, Resource.Drawable.ic_cci_focus, Resource.Drawable.ic_dem_focus, Resource.Drawable.ic_mcd_focus, Resource.Drawable.ic_mom_focus, Resource.Drawable.ic_roc_focus, Resource.Drawable.ic_rsi_focus, Resource.Drawable.ic_stx_focus, Resource.Drawable.ic_uos_focus, Resource.Drawable.ic_wpr_focus };
                     // Resource array must not exceed the 10 codes and images.
                     for (int i = 0; i < array.Length; i++)
                     {
@@ -364,10 +364,10 @@ namespace bridarex
                 }
                 else if (type == 6)
                 {
-                    var array = context.Resources.GetStringArray(2130903083);
+                    var array = context.Resources.GetStringArray(Resource.Array.indicators_billwilliams);
                     listControl = new bridarex.Activities.ItemControl[array.Length];
                     var code = new string[] { "alligator", "ao" };
-                    var img = new int[] { 2131231511, 2131231513 };
+                    var img = new int[] { Resource.Drawable.ic_alg_focus, Resource.Drawable.ic_aos_focus };
                     // Resource array must not exceed 2 entries.
                     for (int i = 0; i < array.Length; i++)
                     {
@@ -381,9 +381,9 @@ namespace bridarex
                 }
                 else if (type == 1)
                 {
-                    var array = context.Resources.GetStringArray(2130903057);
+                    var array = context.Resources.GetStringArray(Resource.Array.graphics_names);
                     listControl = new bridarex.Activities.ItemControl[array.Length];
-                    var img = new int[] { 2131231569, 2131231565, 2131231567, 2131231588, 2131231571, 2131231573, 2131231575, 2131231577, 2131231579, 2131231545 };
+                    var img = new int[] { Resource.Drawable.ic_figures__4_focus, Resource.Drawable.ic_figures__2_focus, Resource.Drawable.ic_figures__3_focus, Resource.Drawable.ic_figurex__1_focus, Resource.Drawable.ic_figures__5_focus, Resource.Drawable.ic_figures__6_focus, Resource.Drawable.ic_figures__7_focus, Resource.Drawable.ic_figures__8_focus, Resource.Drawable.ic_figures__9_focus, Resource.Drawable.ic_figures__10_focus };
                     // Labels double as ids; the resource array must not exceed 10 images.
                     for (int i = 0; i < array.Length; i++)
                     {
@@ -397,9 +397,9 @@ namespace bridarex
                 }
                 else if (type == 2)
                 {
-                    var array = context.Resources.GetStringArray(2130903056);
+                    var array = context.Resources.GetStringArray(Resource.Array.m6);
                     listControl = new bridarex.Activities.ItemControl[array.Length];
-                    var img = new int[] { 2131231547, 2131231549, 2131231551, 2131231554, 2131231556, 2131231557, 2131231559, 2131231561, 2131231563 };
+                    var img = new int[] { Resource.Drawable.ic_figures__11_focus, Resource.Drawable.ic_figures__12_focus, Resource.Drawable.ic_figures__13_focus, Resource.Drawable.ic_figures__14_focus, Resource.Drawable.ic_figures__15_focus, Resource.Drawable.ic_figures__15_focus_1, Resource.Drawable.ic_figures__16_focus, Resource.Drawable.ic_figures__17_focus, Resource.Drawable.ic_figures__18_focus };
                     // Resource array must not exceed 9 images.
                     for (int i = 0; i < array.Length; i++)
                     {
@@ -414,10 +414,10 @@ namespace bridarex
                 else if (type == 3)
                 {
                     int j = 0;
-                    var array = context.Resources.GetStringArray(2130903055);
+                    var array = context.Resources.GetStringArray(Resource.Array.m5);
                     // One extra slot holds the trailing item taken from a second string array.
                     listControl = new bridarex.Activities.ItemControl[array.Length + 1];
-                    var img = new int[] { 2131231586, 2131231584, 2131231581 };
+                    var img = new int[] { Resource.Drawable.ic_figures_square_focus, Resource.Drawable.ic_figures_oval_focus, Resource.Drawable.ic_figures_circle_focus };
 
 
                     for (int i = 0; i < array.Length; i++)
@@ -434,19 +434,19 @@ namespace bridarex
                     }
                     // Only the first entry of that second array is used, appended last with its
                     // own image.
-                    var text = context.Resources.GetStringArray(2130903058)[0];
+                    var text = context.Resources.GetStringArray(Resource.Array.m7)[0];
                     listControl[j] = new bridarex.Activities.ItemControl()
                     {
                         text = text,
                         id = text
                     };
-                    listControl[j].img = 2131231618;
+                    listControl[j].img = Resource.Drawable.ic_other_text_focus;
                 }
             }
 
             public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
             {
-                var itemView = LayoutInflater.From(parent.Context).Inflate(2131558533, parent, false);
+                var itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.Item_Chart_Recycler, parent, false);
                 return new myViewHolderNews(itemView, this);
             }
 

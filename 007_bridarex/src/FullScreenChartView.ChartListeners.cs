@@ -459,7 +459,7 @@ namespace bridarex
             mChart.FillColorofSignalLebel = (int)Color.White;
 
             // Axis text is white for this one theme id and black for every other theme.
-            if (Manager_Configuration.user_Settings.tema == 2132018326)
+            if (Manager_Configuration.user_Settings.tema == Resource.Style.UserThemeDark)
             {
                 xAxis.TextColor = ContextCompat.GetColor(this, Resource.Color.white);
                 rightAxis.TextColor = ContextCompat.GetColor(this, Resource.Color.white);

@@ -8,7 +8,7 @@ namespace bridarex
 		/// <summary>
 		/// Theme is stored as a resource id number; it must match a real style id in the build.
 		/// </summary>
-		public int tema = 2132018327;
+		public int tema = Resource.Style.UserThemeDefault;
 		public bool avttheme;
 		public string language = "en";
 		public bool avtoutc = true;

@@ -33,14 +33,14 @@ namespace bridarex.Services
         {
             bgPaint = new Android.Graphics.Paint(PaintFlags.AntiAlias);
             TypedValue typedValue = new TypedValue();
-            context.Theme.ResolveAttribute(2130968649, typedValue, true);
+            context.Theme.ResolveAttribute(Resource.Attribute.quote_color, typedValue, true);
 
             bgPaint.Color = new Color(typedValue.Data);
             bgPaint.SetStyle(Android.Graphics.Paint.Style.Fill);
-            radius = context.Resources.GetDimension(2131165325);
-            padding = (int)context.Resources.GetDimension(2131166137);
-            arrowWeight = (int)context.Resources.GetDimension(2131166270);
-            offset = (int)(context.Resources.GetDimension(2131166131));
+            radius = context.Resources.GetDimension(Resource.Dimension.tooltip_radius);
+            padding = (int)context.Resources.GetDimension(Resource.Dimension.tooltip_padding);
+            arrowWeight = (int)context.Resources.GetDimension(Resource.Dimension.tooltip_arrow_weight);
+            offset = (int)(context.Resources.GetDimension(Resource.Dimension.tooltip_arrow_offset));
         }
 
         public override void Draw(Canvas canvas)
