@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs N4–N6 (analytics filter, reading an article, its links and images) and S2's back key, from HomeWindow
+    /// <summary>The analytics filter, reading an article, its links and images, and the back key, from HomeWindow
     /// with the backend replacement (stubs/backend/data/news.json, language "en").</summary>
     public class ArticleJobTests
     {
@@ -50,10 +50,10 @@ namespace Tests
             return (int)answer["result"].First(a => (string)a["id"] == id)["views"];
         }
 
-        // N4: the filter lists the tags and types of get-analytics-filters-params; ticking the tag EURUSD (21) and the type
+        // The filter lists the tags and types of get-analytics-filters-params; ticking the tag EURUSD (21) and the type
         // "Technical analysis" (1) saves them, and back home the list is get-analytics&type=1&tag=21: 5001 and 5006.
         [Fact]
-        public void N4_FilterNarrowsTheAnalyticsList()
+        public void FilterNarrowsTheAnalyticsList()
         {
             Screen.Start();
             Phone.Tap("tablayout/3");
@@ -73,7 +73,7 @@ namespace Tests
             Assert.Equal(new[] { "1" }, saved["types"].Values<string>());
         }
 
-        // N4's error path: GetAnalitika takes a one-article answer for a placeholder, so a filter that matches only Gold's
+        // The filter's error path: GetAnalitika takes a one-article answer for a placeholder, so a filter that matches only Gold's
         // 5003 shows the empty-list card (no reload button); unticking it brings the whole list back.
         [Fact]
         public void FilterMatchingOneArticleShowsTheEmptyListCard()
@@ -96,11 +96,11 @@ namespace Tests
                 Screen.Texts("mainname").Take(3));
         }
 
-        // N5: a row opens the article pager at that article; viewed ids go to prefs, share hands out title and link,
+        // A row opens the article pager at that article; viewed ids go to prefs, share hands out title and link,
         // the font slider saves scale_font, and leaving an article read over 5 s posts its read time (the backend
         // counts a view), while a shorter read posts nothing.
         [Fact]
-        public void N5_ReadingArticles()
+        public void ReadingArticles()
         {
             Screen.Start();
             Phone.Tap("tablayout/3");
@@ -129,12 +129,12 @@ namespace Tests
             Assert.Equal(before + 1, Views("5001"));
             Assert.Equal(before2, Views("5002"));
         }
-        // N6: the oldest analytics article (5006) has an image and four links in its body; each goes where myClickableSpan
+        // The oldest analytics article (5006) has an image and four links in its body; each goes where myClickableSpan
         // sends it: YouTube to the player with the id after "v=", a quote link to the quote pop-up (get-quotes-info),
         // an analysis link to that article by its number, any other link to the web view; the image opens full screen
         // with its "_source!" file.
         [Fact]
-        public void N6_LinksAndImagesOfAnArticle()
+        public void LinksAndImagesOfAnArticle()
         {
             Screen.Start();
             Phone.Tap("tablayout/3");
@@ -172,10 +172,10 @@ namespace Tests
                 Bumptech.Glide.Glide.SourceOf((ImageView)Phone.Find("PhotoView")));
         }
 
-        // S2: back closes an open modal first, then the open article (swipe view), then from the news tab goes to Other;
+        // Back closes an open modal first, then the open article (swipe view), then from the news tab goes to Other;
         // there it shows the exit snackbar, and a second back while it shows ends the app.
         [Fact]
-        public void S2_BackKeyOrder()
+        public void BackKeyOrder()
         {
             Screen.Start();
             Phone.Tap("tablayout/3");

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The live-quote jobs (issue 13): favourites moved by feed ticks, price alerts and their firing.</summary>
+    /// <summary>The live-quote jobs: favourites moved by feed ticks, price alerts and their firing.</summary>
     public class LiveQuotesJobTests
     {
         static double Num(string text) => double.Parse(text.Split(' ')[0].Replace("+", ""), CultureInfo.InvariantCulture);
@@ -34,7 +34,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Q1_FavouritesShowTheBackendsQuotesThenFeedTicksMoveThem()
+        public void FavouritesShowTheBackendsQuotesThenFeedTicksMoveThem()
         {
             OpenFavourites();
             // #Bitcoin moves every second by more than the two decimals shown.
@@ -69,7 +69,7 @@ namespace Tests
         static JArray Pref(string key) => JArray.Parse(PreferenceManager.GetDefaultSharedPreferences(Host.TopActivity).GetString(key, "[]"));
 
         [Fact]
-        public void Q3_APriceAlertSetFromTheRowsMenuIsSavedAndCheckedInTheBackground()
+        public void APriceAlertSetFromTheRowsMenuIsSavedAndCheckedInTheBackground()
         {
             OpenFavourites();
             LongPressRow(3);
@@ -94,7 +94,7 @@ namespace Tests
         static void SetPref(string key, string value) => PreferenceManager.GetDefaultSharedPreferences(Host.TopActivity).Edit().PutString(key, value).Commit();
 
         [Fact]
-        public void Q4_AnAlertWhoseLevelThePriceHasPassedFiresOnATickAndInTheBackground()
+        public void AnAlertWhoseLevelThePriceHasPassedFiresOnATickAndInTheBackground()
         {
             // Alerts saved earlier whose levels the price has passed since: #Bitcoin (~64000) above 1000, SILVER (~28.5) below 100.
             Screen.Start();

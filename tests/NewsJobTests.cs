@@ -25,7 +25,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N1_TopNewsShowsTheDaysArticlesByViews()
+        public void TopNewsShowsTheDaysArticlesByViews()
         {
             Start();
             // Analytics of the last 24 h by views: 5002 (75), 5004 (58), 5001 (40), 5005 (33).
@@ -53,10 +53,10 @@ namespace Tests
             Assert.Equal(shown.Distinct(), shown);   // each article once: the promo card holds none
         }
 
-        // N7: the rows carry read marks, kept over a new start; the article's account block asks "Close" on the first tap
+        // The rows carry read marks, kept over a new start; the article's account block asks "Close" on the first tap
         // and is dismissed on the second (for a week): the pages built after it have none.
         [Fact]
-        public void N7_ForexNewsAndTheArticlesAccountBlock()
+        public void ForexNewsAndTheArticlesAccountBlock()
         {
             NewsTabShowsItsFeed(2, "title_Fresh_news", "Hawks and doves split the ECB", "Gold bulls stay in control", "Oil slips on stock build");
             Phone.Tap("title_Fresh_news:1");
@@ -76,18 +76,18 @@ namespace Tests
             Assert.Empty(Screen.Texts("text_dialog"));
         }
 
-        // N8: a crypto article is its source's page.
+        // A crypto article is its source's page.
         [Fact]
-        public void N8_CryptoNewsOpenTheirSourcesPage()
+        public void CryptoNewsOpenTheirSourcesPage()
         {
             NewsTabShowsItsFeed(4, "mainname", "Bitcoin ETF inflows grow", "Ethereum upgrade date set", "Ripple case nears its end");
             Phone.Tap("mainname:0");
             Assert.Equal("https://cryptonews.example/btc-etf", ((Android.Webkit.WebView)Phone.Find("global_content")).Loads.Last().Content);
         }
 
-        // N9: a forum post opens with its body; back returns to the list.
+        // A forum post opens with its body; back returns to the list.
         [Fact]
-        public void N9_ForumPostsOpen()
+        public void ForumPostsOpen()
         {
             NewsTabShowsItsFeed(6, "title_Fresh_news", "Best pairs for scalping?", "Gold at 2400 this month?", "How to set a stop loss");
             Phone.Tap("title_Fresh_news:0");

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>News jobs N9–N16 (jobs.md), each from HomeWindow with the backend replacement.</summary>
+    /// <summary>The later news jobs, each from HomeWindow with the backend replacement.</summary>
     public class NewsLaterJobTests
     {
         /// <summary>A fresh install and process: nothing is loaded yet (the tabs keep their lists in statics).</summary>
@@ -21,7 +21,7 @@ namespace Tests
                 f.SetValue(null, Manager_Configuration.StatusLoading.start);
         }
 
-        // N13: the humor tab lists get-humor newest first; a row opens HumorFragment with the body
+        // The humor tab lists get-humor newest first; a row opens HumorFragment with the body
         // (div dropped, each <br> a paragraph gap).
         [Fact]
         public void HumorTabListsJokesAndOpensOne()
@@ -36,7 +36,7 @@ namespace Tests
             Assert.Contains("Price touched my stop\n\nand went to the moon.", Screen.Texts("textView"));
         }
 
-        // N12: a user switches the language to Russian in Settings; back home, the news hub has the
+        // A user switches the language to Russian in Settings; back home, the news hub has the
         // Russian economy tab (index 8 of 10), listing get-russian-economy, and a row opens its body.
         [Fact]
         public void RussianEconomyTabAfterSwitchingToRussian()
@@ -63,7 +63,7 @@ namespace Tests
             }
         }
 
-        // N11: Forex TV lists get-forex-tv-playlist (paragraph tags dropped, "&amp;" decoded); a row opens
+        // Forex TV lists get-forex-tv-playlist (paragraph tags dropped, "&amp;" decoded); a row opens
         // VideoFragment, and its picture hands the video id to the full-screen player.
         [Fact]
         public void ForexTvListsVideosAndPlaysOne()
@@ -81,7 +81,7 @@ namespace Tests
             Assert.Equal("vid01", player.Intent.GetStringExtra("id_video"));
         }
 
-        // N10: photo news lists get-news-photo with each story's first tag; a row opens PhotoFragment with one
+        // Photo news lists get-news-photo with each story's first tag; a row opens PhotoFragment with one
         // page a photo: its caption and its big picture.
         [Fact]
         public void PhotoNewsListsStoriesAndOpensTheirPhotos()
@@ -98,7 +98,7 @@ namespace Tests
                 Bumptech.Glide.Glide.SourceOf((Android.Widget.ImageView)Phone.Find("story_image")));
         }
 
-        // N15: a push's PendingIntent starts HomeWindow with id_news "<lang>.<project>.<id>"; the article is
+        // A push's PendingIntent starts HomeWindow with id_news "<lang>.<project>.<id>"; the article is
         // fetched by id (get-analytics-by-id, get-russian-economy-by-id) and shown over the news hub.
         [Theory]
         [InlineData("en.analysis.5001", "EURUSD holds above 1.08 support", "EURUSD keeps the 1.0800 support. A break of 1.0900 opens the way to 1.0950.\n\nWatch the US labour data.")]
@@ -116,7 +116,7 @@ namespace Tests
             Assert.Contains(body, Screen.All(article).OfType<Android.Widget.TextView>().Select(t => t.Text));
         }
 
-        // N14: an analytics row's author opens ListOfNewByAvtorOrTag (get-analytics&author=, with the reply's
+        // An analytics row's author opens ListOfNewByAvtorOrTag (get-analytics&author=, with the reply's
         // total); a type chip there opens the list of that type (&type=).
         [Fact]
         public void AuthorAndTypeChipsListTheirAnalytics()
@@ -134,7 +134,7 @@ namespace Tests
             Assert.Equal(new[] { "EURUSD holds above 1.08 support", "Dollar index near resistance" }, Screen.Texts("mainname"));
         }
 
-        // N16, rating card: on the sixth start the top news get the rating panel at row 2; five stars open the
+        // Rating card: on the sixth start the top news get the rating panel at row 2; five stars open the
         // rate dialog, whose "rate" goes to the store page of the app.
         [Fact]
         public void RatingCardOnTheSixthStartLeadsToTheStore()
@@ -157,7 +157,7 @@ namespace Tests
             }
         }
 
-        // N16, open-account card: in a feed other than top news it sits at row 3 or 4; it opens the promo sheet,
+        // Open-account card: in a feed other than top news it sits at row 3 or 4; it opens the promo sheet,
         // whose button opens the account form.
         [Fact]
         public void OpenAccountCardLeadsToTheAccountForm()
@@ -169,10 +169,10 @@ namespace Tests
             Assert.IsType<bridarex.OpenAcc.PersonalDataInputForOpenAccount>(Android.App.Host.TopActivity);
         }
 
-        // N16, subscribe card: the forex news (8 items) get it under row 6 or 7; its manage button opens the
+        // Subscribe card: the forex news (8 items) get it under row 6 or 7; its manage button opens the
         // news subscription editor.
         [Fact]
-        public void N16_SubscribeCardOpensTheNewsSubscriptionEditor()
+        public void SubscribeCardOpensTheNewsSubscriptionEditor()
         {
             Start();
             Phone.Tap("tablayout/2");

@@ -132,7 +132,7 @@ namespace Tests
             AndroidX.Preference.PreferenceManager.GetDefaultSharedPreferences(Android.App.Host.TopActivity).GetString("settings", ""));
 
         [Fact]
-        public void O9_SettingsKeepTheTimeZoneTheStartPageAndTheTheme()
+        public void SettingsKeepTheTimeZoneTheStartPageAndTheTheme()
         {
             Screen.Start();
             Phone.Tap("navigation_other");

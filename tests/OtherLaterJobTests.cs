@@ -1,4 +1,4 @@
-// Job O10 (open account) of /work/shared/jobs.md, run from HomeWindow on the device with the backend replacement.
+// Opening an account, run from HomeWindow on the device with the backend replacement.
 using System;
 using System.Linq;
 using Android.App;
@@ -44,7 +44,7 @@ namespace Tests
         }
 
         [Fact]
-        public void O10_OpenAccountSendsTheFormAndShowsTheAccount()
+        public void OpenAccountSendsTheFormAndShowsTheAccount()
         {
             OpenForm();
             // The region (gb) preselects its country and its phone code.
@@ -66,7 +66,7 @@ namespace Tests
         }
     
         [Fact]
-        public void O10_EuAccountIsVerifiedWithTheSmsCode()
+        public void EuAccountIsVerifiedWithTheSmsCode()
         {
             OpenForm(euro: true);
             Type("main_input_select_phone", "+447700900123");
@@ -86,7 +86,7 @@ namespace Tests
         }
 
         [Fact]
-        public void O10_FormChecksKeepTheButtonOffAndServerRejectionsShowUnderTheField()
+        public void FormChecksKeepTheButtonOffAndServerRejectionsShowUnderTheField()
         {
             OpenForm();
             Type("main_input_select_phone", "+447700900123");

@@ -1,4 +1,4 @@
-// Jobs O2–O4 of /work/shared/jobs.md (patterns, signals, push), run from HomeWindow with the backend replacement,
+// The pattern, signal and push jobs, run from HomeWindow with the backend replacement,
 // then the rules they rest on. Patterns: stubs/backend/data/patterns.json, newest first (ago 25, 110, 260, 520, 1440 min).
 using System;
 using System.Collections.Generic;
@@ -36,7 +36,7 @@ namespace Tests
             new FormUrlEncodedContent(new Dictionary<string, string> { { "token", token }, { "params", "[]" } })).Result.Content.ReadAsStringAsync().Result;
 
         [Fact]
-        public void O2_PatternsListTheBackendsPatternsARowOpensItsImageAndTheFilterNarrowsTheList()
+        public void PatternsListTheBackendsPatternsARowOpensItsImageAndTheFilterNarrowsTheList()
         {
             Start();
             Phone.Tap("navigation_pattern");
@@ -63,7 +63,7 @@ namespace Tests
         }
 
         [Fact]
-        public void O3_SignalsShowTheBackendsSignalsTheFilterDropsAPairAndARowOpensItsChart()
+        public void SignalsShowTheBackendsSignalsTheFilterDropsAPairAndARowOpensItsChart()
         {
             Start();
             Phone.Tap("navigation_pattern");
@@ -107,7 +107,7 @@ namespace Tests
         }
 
         [Fact]
-        public void O4_APushIsShownAsANotificationThatOpensItsPatternAndANewTokenIsRegistered()
+        public void APushIsShownAsANotificationThatOpensItsPatternAndANewTokenIsRegistered()
         {
             Start();
             var service = new MyFirebaseListenerService();

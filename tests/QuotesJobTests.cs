@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The quotes jobs (issue 13), each started from HomeWindow as a user does.</summary>
+    /// <summary>The quotes jobs, each started from HomeWindow as a user does.</summary>
     public class QuotesJobTests
     {
         static double Num(string text) => double.Parse(text.Split(' ')[0].Replace("+", "").Replace("(", "").Replace("%)", ""), CultureInfo.InvariantCulture);
@@ -32,7 +32,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Q2_CryptoTabListsTheBackendsCryptoInstrumentsWithTheirChange()
+        public void CryptoTabListsTheBackendsCryptoInstrumentsWithTheirChange()
         {
             Screen.Start();
             Phone.Tap("navigation_quote");
@@ -47,7 +47,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Q8_InstrumentSearchNarrowsTheListAndARowOpensItsDetail()
+        public void InstrumentSearchNarrowsTheListAndARowOpensItsDetail()
         {
             Screen.Start();
             Phone.Tap("navigation_quote");
@@ -68,7 +68,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Q9_TradingSessionsShowEachGroupsCitiesWithTheirClocks()
+        public void TradingSessionsShowEachGroupsCitiesWithTheirClocks()
         {
             Screen.Start();
             Phone.Tap("navigation_other");
@@ -85,7 +85,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Q10_ConverterTurnsAnAmountOfEurosIntoDollarsRublesAndBackAfterASwap()
+        public void ConverterTurnsAnAmountOfEurosIntoDollarsRublesAndBackAfterASwap()
         {
             Screen.Start();
             Phone.Tap("navigation_other");
@@ -118,7 +118,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Q11_BankRatesAreSortedByTheCurrentRateWithTheirChange()
+        public void BankRatesAreSortedByTheCurrentRateWithTheirChange()
         {
             Screen.Start();
             Phone.Tap("navigation_other");
@@ -130,7 +130,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Q12_SubscribingToAllPatternsMovesThemToTheActiveGroup()
+        public void SubscribingToAllPatternsMovesThemToTheActiveGroup()
         {
             Screen.Start();
             Phone.Tap("navigation_other");

@@ -28,7 +28,7 @@ namespace Tests
         static double Num(string text) => double.Parse(text.Split('\n')[0], System.Globalization.CultureInfo.InvariantCulture);
 
         [Fact]
-        public void Q5_QuoteDetailShowsTheDaysInfoAveragesPivotsAndAnalyticsOfTheInstrument()
+        public void QuoteDetailShowsTheDaysInfoAveragesPivotsAndAnalyticsOfTheInstrument()
         {
             const string indicators = "https://quotes-list.example/get-indicators?symbol=EURUSD&period=H1&_format=json";
             var before = Backend(indicators);
@@ -69,7 +69,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Q7_WithoutANetworkTheFullChartShowsItsErrorBubble()
+        public void WithoutANetworkTheFullChartShowsItsErrorBubble()
         {
             OpenDetail(1);
             Android.Net.ConnectivityManager.Connected = false;
@@ -81,7 +81,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Q6_WebChartOpensTheLightChartsPageForTheInstrumentAndTheChosenTimeframe()
+        public void WebChartOpensTheLightChartsPageForTheInstrumentAndTheChosenTimeframe()
         {
             OpenDetail(1);
             Phone.Tap("tabLayout/2");   // M30
@@ -99,7 +99,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Q7_FullChartShowsTheServedHistoryWithTheSavedIndicatorsComputedFromIt()
+        public void FullChartShowsTheServedHistoryWithTheSavedIndicatorsComputedFromIt()
         {
             OpenDetail(0);
             // A user who kept a SMMA(5) overlay and an RSI(14) panel on this pair's chart.
@@ -145,7 +145,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Q7_ChartSheetsChangeThePeriodTheTypeAndAddIndicatorsAndDrawingsThatAreKept()
+        public void ChartSheetsChangeThePeriodTheTypeAndAddIndicatorsAndDrawingsThatAreKept()
         {
             OpenDetail(1);
             Phone.Tap("chart_btn");
