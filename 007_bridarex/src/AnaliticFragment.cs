@@ -929,7 +929,7 @@ namespace bridarex
                             // image gets no top padding and is moved up by one padding step. A
                             // piece shorter than 7 characters counts as not ending in a heading
                             // tag.
-                            bool haugsymv = temp.Length >= 7 && Regex.IsMatch(temp.Substring(temp.Length - 7, 7), @"<.?h.>");
+                            bool endsWithHeading = temp.Length >= 7 && Regex.IsMatch(temp.Substring(temp.Length - 7, 7), @"<.?h.>");
                             var img = new myImageClass(Activity);
                             img.LayoutParameters = p;
                             img.SetAdjustViewBounds(true);
@@ -941,10 +941,10 @@ namespace bridarex
                             }
                             else
                             {
-                                img.SetPadding(0, (haugsymv) ? 0 : DPtoPX, 0, DPtoPX);
+                                img.SetPadding(0, (endsWithHeading) ? 0 : DPtoPX, 0, DPtoPX);
                             }
 
-                            if (haugsymv)
+                            if (endsWithHeading)
                             {
                                 img.SetY(-DPtoPX);
                             }

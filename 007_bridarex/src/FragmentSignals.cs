@@ -258,23 +258,23 @@ namespace bridarex
                 // skips switching until Download has put data into the chart.
                 pointsCommon.TabSelected += (s, r) =>
                 {
-                    CombinedChart chadasdrt = (CombinedChart)convertView.FindViewById(Resource.Id.chart1);
+                    CombinedChart detailChart = (CombinedChart)convertView.FindViewById(Resource.Id.chart1);
 
-                    if (chadasdrt.CombinedData?.CandleData != null)
+                    if (detailChart.CombinedData?.CandleData != null)
                     {
 
                         if (r.Tab.Position == 0)
                         {
-                            (chadasdrt.CombinedData.LineData.DataSets[0] as LineDataSet).Visible = true;
-                            (chadasdrt.CombinedData.CandleData.DataSets[0] as CandleDataSet).Visible = false;
+                            (detailChart.CombinedData.LineData.DataSets[0] as LineDataSet).Visible = true;
+                            (detailChart.CombinedData.CandleData.DataSets[0] as CandleDataSet).Visible = false;
                         }
                         else
                         {
-                            (chadasdrt.CombinedData.LineData.DataSets[0] as LineDataSet).Visible = false;
-                            (chadasdrt.CombinedData.CandleData.DataSets[0] as CandleDataSet).Visible = true;
+                            (detailChart.CombinedData.LineData.DataSets[0] as LineDataSet).Visible = false;
+                            (detailChart.CombinedData.CandleData.DataSets[0] as CandleDataSet).Visible = true;
                         }
 
-                        chadasdrt.Invalidate();
+                        detailChart.Invalidate();
                     }
                 };
 
