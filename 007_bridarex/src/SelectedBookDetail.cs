@@ -146,33 +146,33 @@ namespace bridarex
                 // the under-48 band, and 48 or more gets three full stars.
                 if (item.rate < 35)
                 {
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star1)).SetImageResource(Resource.Drawable.ic_star);
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star2)).SetImageResource(Resource.Drawable.ic_star_half);
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star3)).SetImageResource(Resource.Drawable.ic_star_half);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star1).SetImageResource(Resource.Drawable.ic_star);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star2).SetImageResource(Resource.Drawable.ic_star_half);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star3).SetImageResource(Resource.Drawable.ic_star_half);
                 }
                 else if (item.rate < 40)
                 {
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star1)).SetImageResource(Resource.Drawable.ic_star);
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star2)).SetImageResource(Resource.Drawable.ic_star_half_full);
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star3)).SetImageResource(Resource.Drawable.ic_star_half);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star1).SetImageResource(Resource.Drawable.ic_star);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star2).SetImageResource(Resource.Drawable.ic_star_half_full);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star3).SetImageResource(Resource.Drawable.ic_star_half);
                 }
                 else if (item.rate < 43)
                 {
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star1)).SetImageResource(Resource.Drawable.ic_star);
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star2)).SetImageResource(Resource.Drawable.ic_star);
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star3)).SetImageResource(Resource.Drawable.ic_star_half);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star1).SetImageResource(Resource.Drawable.ic_star);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star2).SetImageResource(Resource.Drawable.ic_star);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star3).SetImageResource(Resource.Drawable.ic_star_half);
                 }
                 else if (item.rate < 48)
                 {
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star1)).SetImageResource(Resource.Drawable.ic_star);
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star2)).SetImageResource(Resource.Drawable.ic_star);
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star3)).SetImageResource(Resource.Drawable.ic_star_half_full);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star1).SetImageResource(Resource.Drawable.ic_star);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star2).SetImageResource(Resource.Drawable.ic_star);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star3).SetImageResource(Resource.Drawable.ic_star_half_full);
                 }
                 else
                 {
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star1)).SetImageResource(Resource.Drawable.ic_star);
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star2)).SetImageResource(Resource.Drawable.ic_star);
-                    ((ImageView)convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star3)).SetImageResource(Resource.Drawable.ic_star);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star1).SetImageResource(Resource.Drawable.ic_star);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star2).SetImageResource(Resource.Drawable.ic_star);
+                    convertView.FindViewById<AndroidX.AppCompat.Widget.AppCompatImageView>(Resource.Id.star3).SetImageResource(Resource.Drawable.ic_star);
                 }
 
                 // An empty cost string marks a free book. It gets the download label, on-primary
