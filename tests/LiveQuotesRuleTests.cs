@@ -58,7 +58,7 @@ namespace Tests
             Screen.Start();
             SetPref("HistoryKotirovki", "[]");
             SetPref("alarm_kotirovki", "[{symbol:'EURUSD',goalhight:0.5},{symbol:'GBPUSD',goalhight:100},{symbol:'USDJPY'}," +
-                "{symbol:'GOLD',goallow:10000,goalhight:5000},{symbol:'SILVER',goalbuy:-100}]");
+                "{symbol:'GOLD',goallow:10000,goalhight:5000},{symbol:'SILVER',goallow:1,goalbuy:-100}]");
             var context = Host.TopActivity;
             new AlarmReceiver().OnReceive(context, new Android.Content.Intent(context, typeof(AlarmReceiver)));
 
@@ -67,10 +67,11 @@ namespace Tests
             Assert.Equal("EURUSD " + context.GetString(Resource.String.goal_hight) + achieved, Host.Notifications[0].Notification.Ticker);
             Assert.Equal("GOLD " + context.GetString(Resource.String.screener_low) + achieved, Host.Notifications[1].Notification.Ticker);
             Assert.Matches(@" Buy \d+%$", Host.Notifications[2].Notification.Text);      // a buy share goal of −100: at or below 100 %
-            // Left: GBPUSD (not reached) and GOLD's high level; USDJPY had no level and is dropped.
+            // Left: GBPUSD (not reached), GOLD's high level and SILVER's low level; USDJPY had no level and is dropped.
             var left = Pref("alarm_kotirovki");
-            Assert.Equal(new[] { "GBPUSD", "GOLD" }, Symbols(left));
+            Assert.Equal(new[] { "GBPUSD", "GOLD", "SILVER" }, Symbols(left));
             Assert.Equal((5000m, 0m), ((decimal)left[1]["goalhight"], (decimal)left[1]["goallow"]));
+            Assert.Equal((1m, 0m), ((decimal)left[2]["goallow"], (decimal)left[2]["goalbuy"]));
             Assert.Equal(new[] { "SILVER", "GOLD", "EURUSD" }, Symbols(Pref("HistoryKotirovki")));
 
             new AlarmReceiver().OnReceive(context, new Android.Content.Intent(context, typeof(AlarmReceiver)));   // fired ones stay quiet

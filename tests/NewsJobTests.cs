@@ -94,6 +94,12 @@ namespace Tests
             Assert.Equal(new[] { "Forum" }, Screen.Texts("name_section"));
             Assert.Equal(new[] { "Best pairs for scalping?" }, Screen.Texts("text_title_post"));
             Assert.Contains("I scalp EURUSD and GBPUSD.", Screen.All().OfType<Android.Widget.TextView>().Select(t => t.Text));
+            // Its picture opens full screen from the same secure address.
+            const string picture = "https://www.newsportal.example/images/forum/p1.png";
+            Screen.All().OfType<myImageClass>().Single(v => v.IsShown && Bumptech.Glide.Glide.SourceOf(v) as string == picture).PerformClick();
+            Phone.Settle();
+            Assert.Equal(picture, Bumptech.Glide.Glide.SourceOf((Android.Widget.ImageView)Phone.Find("PhotoView")));
+            Phone.Tap("back");
             Phone.Tap("back");
             Assert.Empty(Screen.Texts("name_section"));
             Assert.Equal("Best pairs for scalping?", Screen.Texts("title_Fresh_news")[0]);

@@ -1,7 +1,9 @@
 using System.Linq;
 using Android.Content;
 using Android.Net;
+using Android.Widget;
 using AndroidX.Preference;
+using AndroidX.RecyclerView.Widget;
 using bridarex;
 using Device;
 using Xunit;
@@ -46,6 +48,33 @@ namespace Tests
             Assert.Equal(new[] { "5002", "5005" }, DownLoadService.GetAnalitika(ctx, 0, default).Select(x => x.article_id));
             Pref(ctx, "selectorAnalitika", "{\"avtors\":[],\"types\":[\"1\"],\"tags\":[]}");
             Assert.Equal(new[] { "5001", "5006" }, DownLoadService.GetAnalitika(ctx, 0, default).Select(x => x.article_id));
+        }
+
+        [Fact]
+        public void ArticleGroupsAreHeadedTodayYesterdayOrEarlier()
+        {
+            NewsJobTests.Start();
+            Phone.Tap("tablayout/1");
+            var rec = Screen.All().OfType<RecyclerView>().First(r => r.IsShown && r.GetAdapter() is BaseAdapterPreview);
+            var adapter = (BaseAdapterPreview)rec.GetAdapter();
+            string Header(int position, string date)
+            {
+                adapter.list[position].date = date;
+                var holder = adapter.onCreateHeaderViewHolder(rec);
+                adapter.onBindHeaderViewHolder(holder, position);
+                return holder.ItemView.FindViewById<TextView>(Resource.Id.ddate).Text;
+            }
+            Assert.Equal(new[] { "Today", "Yesterday", "Earlier" },
+                new[] { Header(0, Manager_Configuration.today + " 9:00"), Header(1, Manager_Configuration.yestday + " 9:00"), Header(2, "12 May") });
+        }
+
+        // A top feed photo item without a body opens as a photo page with no photos.
+        [Fact]
+        public void ATopPhotoItemWithoutABodyOpensAnEmptyPhotoPage()
+        {
+            var home = (AndroidX.Fragment.App.FragmentActivity)NewsJobTests.Start();
+            var pager = new BaseAdapterView(home.SupportFragmentManager, home.Lifecycle, new MainNews[] { new bridarex.Zenvodex.TopNews { content_type = "12395", title = "Photos" } }, "TopNews", home);
+            Assert.Empty(Assert.IsType<bridarex.AllNewsView.PhotoFragment>(pager.CreateFragment(0)).news.body);
         }
 
         [Fact]

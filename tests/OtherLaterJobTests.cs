@@ -30,7 +30,7 @@ namespace Tests
         }
 
         /// <summary>Quotes → EURUSD → trade → the open-account sheet → the form.</summary>
-        static void OpenForm(bool euro = false)
+        static void OpenForm(bool euro = false, bool noRegion = false)
         {
             Screen.Start();
             Phone.Tap("navigation_quote");
@@ -39,7 +39,9 @@ namespace Tests
             Until(() => Phone.Find("btntorging") != null);
             Phone.Tap("btntorging");
             if (euro) Manager_Configuration.is_euro = true;   // as after the region's promo answer carries a message
+            Android.Net.ConnectivityManager.Connected = !noRegion;   // offline, the region lookup fails
             Phone.Tap("open_account");
+            Android.Net.ConnectivityManager.Connected = true;
             Assert.IsType<PersonalDataInputForOpenAccount>(Host.TopActivity);
         }
 
@@ -108,6 +110,19 @@ namespace Tests
             Until(() => Phone.Find("hint_error_3") != null);
             Assert.Equal("Check your email address", ((TextView)Phone.Find("hint_error_3")).Text);
             Phone.Tap("back");
+
+            // Without the region no country is chosen: the form goes without one and the server's refusal shows.
+            OpenForm(noRegion: true);
+            Assert.Equal("", ((EditText)Phone.Find("main_input_select")).Text);
+            Type("main_input_select_phone", "+447700900123");
+            Type("main_input_last_name", "Smith");
+            Type("input_email", "smith@mail.example", done: true);
+            Phone.Tap("account_register");
+            Host.Advance(TimeSpan.FromSeconds(2));
+            Phone.Settle();
+            Phone.Tap("view_4");
+            Phone.Tap("account_create");
+            Until(() => Phone.Find("error_ok") != null);
         }
     }
 }

@@ -122,6 +122,15 @@ namespace Tests
             Assert.IsType<HomeWindow>(Host.TopActivity);
             Assert.Equal(new[] { "Gold bull flag (GOLD, H4)." }, Screen.Texts("richText"));
             Assert.Equal(new[] { "GOLD" }, Screen.Texts("symbol"));
+            // One without an id opens the list with no pop-up.
+            Start();
+            Host.Reset();
+            var bare = new Android.Content.Intent();
+            bare.PutExtra("id_news", "en.pattern");
+            Host.Start(typeof(HomeWindow), bare);
+            for (int i = 0; i < 75 && Screen.Texts("title").Count == 0; i++) Phone.Settle(200);
+            Assert.Equal(AllPatterns, Screen.Texts("title"));
+            Assert.Empty(Screen.Texts("richText"));
 
             // A first token is registered (push-messenger-user); a changed one replaces it (refresh-push-messenger).
             string a = "token-a-" + Guid.NewGuid().ToString("N"), b = "token-b-" + Guid.NewGuid().ToString("N");

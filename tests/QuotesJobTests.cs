@@ -75,13 +75,16 @@ namespace Tests
             Phone.Tap("title:0");
             Assert.IsType<bridarex.ForexWatchList>(Android.App.Host.TopActivity);
             Assert.Equal(4, Screen.Texts("birga_name").Count);
-            Assert.Equal(new[] { "Chicago", "Frankfurt", "Hong Kong", "London", "Mumbai", "New York", "Sydney", "Tokyo", "Wellington" },
+            Assert.Equal(new[] { "Chicago", "Frankfurt", "Hong Kong", "London", "Mumbai", "New York", "St. John's", "Sydney", "Tokyo", "Wellington" },
                 Screen.Texts("bir_name").OrderBy(x => x, StringComparer.Ordinal));
             Assert.All(Screen.Texts("time_text"), t => Assert.NotEqual("", t));
-            // Mumbai's clock runs at UTC+5:30.
-            var mumbai = Screen.All().OfType<TextView>().Single(t => t.Text == "Mumbai").Parent as Android.Views.View;
-            var clock = mumbai.FindViewById<TextView>(bridarex.Resource.Id.bir_time).Text;
-            Assert.Contains(clock, new[] { 0, -1 }.Select(m => DateTime.UtcNow.AddMinutes(330 + m).ToString(@"h\:mm", CultureInfo.InvariantCulture)));
+            // Mumbai's clock runs at UTC+5:30, St. John's at UTC-2:30.
+            foreach (var (city, minutes) in new[] { ("Mumbai", 330), ("St. John's", -150) })
+            {
+                var row = Screen.All().OfType<TextView>().Single(t => t.Text == city).Parent as Android.Views.View;
+                var clock = row.FindViewById<TextView>(bridarex.Resource.Id.bir_time).Text;
+                Assert.Contains(clock, new[] { 0, -1 }.Select(m => DateTime.UtcNow.AddMinutes(minutes + m).ToString(@"h\:mm", CultureInfo.InvariantCulture)));
+            }
         }
 
         [Fact]

@@ -60,7 +60,15 @@ namespace Tests
 
             // The analytics page: the articles tagged with the instrument (EURUSD), newest first.
             Phone.Tap("tablayout/1");
-            Assert.Equal(new[] { "EURUSD holds above 1.08 support", "Central banks keep rates on hold", "Dollar index near resistance" }, Screen.Texts("mainname"));
+            var analytics = new[] { "EURUSD holds above 1.08 support", "Central banks keep rates on hold", "Dollar index near resistance" };
+            Assert.Equal(analytics, Screen.Texts("mainname"));
+            // A pull reloads them: offline it shows the error card, back online the articles again.
+            Android.Net.ConnectivityManager.Connected = false;
+            Phone.Tap("swiperefreshinst1");
+            Assert.Equal(new[] { "No internet connection. Check it and try again." }, Screen.Texts("no_connection_textview").Where(t => t != ""));
+            Android.Net.ConnectivityManager.Connected = true;
+            Phone.Tap("swiperefreshinst1");
+            Assert.Equal(analytics, Screen.Texts("mainname"));
             // Its patterns (one in the backend's data) and its signals.
             Phone.Tap("tablayout/2");
             Assert.Equal(new[] { "Bullish triangle breakout" }, Screen.Texts("title"));

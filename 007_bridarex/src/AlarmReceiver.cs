@@ -265,9 +265,8 @@ namespace bridarex
                                         title,
                                         val, context);
 
-                                    // This clears goallow, not the buy or sell goal that fired.
-                                    // Those were already cleared in the branches above.
-                                    current_alarm.goallow = 0;
+                                    // The buy or sell goal that fired was cleared in its branch
+                                    // above.
                                     if (current_alarm.goallow == 0 && current_alarm.goalhight == 0 && current_alarm.goalsell == 0
                                     && current_alarm.goalbuy == 0)
                                     {

@@ -1001,9 +1001,13 @@ namespace bridarex
                     }
 
                 }
-                // Every date other than yesterday's gets the "early" label. Today's header text is
-                // not set here.
-                if (!list[(position - add)].date.Contains(Manager_Configuration.yestday))
+                // Today's and yesterday's dates get their own labels, every other date the "early"
+                // one.
+                if (list[(position - add)].date.Contains(Manager_Configuration.today))
+                {
+                    holder.ItemView.FindViewById<TextView>(Resource.Id.ddate).Text = Manager_Configuration.today_header;
+                }
+                else if (!list[(position - add)].date.Contains(Manager_Configuration.yestday))
                 {
                     holder.ItemView.FindViewById<TextView>(Resource.Id.ddate).Text = Manager_Configuration.early;
                 }

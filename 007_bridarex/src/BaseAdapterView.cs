@@ -165,9 +165,8 @@ namespace bridarex
                             if (naws.content_type == "12395")
                             {
                                 // The photo body must be a JSON array; a null body becomes an
-                                // empty string, and parsing that throws, which the catch below
-                                // does not handle.
-                                var jj = Newtonsoft.Json.Linq.JArray.Parse(naws.body?.ToString() ?? "");
+                                // empty one.
+                                var jj = Newtonsoft.Json.Linq.JArray.Parse(naws.body?.ToString() ?? "[]");
 
                                 bridarex.PhotoNews raw = new bridarex.PhotoNews();
                                 raw.date = naws.date;

@@ -277,12 +277,13 @@ namespace bridarex
 
                             // Splits the utc text at any non-digit other than '-', e.g. "5.5"
                             // gives hours 5 and a second number 5. Hours count 60 minutes each
-                            // and the second number (tenths of an hour) 6 each, so "5.5" gives
-                            // 300 + 30 = 330 minutes.
+                            // and the second number (tenths of an hour) 6 each, with the sign of
+                            // the hours, so "5.5" gives 300 + 30 = 330 minutes and "-3.5" gives
+                            // -180 - 30 = -210.
                             if (System.Text.RegularExpressions.Regex.IsMatch(l["utc"]!.ToString(), @"(?!-)\D"))
                             {
                                 var arrOfnum = System.Text.RegularExpressions.Regex.Split(l["utc"]!.ToString(), @"(?!-)\D");
-                                offset = int.Parse(arrOfnum[0]) * 60 + int.Parse(arrOfnum[1]) * 6;
+                                offset = int.Parse(arrOfnum[0]) * 60 + int.Parse(arrOfnum[1]) * 6 * (arrOfnum[0].StartsWith('-') ? -1 : 1);
                             }
                             else
                             {

@@ -430,11 +430,12 @@ namespace bridarex
 
 					tabs2.AddTab(tab2);
 
-					// Each selection first removes the current panel, and the matching init*
-					// method then adds its own panel.
+					// Each selection first removes the current panel, if one has loaded, and the
+					// matching init* method then adds its own panel.
 					tabs2.TabSelected += (s, e) =>
 					{
-						((RelativeLayout)View.FindViewById(Resource.Id.costomviewparent)).RemoveViewAt(0);
+						if (((RelativeLayout)View.FindViewById(Resource.Id.costomviewparent)).ChildCount > 0)
+							((RelativeLayout)View.FindViewById(Resource.Id.costomviewparent)).RemoveViewAt(0);
 						if (e.Tab.Position == 0)
 						{
 							initAverage(true);
@@ -1358,10 +1359,10 @@ namespace bridarex
 						aver_command = averensummary["command"]?.ToString() ?? "";
 
 						color = default_color1;
-						// The buy and sell counts must be numeric text. A missing count gives ""
-						// and short.Parse throws.
-						aver_sell = short.Parse(averensummary["sell"]?.ToString() ?? "");
-						aver_buy = short.Parse(averensummary["buy"]?.ToString() ?? "");
+						// The buy and sell counts must be numeric text. A missing count counts
+						// as 0.
+						aver_sell = short.Parse(averensummary["sell"]?.ToString() ?? "0");
+						aver_buy = short.Parse(averensummary["buy"]?.ToString() ?? "0");
 
 
 						// The averages are redrawn here only when their tab is the selected one.
@@ -1380,8 +1381,8 @@ namespace bridarex
 						ind_command = indicators["command"]?.ToString() ?? "";
 
 
-						ind_buy = short.Parse(indicators["buy"]?.ToString() ?? "");
-						ind_sell = short.Parse(indicators["sell"]?.ToString() ?? "");
+						ind_buy = short.Parse(indicators["buy"]?.ToString() ?? "0");
+						ind_sell = short.Parse(indicators["sell"]?.ToString() ?? "0");
 
 						Activity.Theme.ResolveAttribute(Resource.Attribute.gray_value, typed_value, true);
 						color = new Android.Graphics.Color(typed_value.Data);
@@ -1796,6 +1797,11 @@ namespace bridarex
 						rezult = "";
 						j++;
 					}
+					catch (JsonException)
+					{
+						rezult = "";
+						j++;
+					}
 				}
 
 			}));
@@ -2096,7 +2102,7 @@ namespace bridarex
 					System.Threading.Tasks.Task.Run((() =>
 					{
 						Analitika[] list1 = DownLoadService.GetAnalitika(Activity, 0, default(System.Threading.CancellationToken), "", "&tag=" + symbol.Replace("#", "").Replace("RUR", "RUB"), false);
-						list = list1;
+						adapter.list = list1;
 						try
 						{
 							Activity.RunOnUiThread(() =>

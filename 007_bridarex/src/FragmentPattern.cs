@@ -121,9 +121,9 @@ namespace bridarex
                     await Task.Run(() =>
                     {
                         var prefs = PreferenceManager.GetDefaultSharedPreferences(Activity);
-                        // Busy-waits on a pool thread until no load is pending in the start state;
-                        // the stored preference is read only after that.
-                        while (Manager_Configuration.status_patterns == StatusLoading.start) { }
+                        // Busy-waits on a pool thread while another instance's download is still
+                        // loading; the stored preference is read only after that.
+                        while (Manager_Configuration.status_patterns == StatusLoading.loading) { }
                         string pref_patterns = prefs.GetString("patterns", "badgateaway");
                         // These three strings are status markers, not JSON. They become a single
                         // placeholder item whose title carries the marker, so the adapter can show
@@ -181,9 +181,8 @@ namespace bridarex
                 MyCalendar myCalendar = new MyCalendar();
                 Signal signal = new Signal();
                 // The lookup key is the third dot-separated part of the id, so "a.b.42" passes
-                // "42". An id with fewer than three parts throws an exception that this catch does
-                // not handle.
-                try { DownLoadService.getItemById(ref myCalendar, ref pattern, ref signal, "get-patterns-by-id", id.Split(".")[2], Activity); } catch (NullReferenceException) { }
+                // "42". An id with fewer than three parts leaves the title as it is.
+                try { DownLoadService.getItemById(ref myCalendar, ref pattern, ref signal, "get-patterns-by-id", id.Split(".")[2], Activity); } catch (NullReferenceException) { } catch (IndexOutOfRangeException) { }
             });
             try
             {
@@ -374,7 +373,8 @@ namespace bridarex
                 await Task.Run(() =>
                 {
                     // The adapter field can be null when this runs before initView has assigned
-                    // it, so it is taken from the RecyclerView if one is attached.
+                    // it, so it is taken from the RecyclerView if one is attached; with none yet,
+                    // initView's own load fills the list.
                     if (adapter == null)
                     {
                         if (View != null && View.FindViewById<RecyclerView>(Resource.Id.list_pattern) != null)
@@ -383,7 +383,7 @@ namespace bridarex
                                     as AdapterPattern;
                     }
 
-                    is_updated = adapter.UpdateContent(null);
+                    is_updated = adapter?.UpdateContent(null) ?? false;
                 });
                 View.FindViewById(Resource.Id.skeletons_container).Visibility = ViewStates.Gone;
                 View.FindViewById<RecyclerView>(Resource.Id.list_pattern).ScrollToPosition(0);

@@ -223,7 +223,8 @@ namespace bridarex
                     // Index 0 is the price line and is never touched. Each indicator spans several
                     // consecutive data sets that follow their first one: sma 1, ema 2, alligator
                     // and envelope 3. The loop index must step over the extra sets so the next
-                    // pass lands on the next indicator's first set.
+                    // pass lands on the next indicator's first set; a removed indicator's sets
+                    // are all taken at the same index, and the next pass starts there again.
                     int countLines = lineData.DataSetCount;
                     if (lineData.DataSetCount > 1)
                     {
@@ -239,6 +240,8 @@ namespace bridarex
                                 if (!indicatorsInfo.ContainsKey(line.Label))
                                 {
                                     lineData.RemoveDataSet(i);
+                                    countLines--;
+                                    i--;
                                     continue;
                                 }
                                 SMMACreate(line, line.Label);
@@ -248,11 +251,13 @@ namespace bridarex
                                 if (!indicatorsInfo.ContainsKey(line.Label))
                                 {
                                     lineData.RemoveDataSet(i);
-                                    // RemoveDataSet shifts the remaining sets down. The increments
-                                    // here follow the pattern for indicators with several sets and
-                                    // must stay in step with how many sets each indicator adds.
-                                    i++;
+                                    // RemoveDataSet shifts the remaining sets down. The removals
+                                    // here must stay in step with how many sets each indicator
+                                    // adds.
+                                    countLines--;
                                     lineData.RemoveDataSet(i);
+                                    countLines--;
+                                    i--;
                                     continue;
                                 }
                                 i++;
@@ -263,10 +268,12 @@ namespace bridarex
                                 if (!indicatorsInfo.ContainsKey(line.Label))
                                 {
                                     lineData.RemoveDataSet(i);
-                                    i++;
+                                    countLines--;
                                     lineData.RemoveDataSet(i);
-                                    i++;
+                                    countLines--;
                                     lineData.RemoveDataSet(i);
+                                    countLines--;
+                                    i--;
                                     continue;
                                 }
                                 i++;
@@ -281,8 +288,12 @@ namespace bridarex
                                 if (!indicatorsInfo.ContainsKey(line.Label))
                                 {
                                     lineData.RemoveDataSet(i);
-                                    i++;
+                                    countLines--;
                                     lineData.RemoveDataSet(i);
+                                    countLines--;
+                                    lineData.RemoveDataSet(i);
+                                    countLines--;
+                                    i--;
                                     continue;
                                 }
                                 i++;

@@ -61,10 +61,8 @@ namespace bridarex{
 					}));
 				}
 			}
-			// Defaults to true when the extra is absent, and then url must be set, or Replace
-			// throws.
+			// Defaults to true when the extra is absent.
 			if (Intent.GetBooleanExtra("from_servise", true)){
-				url = url.Replace("https", "http");
 				Glide.With(this).Load(url).Placeholder(bitmap).Into(photoView);
 			}else{
 				if (bitmap == null){

@@ -550,7 +550,6 @@ namespace bridarex
 			{
 				rigion = "Russia";
 			}
-			rigion = rigion.Replace(" ","%20");
 			request.AddParameter("AffiliateCode", paramentr["ref"].ToString());
 			request.AddParameter("Country", rigion);
 			request.AddParameter("Name", paramentr["Name"].ToString());

@@ -161,8 +161,7 @@ namespace bridarex
         public static string brirara_domen = "promo.example";
 
         /// <summary>
-        /// When isFocus is false, or the timeframe is unknown, this always returns the W1 focused
-        /// icon; e.g. ("H1", false) yields W1_focus.
+        /// The timeframe's focused or plain icon; an unknown timeframe gives the W1 focused icon.
         /// </summary>
         public static int getImageTimeFrame(string timeframe, bool isFocus)
         {
@@ -184,6 +183,28 @@ namespace bridarex
                         return Resource.Drawable.D1_focus;
                     case "W1":
                         return Resource.Drawable.W1_focus;
+                    default:
+                        break;
+                }
+            }
+            else
+            {
+                switch (timeframe)
+                {
+                    case "M5":
+                        return Resource.Drawable.M5;
+                    case "M15":
+                        return Resource.Drawable.M15;
+                    case "M30":
+                        return Resource.Drawable.M30;
+                    case "H1":
+                        return Resource.Drawable.H1;
+                    case "H4":
+                        return Resource.Drawable.H4;
+                    case "D1":
+                        return Resource.Drawable.D1;
+                    case "W1":
+                        return Resource.Drawable.W1;
                     default:
                         break;
                 }

@@ -304,6 +304,7 @@ namespace bridarex {
 			public const int M15_focus = 2131232217;
 			public const int M30 = 2131232218;
 			public const int M30_focus = 2131232219;
+			public const int M5 = 2131232444;
 			public const int M5_focus = 2131232220;
 			public const int MA = 2131232221;
 			public const int MACD = 2131232222;

@@ -276,6 +276,7 @@ function openAnonymous(q, b) {
   if (!mail(b.Email)) return { $code: 400, Message: 'The Email field is not a valid e-mail address.' };
   if (!phone(b.Phone)) return { $code: 400, Message: 'The Phone field is not a valid phone number.' };
   if (!b.Country) return { $code: 400, Message: 'The Country field is required.' };
+  if (b.Country !== 'Russia' && !Object.values(misc.regions).some(r => r.name === b.Country)) return { $code: 400, Message: 'The Country field is not a known country.' };
   const n = ++accounts, h = hash(b.Email + ':' + n);
   return { Login: String(7000000 + (h % 1000000)), Password: 'Pw' + h.toString(36) + n, Server: /true/i.test(b.IsForNdb) ? 'Broker-Demo' : 'Broker-Real' };
 }

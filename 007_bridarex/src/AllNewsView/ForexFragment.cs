@@ -179,7 +179,7 @@ namespace bridarex.AllNewsView
                         // SwipeDismissBaseActivity. In any other host the tap does nothing.
                         try
                         {
-                            (Activity as SwipeDismissBaseActivity).initDialogOpenSchet();
+                            (Activity as SwipeDismissBaseActivity)?.initDialogOpenSchet();
                         }
                         catch (InvalidCastException) { }
                     };

@@ -843,12 +843,12 @@ namespace bridarex.OpenAcc
 
             // The create request is skipped only when the phone matches the previous attempt and
             // the last reply held no error marker; a reply that carried "Message", "error" or "Too
-            // Many Requests" is always retried. On the very first call isSamePhone is false, so
-            // lastResultCodeRequest is not read while still null.
-            if (!isSamePhone || lastResultCodeRequest.Contains("Message") || lastResultCodeRequest.Contains("error")
+            // Many Requests" is always retried, and so is an attempt whose reply has not come yet.
+            // Without a selected country the locale is empty.
+            if (!isSamePhone || lastResultCodeRequest == null || lastResultCodeRequest.Contains("Message") || lastResultCodeRequest.Contains("error")
                 || lastResultCodeRequest.Contains("Too Many Requests"))
             {
-                await Task.Run(() => { lastResultCodeRequest = DownLoadService.OpenSchet(this, obj, selectedCountry.locale); });
+                await Task.Run(() => { lastResultCodeRequest = DownLoadService.OpenSchet(this, obj, selectedCountry?.locale ?? ""); });
             }
 
             // OpenSchet may leave the reply null; from here on it is treated as an empty string so
@@ -1073,7 +1073,9 @@ namespace bridarex.OpenAcc
             }
             catch(WindowManagerBadTokenException)
             {
-                if (lastResultCodeRequest == "" || lastResultCodeRequest.Contains("Message")
+                // jsonObject is only assigned on the non-EU path; without it no account was
+                // opened.
+                if (jsonObject == null || lastResultCodeRequest == "" || lastResultCodeRequest.Contains("Message")
                     || lastResultCodeRequest.Contains("error") || lastResultCodeRequest.Contains("Too Many Requests"))
                 {
                     createNotification(Resource.String.error_open_account, Resource.String.text_not_opened_account, "0");
@@ -1085,13 +1087,11 @@ namespace bridarex.OpenAcc
                     FirebaseAnalytics.GetInstance(this).LogEvent("Open_account", bundle);
 
                   
-                    // jsonObject is only assigned on the non-EU path, so this dereference throws
-                    // when it is still null.
                     createNotification(Resource.String.account_opened, Resource.String.text_opened_account, (jsonObject["Login"])?.ToString() + ";" + (jsonObject["Password"])?.ToString() + ";" + (jsonObject["Server"])?.ToString());
                 }
             }catch(System.NullReferenceException)
             {
-                if (lastResultCodeRequest == "" || lastResultCodeRequest.Contains("Message")
+                if (jsonObject == null || lastResultCodeRequest == "" || lastResultCodeRequest.Contains("Message")
                    || lastResultCodeRequest.Contains("error") || lastResultCodeRequest.Contains("Too Many Requests"))
                 {
                     createNotification(Resource.String.error_open_account, Resource.String.text_not_opened_account, "0");
@@ -1362,8 +1362,8 @@ namespace bridarex.OpenAcc
             selectedCountry = new CountryNumber();
             selectedCountry.name = view.FindViewById<TextView>(Resource.Id.main_input_select_tx).Text;
             selectedCountry.phone_code = view.FindViewById<TextView>(Resource.Id.main_input_select_tx_phone).Text;
-            // OpenSchet later reads selectedCountry.locale, so a country must be selected or
-            // detected before submitting.
+            // OpenSchet later reads selectedCountry.locale; with no country selected or
+            // detected it gets an empty locale.
             selectedCountry.locale = view.FindViewById<TextView>(Resource.Id.main_input_select_tx_phone).Tag.ToString(); 
 
 
