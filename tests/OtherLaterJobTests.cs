@@ -45,13 +45,9 @@ namespace Tests
             Assert.IsType<PersonalDataInputForOpenAccount>(Host.TopActivity);
         }
 
-        [Fact]
-        public void OpenAccountSendsTheFormAndShowsTheAccount()
+        /// <summary>Fills phone, last name and e-mail, registers and creates the offered account.</summary>
+        static void SendForm()
         {
-            OpenForm();
-            // The region (gb) preselects its country and its phone code.
-            Assert.Equal("United Kingdom", ((EditText)Phone.Find("main_input_select")).Text);
-            Assert.Equal("+44", ((EditText)Phone.Find("main_input_select_phone")).Text);
             Type("main_input_select_phone", "+447700900123");
             Type("main_input_last_name", "Smith");
             Type("input_email", "smith@mail.example", done: true);
@@ -60,6 +56,16 @@ namespace Tests
             Phone.Settle();
             Phone.Tap("view_4");
             Phone.Tap("account_create");
+        }
+
+        [Fact]
+        public void OpenAccountSendsTheFormAndShowsTheAccount()
+        {
+            OpenForm();
+            // The region (gb) preselects its country and its phone code.
+            Assert.Equal("United Kingdom", ((EditText)Phone.Find("main_input_select")).Text);
+            Assert.Equal("+44", ((EditText)Phone.Find("main_input_select_phone")).Text);
+            SendForm();
             Until(() => Host.TopActivity is AccountOpenedView);
             Assert.Equal("Broker-Real", Screen.Texts("account_server").Single());
             Assert.Matches("^7[0-9]{6}$", Screen.Texts("account_login").Single());
@@ -114,14 +120,7 @@ namespace Tests
             // Without the region no country is chosen: the form goes without one and the server's refusal shows.
             OpenForm(noRegion: true);
             Assert.Equal("", ((EditText)Phone.Find("main_input_select")).Text);
-            Type("main_input_select_phone", "+447700900123");
-            Type("main_input_last_name", "Smith");
-            Type("input_email", "smith@mail.example", done: true);
-            Phone.Tap("account_register");
-            Host.Advance(TimeSpan.FromSeconds(2));
-            Phone.Settle();
-            Phone.Tap("view_4");
-            Phone.Tap("account_create");
+            SendForm();
             Until(() => Phone.Find("error_ok") != null);
         }
     }
